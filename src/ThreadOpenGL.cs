@@ -1,0 +1,342 @@
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using static Module1;
+
+/// <summary>
+/// Drives one rendering worker through a mutex-guarded handshake: request holds the pending
+/// message, and busy is set while the worker runs it. The static t1/t2 pair lets callers post to
+/// both workers in step.
+/// </summary>
+public class ThreadOpenGL : System.IDisposable
+{
+    public ThreadOpenGLMessage request;
+    public bool synchHalt;
+    public bool synchContinue;
+
+    private static ThreadOpenGL t1, t2;
+
+    private ThreadOpenGLParams actionParams;
+
+    private System.Windows.Forms.Form mainForm;
+    private PcvPanel pcvPanel;
+    private readonly System.Threading.Mutex mutex;
+    private bool busy;
+    private int actionResult;
+
+    /// <summary>
+    /// Must run before any other static method, since they all dereference t1 and t2. Each layer
+    /// gets INIT_LAYER, which waits for both workers to finish, and then REDRAW.
+    /// </summary>
+    public static void init(ThreadOpenGL thread1, ThreadOpenGL thread2, AfterDraw[][] refDraw)
+    {
+        t1 = thread1; t2 = thread2;
+
+        var params1 = new ThreadOpenGLParams();
+        params1.extraDraw = refDraw[0];
+        params1.showFill = false;
+        params1.layerId = 0;
+        ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_INIT_LAYER, params1);
+        ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_REDRAW, params1);
+
+        params1.extraDraw = refDraw[1];
+        params1.showFill = false;
+        params1.layerId = 1;
+        ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_INIT_LAYER, params1);
+        ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_REDRAW, params1);
+    }
+
+    //----------------------------------------------------------------
+    public static void fireRequests(ThreadOpenGLMessage request, ThreadOpenGLParams params1, ThreadOpenGLParams params2)
+    {
+        t1.waitIdle(); t2.waitIdle();
+        t1.fireRequest(request, params1); t2.fireRequest(request, params2);
+        switch (request)
+        {
+            case ThreadOpenGLMessage.REQ_CLASSIFICATION_COLORS:
+            case ThreadOpenGLMessage.REQ_HEIGHT_SCALE:
+            case ThreadOpenGLMessage.REQ_PCV_REDEFINE_FROM_PTC:
+            case ThreadOpenGLMessage.REQ_REGENERATE:
+            case ThreadOpenGLMessage.REQ_INIT_LAYER:
+                t1.waitIdle(); t2.waitIdle(); break;
+        }
+    }
+
+    //----------------------------------------------------------------
+    public static void fireRequests(ThreadOpenGLMessage request, ThreadOpenGLParams @params)
+    {
+        t1.waitIdle(); t2.waitIdle();
+        t1.fireRequest(request, @params); t2.fireRequest(request, @params);
+        switch (request)
+        {
+            case ThreadOpenGLMessage.REQ_CLASSIFICATION_COLORS:
+            case ThreadOpenGLMessage.REQ_HEIGHT_SCALE:
+            case ThreadOpenGLMessage.REQ_PCV_REDEFINE_FROM_PTC:
+            case ThreadOpenGLMessage.REQ_REGENERATE:
+            case ThreadOpenGLMessage.REQ_INIT_LAYER:
+                t1.waitIdle(); t2.waitIdle(); break;
+        }
+    }
+
+    //----------------------------------------------------------------
+    public static void fireRequests(ThreadOpenGLMessage request)
+    {
+        var anyBusy = true;
+        var anyPending = false;
+
+        // Retries until both workers are idle with nothing pending at the same moment. The request
+        // is written only then, so one worker can never get it without the other.
+        while (anyBusy || anyPending)
+        {
+            // Every static method takes t1's mutex before t2's. Keep that order: two threads
+            // locking in opposite orders can deadlock.
+            t1.mutex.WaitOne();
+            t2.mutex.WaitOne();
+
+            anyBusy = t1.busy || t2.busy;
+            anyPending = t1.request != 0 || t2.request != 0;
+            if (!anyBusy && !anyPending)
+            {
+                t1.request = request;
+                t2.request = request;
+            }
+
+            t1.mutex.ReleaseMutex();
+            t2.mutex.ReleaseMutex();
+
+            if (anyBusy || anyPending)
+                Sleep(0);
+        }
+
+        switch (request)
+        {
+            case ThreadOpenGLMessage.REQ_CLASSIFICATION_COLORS:
+            case ThreadOpenGLMessage.REQ_HEIGHT_SCALE:
+            case ThreadOpenGLMessage.REQ_PCV_REDEFINE_FROM_PTC:
+            case ThreadOpenGLMessage.REQ_REGENERATE:
+            case ThreadOpenGLMessage.REQ_INIT_LAYER:
+                t1.waitIdle(); t2.waitIdle();
+                break;
+        }
+    }
+
+    //----------------------------------------------------------------
+    public static void waitIdleAll()
+    {
+        var anyBusy = true;
+        var anyPending = false;
+
+        // Both states are read under both locks, so idle here means both workers are idle at one
+        // instant, not each at a different time.
+        while (anyBusy || anyPending)
+        {
+            t1.mutex.WaitOne();
+            t2.mutex.WaitOne();
+
+            anyBusy = t1.busy || t2.busy;
+            anyPending = t1.request != 0 || t2.request != 0;
+
+            t1.mutex.ReleaseMutex();
+            t2.mutex.ReleaseMutex();
+
+            if (anyBusy || anyPending)
+                Sleep(0);
+        }
+    }
+
+    //----------------------------------------------------------------
+    public static void waitIdleAndHalt()
+    {
+        // The flags are cleared before posting, so a true value left from an earlier halt cannot
+        // end the wait below.
+        t1.mutex.WaitOne();
+        t2.mutex.WaitOne();
+        t1.synchHalt = false;
+        t2.synchHalt = false;
+        t1.mutex.ReleaseMutex();
+        t2.mutex.ReleaseMutex();
+
+        fireRequests(ThreadOpenGLMessage.REQ_SYNCH_HALT);
+
+        var halted1 = false;
+        var halted2 = false;
+        // getRequest leaves REQ_SYNCH_HALT in place, so a halted worker stays busy with a pending
+        // request. waitIdle and fireRequest on it block until releaseHalt.
+        while (!halted1 || !halted2)
+        {
+            if (!halted1)
+            {
+                t1.mutex.WaitOne();
+                halted1 = t1.synchHalt;
+                t1.mutex.ReleaseMutex();
+            }
+
+            if (!halted2)
+            {
+                t2.mutex.WaitOne();
+                halted2 = t2.synchHalt;
+                t2.mutex.ReleaseMutex();
+            }
+        }
+    }
+
+    //----------------------------------------------------------------
+    public static void releaseHalt()
+    {
+        t1.mutex.WaitOne();
+        t2.mutex.WaitOne();
+        // The flags are cleared first, so the wait below only ends when each worker sets them
+        // again.
+        t1.synchContinue = false;
+        t2.synchContinue = false;
+        // This is written without the idle check used elsewhere, because a halted worker still
+        // holds REQ_SYNCH_HALT. Call it only after waitIdleAndHalt, since any other pending
+        // request would be overwritten.
+        t1.request = ThreadOpenGLMessage.REQ_SYNCH_CONTINUE;
+        t2.request = ThreadOpenGLMessage.REQ_SYNCH_CONTINUE;
+        t1.mutex.ReleaseMutex();
+        t2.mutex.ReleaseMutex();
+
+        var done1 = false;
+        var done2 = false;
+        while (!done1 || !done2)
+        {
+            if (!done1)
+            {
+                t1.mutex.WaitOne();
+                done1 = t1.synchContinue;
+                t1.mutex.ReleaseMutex();
+            }
+
+            if (!done2)
+            {
+                t2.mutex.WaitOne();
+                done2 = t2.synchContinue;
+                t2.mutex.ReleaseMutex();
+            }
+        }
+    }
+
+    //----------------------------------------------------------------
+    public void fireRequest(ThreadOpenGLMessage request, ThreadOpenGLParams @params)
+    {
+        // waitIdle runs outside the lock, so the state is checked again after locking, because
+        // another thread may have posted in between. The loop breaks with the mutex held, so the
+        // write below is atomic with the check.
+        while (true)
+        {
+            waitIdle();
+            mutex.WaitOne();
+            if (!busy && this.request == 0)
+                break;
+            mutex.ReleaseMutex();
+        }
+
+        this.request = request;
+        this.actionParams = @params;
+        mutex.ReleaseMutex();
+    }
+
+    //----------------------------------------------------------------
+    public void fireRequest(ThreadOpenGLMessage request)
+    {
+        fireRequest(request, null);
+    }
+
+    //----------------------------------------------------------------
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool tryFireRequest(ThreadOpenGLMessage request)
+    {
+        bool b = false;
+        mutex.WaitOne();
+        if (!busy && this.request == 0)
+        {
+            this.request = request;
+            this.actionParams = null;
+            b = true;
+        }
+        mutex.ReleaseMutex();
+
+        System.GC.KeepAlive(this);
+        return b;
+    }
+
+    //----------------------------------------------------------------
+    public ThreadOpenGLMessage getRequest()
+    {
+        // Taking the request and setting busy under one lock means waitIdle never sees a moment
+        // where neither is set. actionResult is reset so each new action starts at 0.
+        ThreadOpenGLMessage request1;
+
+        mutex.WaitOne();
+        request1 = this.request;
+        // REQ_SYNCH_HALT stays pending, keeping the worker reported as not idle until releaseHalt
+        // replaces it.
+        if (request1 != ThreadOpenGLMessage.REQ_SYNCH_HALT)
+            this.request = ThreadOpenGLMessage.NULL;
+
+        if (request1 != ThreadOpenGLMessage.NULL)
+        {
+            busy = true;
+            this.actionResult = 0;
+        }
+        mutex.ReleaseMutex();
+
+        System.GC.KeepAlive(this);
+        return request1;
+    }
+
+    //----------------------------------------------------------------
+    public int waitIdle()
+    {
+        var isBusy = true;
+        var pending = false;
+        int result = 0;
+
+        while (isBusy || pending)
+        {
+            mutex.WaitOne();
+            isBusy = busy;
+            pending = this.request != ThreadOpenGLMessage.NULL;
+            result = actionResult;
+            mutex.ReleaseMutex();
+
+            if (isBusy || pending)
+                Sleep(0);
+        }
+
+        System.GC.KeepAlive(this);
+        return result;
+    }
+
+    //----------------------------------------------------------------
+    private void endAction(int result)
+    {
+        mutex.WaitOne();
+        busy = false;
+        this.actionResult = result;
+        mutex.ReleaseMutex();
+
+        System.GC.KeepAlive(this);
+    }
+
+    //----------------------------------------------------------------
+    public void DoNothing()
+    {
+    }
+
+    //----------------------------------------------------------------
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+            mutex.Dispose();
+    }
+
+    //----------------------------------------------------------------
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+}
