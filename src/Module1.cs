@@ -63,14 +63,15 @@ internal class Module1
     internal static extern void glPointSize(float p0);
 
     /// <summary>
-    /// This has no DllImport, so it binds to native code inside this same assembly and cannot be
-    /// moved to another assembly. The same applies to every import below that carries only
-    /// MethodImpl.
+    /// An import that carries only MethodImpl binds to native code inside this same assembly and
+    /// has no body under Mono; one that a job calls names its C library with a DllImport, as
+    /// delete (free, the size is not needed) and NewMemory (malloc) do.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
     internal static extern unsafe void delete(void* p0, ulong p1);
 
     [CompilerGenerated()]
@@ -89,6 +90,7 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc")]
     internal static extern unsafe void* NewMemory(ulong p0);
 
     /// <summary>
@@ -2282,6 +2284,11 @@ internal class Module1
     internal static extern void _Init_thread_lock();
 
     #endregion
+
+    /// <summary>
+    /// The window style word that full screen replaces, kept to be restored when it ends.
+    /// </summary>
+    internal static uint vx;
 
     /// <summary>
     /// Returns a new array with the same length and order, with every element passed through

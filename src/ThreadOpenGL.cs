@@ -23,6 +23,72 @@ public class ThreadOpenGL : System.IDisposable
     private bool busy;
     private int actionResult;
 
+    public PcvPanel UiPanel { get { return pcvPanel; } set { pcvPanel = value; } }
+    public System.Windows.Forms.Form Parent { get { return mainForm; } set { mainForm = value; } }
+    public int PointReduction { get; set; }
+    public bool D3Dif { get; set; }
+
+    private ThreadOpenGL()
+    {
+        mutex = new System.Threading.Mutex();
+    }
+
+    /// <summary>
+    /// Makes a render thread and starts its worker, which runs in the background until the
+    /// process ends.
+    /// </summary>
+    public static ThreadOpenGL CreateNew()
+    {
+        var thread = new ThreadOpenGL();
+        var worker = new System.Threading.Thread(thread.run);
+        worker.Name = "OpenGL";
+        worker.IsBackground = true;
+        worker.Start();
+        return thread;
+    }
+
+    //----------------------------------------------------------------
+    private void run()
+    {
+        while (true)
+        {
+            ThreadOpenGLMessage request1 = getRequest();
+            switch (request1)
+            {
+                case ThreadOpenGLMessage.NULL:
+                    Sleep(1);
+                    break;
+                case ThreadOpenGLMessage.REQ_SYNCH_HALT:
+                    // The request stays pending and busy stays set until releaseHalt posts
+                    // REQ_SYNCH_CONTINUE.
+                    mutex.WaitOne();
+                    synchHalt = true;
+                    mutex.ReleaseMutex();
+                    Sleep(0);
+                    break;
+                case ThreadOpenGLMessage.REQ_SYNCH_CONTINUE:
+                    mutex.WaitOne();
+                    synchContinue = true;
+                    mutex.ReleaseMutex();
+                    endAction(0);
+                    break;
+                default:
+                    int result = -1;
+                    try
+                    {
+                        result = pcvPanel.draw(request1, actionParams);
+                    }
+                    catch (System.Exception x)
+                    {
+                        // The worker outlives a failed request; the caller sees -1 from waitIdle.
+                        Gui.Console.WriteLine("OpenGL " + request1 + ": " + x.Message);
+                    }
+                    endAction(result);
+                    break;
+            }
+        }
+    }
+
     /// <summary>
     /// Must run before any other static method, since they all dereference t1 and t2. Each layer
     /// gets INIT_LAYER, which waits for both workers to finish, and then REDRAW.
@@ -339,4 +405,36 @@ public class ThreadOpenGL : System.IDisposable
         System.GC.SuppressFinalize(this);
         System.GC.KeepAlive(this);
     }
+}
+
+/// <summary>
+/// The requests a render thread takes. NULL means none is pending; 14 shows a pane's frame again.
+/// </summary>
+public enum ThreadOpenGLMessage
+{
+    NULL = 0,
+    REQ_CLASSIFICATION_COLORS = 1,
+    REQ_HEIGHT_SCALE = 2,
+    REQ_PCV_REDEFINE_FROM_PTC = 3,
+    REQ_REGENERATE = 4,
+    REQ_SYNCH_HALT = 5,
+    REQ_SYNCH_CONTINUE = 6,
+    RequestRecompose = 7,
+    clearRectDrawExtraBuffers = 8,
+    drawPlayBack = 9,
+    REQ_INIT_LAYER = 11,
+    REQ_REDRAW = 13,
+    swapBuffers = 14,
+    drawExtra = 15
+}
+
+/// <summary>What a request draws: the extra drawings of a layer and the shape being digitized.</summary>
+public class ThreadOpenGLParams
+{
+    public AfterDraw[] extraDraw;
+    public AfterDraw ad;
+    public System.Drawing.Bitmap playBackL;
+    public System.Drawing.Bitmap playBackR;
+    public bool showFill;
+    public int layerId;
 }

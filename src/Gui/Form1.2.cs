@@ -54,7 +54,7 @@ namespace Gui {
 
 		public ControlMode controlMode() {
 			return StaticMode ? ControlMode.Static :
-				(lockedCenteredModeToolStripMenuItem.Checked ? ControlMode.Centered : ControlMode.Free);
+				(lockedCenteredModeToolStripMenuItem.Checked ? ControlMode.Locked : ControlMode.Standard);
 		}
 
 		public bool altHeld() {

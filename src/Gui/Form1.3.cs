@@ -400,7 +400,7 @@ bool mcpApplyChannelOptions( Dictionary<string, object> options, ClassificationM
             return false;
         }
         // The classification channel has to be on to read the classes
-        if ( mask.cMask256[0] != 0) channelSelection.checkBoxClassification.Checked = true;
+        if ( mask.cMask256[0].classes != 0) channelSelection.checkBoxClassification.Checked = true;
     }
     if (options.ContainsKey("trajectory"))
         channelSelection.textBoxTrajectory.Text = (string)options["trajectory"];
@@ -523,7 +523,7 @@ public string mcpExportShapes( string fileName, string[] codes, bool overwrite) 
         return "The file exists already (pass overwrite = true to replace it): " + fileName;
     string shapeDir = Path.GetDirectoryName( Path.GetFullPath( fileName));
     if ( ! Directory.Exists( shapeDir)) return "The folder does not exist: " + shapeDir;
-    if (Module1.pcvGetLisenseInformation( 0, 0, 0, 0, 0, 0) == 0)
+    if (Module1.pcvGetLisenseInformation( null, null, null, null, null, null) == 0)
         return "No valid license: TerraStereo does not export shapes";
     nFeatures = refDraw.Length;
     lists = new List<AfterDraw>[nFeatures];

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Text;
+using static Gui.Win32;
 
 #pragma warning disable IDE1006
 
@@ -114,7 +115,7 @@ namespace Gui
                 return "No vertex of the active shape at (" + fromX + ", " + fromY + ")";
                 }
             PcvPanel panel = pcvPanelActive;
-            var bindings = controls["Standard.DragVertex"];
+            var bindings = controls.get("Standard.DragVertex");
             if (bindings.Count == 0)
                 {
                 return "The Drag vertex control of the standard mouse mode has no binding";
@@ -945,7 +946,7 @@ namespace Gui
                             uint deltaFormSizeY = (uint)(pbImgSize.Height - viewSize.Height);
                             if (deltaFormSizeX != 0 || deltaFormSizeY != 0)
                                 {
-                                Module1.SetWindowPos((HWND__*)Handle.ToPointer(), 0, 0, 0, formSize.Width + (int)deltaFormSizeX, formSize.Height + (int)deltaFormSizeY, (uint)SetWindowPosFlags.FrameChanged);
+                                Module1.SetWindowPos((HWND__*)Handle.ToPointer(), null, 0, 0, formSize.Width + (int)deltaFormSizeX, formSize.Height + (int)deltaFormSizeY, (uint)SetWindowPosFlags.FrameChanged);
                                 renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
                                 }
 

@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace Gui
 {
-    public partial class Form1 : Form
+    public unsafe partial class Form1 : Form
     {
         /// <summary>
         /// Makes one of the two views the target of later render and camera calls. The left panel
@@ -287,7 +287,7 @@ namespace Gui
         {
             // true applies the split, false discards it. Either way, point editing ends before the
             // redraw.
-            Module1.pcvSplitEnd(doPartition: true);
+            Module1.pcvSplitEnd(p0: true);
             this.setPointEditingActive(false);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
         }
@@ -300,7 +300,7 @@ namespace Gui
 
         private void resetCurrentSplitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.pcvSplitEnd(doPartition: false);
+            Module1.pcvSplitEnd(p0: false);
             this.setPointEditingActive(false);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
         }
@@ -350,8 +350,8 @@ namespace Gui
         {
             // Both panels get the current afterDraw before the halt is released, so the render
             // thread never draws a stale shape object.
-            this.pcvPanel.rp.ad = this.afterDraw;
-            this.pcvPanel2.rp.ad = this.afterDraw;
+            this.pcvPanel.rp.ad = afterDraw;
+            this.pcvPanel2.rp.ad = afterDraw;
             ThreadOpenGL.releaseHalt();
             GC.KeepAlive(this);
         }
@@ -790,7 +790,7 @@ namespace Gui
                 Module1.SetWindowLongPtrW(hwnd, -16, Module1.vx & 4281401343L);
                 // The window is sized from the two system metrics read above, starting at the
                 // top-left corner.
-                Module1.SetWindowPos(hwnd, 0L, 0, 0, systemMetricX_, systemMetricY_, 32U);
+                Module1.SetWindowPos(hwnd, null, 0, 0, systemMetricX_, systemMetricY_, 32U);
             }
             else
             {

@@ -21,16 +21,8 @@ using Timer = System.Windows.Forms.Timer;
 using static Gui.Console;
 using static Gui.CursorBridge;
 using static Gui.Disk;
-using static Gui.Gis;
-using static Gui.GisInternal;
-using static Gui.GLEW;
-using static Gui.GLFW.GLFW3;
-using static Gui.GoogleTile3d;
 using static Gui.Program;
-using static Gui.RenderSupport;
-using static Gui.SnapUtilities;
-using static Gui.Sp3d;
-using static Gui.ThreadOpenGL;
+using static ThreadOpenGL;
 using static Gui.UtilityTimer;
 using static Gui.Win32;
 
@@ -182,8 +174,8 @@ namespace Gui
         public Settings1 settings = new Settings1();
 
         public ClassificationMask classificationMask;
-        public ClassificationSelect classificationSelect = ClassificationSelect.MaskPsuedoColor65535;
-        public ClassificationWithGroups classificationWithGroups = ClassificationWithGroups.Surfelize;
+        public ClassificationSelect classificationSelect;
+        public ClassificationWithGroups classificationWithGroups;
         public uint layerMask = 0;
 
         public uint classificationMaskOverride = uint.MaxValue;
@@ -197,7 +189,7 @@ namespace Gui
         public int numTrj = 0;
         public int numRef = 0;
 
-        public ChannelSelection channelSelection = ChannelSelection.RGB;
+        public ChannelSelection channelSelection;
         public ActiveOperationMode activeOperationMode = ActiveOperationMode.Navigate;
         public SubOperationMode subOperationMode = SubOperationMode.None;
         public float speedScaler = 1.0f;
@@ -817,9 +809,9 @@ namespace Gui
 
             Run_Mode();
 #if HIRES_3dTILES
-            settings.Save();
+            settings.save();
 #else
-            settings.Load();
+            settings.load();
 #endif
             UpdateControls();
             NetworkUI_UpdateForm();

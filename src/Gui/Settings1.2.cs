@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Gui
+{
+    public partial class Settings1
+    {
+        // What an empty settings file gives; every other box keeps the designer's text.
+        static readonly string[] defaults = {
+            "textBoxImageWidth=1920", "textBoxImageHeight=1080", "textBoxGPUMemoryAllocation=2048",
+            "textBoxCPUMemoryLimit=8192", "textBoxGpuImageMem=512", "textBoxPupillaryDistance=64",
+            "textBoxMonitorDistance_cm=70", "textBoxMonitorHeight_cm=30", "textBoxCSWidth=100",
+            "textBoxCSThickness=10", "textBoxPlaneOffset=0", "comboBoxStereoMode=0",
+            "comboBoxAngleUnits=0", "stealthSpeedXY=5", "stealthSpeedZ=5"
+        };
+
+        public Settings1() : this(null, true)
+        {
+        }
+
+        /// <summary>
+        /// The settings of the given folder. Unless defaultsOnly is set, the saved ones are read,
+        /// so a new instance drops what was edited and not saved.
+        /// </summary>
+        public Settings1(string folder, bool defaultsOnly)
+        {
+            InitializeComponent();
+            if (folder != null)
+                iniFileName = Path.Combine(folder, "settings.ini");
+            apply(parse(defaults));
+            if (!defaultsOnly)
+                load();
+            initializing = false;
+        }
+
+        /// <summary>Reads iniFileName; a missing file leaves the values as they are.</summary>
+        public void load()
+        {
+            if (iniFileName != null && File.Exists(iniFileName))
+                apply(parse(File.ReadAllLines(iniFileName)));
+            parseNumericFields();
+            needSave = false;
+        }
+
+        public void save()
+        {
+            parseNumericFields();
+            if (iniFileName == null)
+                return;
+            var lines = new List<string>();
+            foreach (Control c in Controls)
+            {
+                if (c is TextBox) lines.Add(c.Name + "=" + c.Text);
+                else if (c is CheckBox) lines.Add(c.Name + "=" + ((CheckBox)c).Checked);
+                else if (c is ComboBox) lines.Add(c.Name + "=" + ((ComboBox)c).SelectedIndex);
+                else if (c is TrackBar) lines.Add(c.Name + "=" + ((TrackBar)c).Value);
+            }
+            foreach (var f in storedFields())
+                lines.Add(f.Name + "=" + f.GetValue(this));
+            File.WriteAllLines(iniFileName, lines.ToArray());
+            needSave = false;
+        }
+
+        /// <summary>The numbers that the text boxes hold; a box that holds none keeps its number.</summary>
+        public void parseNumericFields()
+        {
+            int.TryParse(textBoxRgbBitWidth.Text, out rgbBitWidth);
+            int.TryParse(textBoxMonitorDistance_cm.Text, out screenDistance_cm);
+            int.TryParse(textBoxMonitorHeight_cm.Text, out screenHeight_cm);
+            int.TryParse(textBoxImageWidth.Text, out maxWidth);
+            int.TryParse(textBoxImageHeight.Text, out maxHeight);
+            int.TryParse(textBoxGPUMemoryAllocation.Text, out gpuAlloc);
+            int.TryParse(textBoxCPUMemoryLimit.Text, out cpuLimit);
+            int.TryParse(textBoxGpuImageMem.Text, out gpuImageMem);
+            int.TryParse(textBoxLineWidth.Text, out lineWidth);
+            int.TryParse(textBoxHue.Text, out hue);
+            int.TryParse(textBoxPupillaryDistance.Text, out pupillaryDistance_mm);
+            int.TryParse(textBoxCSWidth.Text, out csWidth);
+            int.TryParse(textBoxCSThickness.Text, out csThickness);
+            int.TryParse(textBoxPlaneOffset.Text, out planeOffset_mm);
+        }
+
+        // The public string and int fields: directories, session file and the stealth mouse.
+        IEnumerable<System.Reflection.FieldInfo> storedFields()
+        {
+            foreach (var f in typeof(Settings1).GetFields())
+                if ((f.FieldType == typeof(string) || f.FieldType == typeof(int)) && f.Name != "iniFileName")
+                    yield return f;
+        }
+
+        static Dictionary<string, string> parse(string[] lines)
+        {
+            var values = new Dictionary<string, string>();
+            foreach (string line in lines)
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0)
+                    values[line.Substring(0, eq).Trim()] = line.Substring(eq + 1);
+            }
+            return values;
+        }
+
+        void apply(Dictionary<string, string> values)
+        {
+            foreach (Control c in Controls)
+            {
+                string v;
+                if (!values.TryGetValue(c.Name, out v)) continue;
+                if (c is TextBox) c.Text = v;
+                else if (c is CheckBox) ((CheckBox)c).Checked = v == "True";
+                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = Math.Min(int.Parse(v), ((ComboBox)c).Items.Count - 1);
+                else if (c is TrackBar) ((TrackBar)c).Value = Math.Max(((TrackBar)c).Minimum, Math.Min(int.Parse(v), ((TrackBar)c).Maximum));
+            }
+            foreach (var f in storedFields())
+            {
+                string v;
+                if (!values.TryGetValue(f.Name, out v)) continue;
+                if (f.FieldType == typeof(int)) f.SetValue(this, int.Parse(v));
+                else f.SetValue(this, v.Length == 0 ? null : v);
+            }
+        }
+    }
+}

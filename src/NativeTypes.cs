@@ -1,0 +1,82 @@
+using System.Runtime.InteropServices;
+
+// The native structures that Module1's imports pass by pointer. Where the managed code allocates
+// or frees one, the size is the engine's own; the others are opaque handles and are never read
+// from managed code.
+
+/// <summary>A view of the engine: camera, projection and image size (840 bytes).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 840)]
+public struct ProjectionImageData { }
+
+/// <summary>The engine's answer to a snap request under the cursor (456 bytes).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 456)]
+public struct SnapMouse { }
+
+/// <summary>A point in project coordinates.</summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct Point3Dd
+{
+    public double x, y, z;
+
+    public Point3Dd(double x, double y, double z)
+    {
+        this.x = x; this.y = y; this.z = z;
+    }
+}
+
+/// <summary>A word telling whether the mask is in use, then one bit for each of 256 classes.</summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct ClassificationMask256
+{
+    public int classes;
+    public fixed uint bits[8];
+}
+
+/// <summary>The SpaceMouse driver's open data (284 bytes).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 284)]
+public struct SiOpenData { }
+
+[StructLayout(LayoutKind.Sequential)]
+public struct SiGetEventData { public uint msg; public ulong wParam; public long lParam; }
+
+public enum SpwRetVal { SPW_NO_ERROR = 0, SPW_ERROR = 1 }
+
+public struct SiSpwEvent { }
+public struct SiTypeMask { }
+public struct DrawRecord264 { }
+public struct FeatureRecord576 { }
+public struct GroupSearchResult { }
+public struct GsConvertOptions { }
+public struct LensCorrection { }
+public struct PcvTrajPos { }
+public struct PointCloudSummary { }
+public struct SessionToolConfig { }
+public struct GLUtesselator { }
+public struct FT_FaceRec_ { }
+public struct FT_LibraryRec_ { }
+public struct HDC__ { }
+public struct HGLRC__ { }
+public struct HINSTANCE__ { }
+public struct HMONITOR__ { }
+public struct HWND__ { }
+public struct _LARGE_INTEGER { public long QuadPart; }
+public struct _OVERLAPPED { }
+public struct _SECURITY_ATTRIBUTES { }
+public struct __std_exception_data { }
+public struct _EXCEPTION_POINTERS { }
+public struct _iobuf { }
+public struct _s__ThrowInfo { }
+public struct tagMONITORINFO { }
+public struct tagMSG { }
+public struct tagPIXELFORMATDESCRIPTOR { }
+public struct tagPOINT { public int x, y; }
+public struct tagRECT { public int left, top, right, bottom; }
+
+namespace glm.detail
+{
+    /// <summary>Three floats.</summary>
+    public struct af { public float x, y, z; }
+
+    /// <summary>Three doubles.</summary>
+    public struct av { public double x, y, z; }
+}

@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using Gui;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MainWindowStartsShowsAndCloses()
+        {
+            Gui.Program.parseArguments(new string[0]);
+            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
+            using (var form = new Form1())
+            {
+                form.Show();
+                Application.DoEvents();
+
+                Assert.True(form.Visible);
+                Assert.NotNull(form.MainMenuStrip);
+                Assert.True(form.MainMenuStrip.Items.Count > 3);
+                SplitContainer split = (SplitContainer)form.Controls.Find("splitContainer1", true)[0];
+                Assert.Same(form.pcvPanel, split.Panel1.Controls[0]);
+                Assert.Same(form.pcvPanel2, split.Panel2.Controls[0]);
+                TabControl tabs = (TabControl)form.Controls.Find("tabLayers", true)[0];
+                Assert.True(tabs.TabPages.Count > 3);
+                Assert.Equal(ControlBindings.DefaultPreset, form.controls.presetName);
+
+                form.Close();
+                Application.DoEvents();
+                Assert.True(form.IsDisposed);
+            }
+        }
+    }
+}
