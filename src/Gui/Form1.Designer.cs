@@ -560,7 +560,7 @@ namespace Gui
 			this.toolStripMenuItemFile.Text = "&File";
 			// ConvertTerraScanProjectToolStripMenuItem
 			this.ConvertTerraScanProjectToolStripMenuItem.Name = "ConvertTerraScanProjectToolStripMenuItem";
-			this.ConvertTerraScanProjectToolStripMenuItem.Text = "Open TerraScan project...";
+			this.ConvertTerraScanProjectToolStripMenuItem.Text = "Open project...";
 			this.ConvertTerraScanProjectToolStripMenuItem.Click += new EventHandler(this.ConvertTerraScanProjectToolStripMenuItem_Click);
 			// reconvertProjectToolStripMenuItem
 			this.reconvertProjectToolStripMenuItem.Name = "reconvertProjectToolStripMenuItem";
@@ -727,11 +727,11 @@ namespace Gui
 			this.densityCrToolStripMenuItem.Click += new EventHandler(this.densityCrToolStripMenuItem_Click);
 			// terraScanNormalVectorToolStripMenuItem
 			this.terraScanNormalVectorToolStripMenuItem.Name = "terraScanNormalVectorToolStripMenuItem";
-			this.terraScanNormalVectorToolStripMenuItem.Text = "TerraScan normal vector";
+			this.terraScanNormalVectorToolStripMenuItem.Text = "Normal vector";
 			this.terraScanNormalVectorToolStripMenuItem.Click += new EventHandler(this.terraScanNormalVectorToolStripMenuItem1_Click);
 			// terraScanGroupsToolStripMenuItem
 			this.terraScanGroupsToolStripMenuItem.Name = "terraScanGroupsToolStripMenuItem";
-			this.terraScanGroupsToolStripMenuItem.Text = "TerraScan groups";
+			this.terraScanGroupsToolStripMenuItem.Text = "Groups";
 			this.terraScanGroupsToolStripMenuItem.Click += new EventHandler(this.terraScanGroupsToolStripMenuItem_Click);
 			// groupsWithRGBToolStripMenuItem
 			this.groupsWithRGBToolStripMenuItem.Name = "groupsWithRGBToolStripMenuItem";
@@ -883,11 +883,11 @@ namespace Gui
 			this.densityCrChannelToolStripMenuItem.Click += new EventHandler(this.densityCrChannelToolStripMenuItem_Click);
 			// terraScanNormalVectorChannelToolStripMenuItem
 			this.terraScanNormalVectorChannelToolStripMenuItem.Name = "terraScanNormalVectorChannelToolStripMenuItem";
-			this.terraScanNormalVectorChannelToolStripMenuItem.Text = "TerraScan normal vector";
+			this.terraScanNormalVectorChannelToolStripMenuItem.Text = "Normal vector";
 			this.terraScanNormalVectorChannelToolStripMenuItem.Click += new EventHandler(this.terraScanNormalVectorToolStripMenuItem_Click);
 			// terraScanGoupsChannelToolStripMenuItem
 			this.terraScanGoupsChannelToolStripMenuItem.Name = "terraScanGoupsChannelToolStripMenuItem";
-			this.terraScanGoupsChannelToolStripMenuItem.Text = "TerraScan groups";
+			this.terraScanGoupsChannelToolStripMenuItem.Text = "Groups";
 			this.terraScanGoupsChannelToolStripMenuItem.Click += new EventHandler(this.terraScanGoupsChannelToolStripMenuItem_Click);
 			// assignedImageChannelToolStripMenuItem
 			this.assignedImageChannelToolStripMenuItem.Name = "assignedImageChannelToolStripMenuItem";
@@ -1357,7 +1357,7 @@ namespace Gui
 			this.classificationVisibilityUpdateToolStripMenuItem.Text = "Classification visibility update...";
 			// commitClassificationChangesToTerraScanProjectToolStripMenuItem
 			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Name = "commitClassificationChangesToTerraScanProjectToolStripMenuItem";
-			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Text = "Commit classification changes to TerraScan project";
+			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Text = "Commit classification changes to project";
 			// toolStripSeparator6
 			this.toolStripSeparator6.Name = "toolStripSeparator6";
 			// clearSelectionsToolStripMenuItem
@@ -1383,7 +1383,7 @@ namespace Gui
 			this.resetCurrentSplitToolStripMenuItem.Click += new EventHandler(this.resetCurrentSplitToolStripMenuItem_Click);
 			// commitGroupChangesToTerraScanProjectToolStripMenuItem
 			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Name = "commitGroupChangesToTerraScanProjectToolStripMenuItem";
-			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Text = "Commit group changes to TerraScan project";
+			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Text = "Commit group changes to project";
 			// vectorsToolStripMenuItem
 			this.vectorsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 			this.importTetraHedraModelToolStripMenuItem,
@@ -1444,7 +1444,7 @@ namespace Gui
 			this.loadImagelistToolStripMenuItem.Click += new EventHandler(this.loadImagelistToolStripMenuItem_Click);
 			// attachTerraPhotoMissionToolStripMenuItem
 			this.attachTerraPhotoMissionToolStripMenuItem.Name = "attachTerraPhotoMissionToolStripMenuItem";
-			this.attachTerraPhotoMissionToolStripMenuItem.Text = "Attach TerraPhoto mission...";
+			this.attachTerraPhotoMissionToolStripMenuItem.Text = "Attach image mission...";
 			// detachMissionToolStripMenuItem
 			this.detachMissionToolStripMenuItem.Name = "detachMissionToolStripMenuItem";
 			this.detachMissionToolStripMenuItem.Text = "Detach mission";
@@ -1465,7 +1465,7 @@ namespace Gui
 			this.toolStripSeparator12.Name = "toolStripSeparator12";
 			// commitImageIndexChangesToTerraScanProjectToolStripMenuItem
 			this.commitImageIndexChangesToTerraScanProjectToolStripMenuItem.Name = "commitImageIndexChangesToTerraScanProjectToolStripMenuItem";
-			this.commitImageIndexChangesToTerraScanProjectToolStripMenuItem.Text = "Commit image index changes to TerraScan project";
+			this.commitImageIndexChangesToTerraScanProjectToolStripMenuItem.Text = "Commit image index changes to project";
 			this.commitImageIndexChangesToTerraScanProjectToolStripMenuItem.Click += new EventHandler(this.commitImageIndexChangesToTerraScanProjectToolStripMenuItem_Click);
 			// toolStripSeparator13
 			this.toolStripSeparator13.Name = "toolStripSeparator13";

@@ -32,6 +32,7 @@ namespace Gui
             apply(parse(defaults));
             if (!defaultsOnly)
                 load();
+            parseNumericFields();
             initializing = false;
         }
 
@@ -66,20 +67,27 @@ namespace Gui
         /// <summary>The numbers that the text boxes hold; a box that holds none keeps its number.</summary>
         public void parseNumericFields()
         {
-            int.TryParse(textBoxRgbBitWidth.Text, out rgbBitWidth);
-            int.TryParse(textBoxMonitorDistance_cm.Text, out screenDistance_cm);
-            int.TryParse(textBoxMonitorHeight_cm.Text, out screenHeight_cm);
-            int.TryParse(textBoxImageWidth.Text, out maxWidth);
-            int.TryParse(textBoxImageHeight.Text, out maxHeight);
-            int.TryParse(textBoxGPUMemoryAllocation.Text, out gpuAlloc);
-            int.TryParse(textBoxCPUMemoryLimit.Text, out cpuLimit);
-            int.TryParse(textBoxGpuImageMem.Text, out gpuImageMem);
-            int.TryParse(textBoxLineWidth.Text, out lineWidth);
-            int.TryParse(textBoxHue.Text, out hue);
-            int.TryParse(textBoxPupillaryDistance.Text, out pupillaryDistance_mm);
-            int.TryParse(textBoxCSWidth.Text, out csWidth);
-            int.TryParse(textBoxCSThickness.Text, out csThickness);
-            int.TryParse(textBoxPlaneOffset.Text, out planeOffset_mm);
+            parse(textBoxRgbBitWidth.Text, ref rgbBitWidth);
+            parse(textBoxMonitorDistance_cm.Text, ref screenDistance_cm);
+            parse(textBoxMonitorHeight_cm.Text, ref screenHeight_cm);
+            parse(textBoxImageWidth.Text, ref maxWidth);
+            parse(textBoxImageHeight.Text, ref maxHeight);
+            parse(textBoxGPUMemoryAllocation.Text, ref gpuAlloc);
+            parse(textBoxCPUMemoryLimit.Text, ref cpuLimit);
+            parse(textBoxGpuImageMem.Text, ref gpuImageMem);
+            parse(textBoxLineWidth.Text, ref lineWidth);
+            parse(textBoxHue.Text, ref hue);
+            parse(textBoxPupillaryDistance.Text, ref pupillaryDistance_mm);
+            parse(textBoxCSWidth.Text, ref csWidth);
+            parse(textBoxCSThickness.Text, ref csThickness);
+            parse(textBoxPlaneOffset.Text, ref planeOffset_mm);
+        }
+
+        static void parse(string text, ref int value)
+        {
+            int number;
+            if (int.TryParse(text, out number))
+                value = number;
         }
 
         // The public string and int fields: directories, session file and the stealth mouse.

@@ -10,6 +10,7 @@ namespace Program.Tests
         public void MainWindowStartsShowsAndCloses()
         {
             Gui.Program.parseArguments(new string[0]);
+            Gui.Program.CommandLine.ProjectFile = null;
             Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
             using (var form = new Form1())
             {
@@ -30,6 +31,18 @@ namespace Program.Tests
                 Application.DoEvents();
                 Assert.True(form.IsDisposed);
             }
+        }
+
+        [Fact]
+        public void CommandLineTakesOptionsAndProject()
+        {
+            Gui.Program.parseArguments(new[] { "--mcp", "--settings", "2", "/data/site.prj", "--cam3", "/opt/cam3", "--exclude", "1" });
+            Assert.True(Gui.Program.CommandLine.MCPMode);
+            Assert.Equal(2, Gui.Program.CommandLine.SettingsIndex);
+            Assert.Equal("/data/site.prj", Gui.Program.CommandLine.ProjectFile);
+            Assert.Equal("/opt/cam3", Gui.Program.CommandLine.Cam3TerraStereoPath);
+            Assert.Equal(1, Gui.Program.CommandLine.ExcludeCameras);
+            Assert.NotNull(Gui.Program.CommandLine.TerraStereoPath);
         }
     }
 }
