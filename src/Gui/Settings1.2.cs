@@ -30,24 +30,25 @@ namespace Gui
             if (folder != null)
                 iniFileName = Path.Combine(folder, "settings.ini");
             apply(parse(defaults));
+            parseNumericFields();
             if (!defaultsOnly)
                 load();
-            parseNumericFields();
             initializing = false;
         }
 
-        /// <summary>Reads iniFileName; a missing file leaves the values as they are.</summary>
+        /// <summary>
+        /// Reads iniFileName; a missing file leaves the values as they are. The numbers are read
+        /// after the boxes, since the main window changes some of them without a box.
+        /// </summary>
         public void load()
         {
             if (iniFileName != null && File.Exists(iniFileName))
                 apply(parse(File.ReadAllLines(iniFileName)));
-            parseNumericFields();
             needSave = false;
         }
 
         public void save()
         {
-            parseNumericFields();
             if (iniFileName == null)
                 return;
             var lines = new List<string>();

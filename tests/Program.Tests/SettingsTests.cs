@@ -14,7 +14,10 @@ namespace Program.Tests
             var settings = new Settings1(folder, false);
             Assert.Equal(1920, settings.maxWidth);
 
+            // The dialog parses its boxes when it closes; the main window sets numbers directly.
             settings.textBoxImageWidth.Text = "2560";
+            settings.parseNumericFields();
+            settings.pupillaryDistance_mm = 70;
             settings.checkBoxCPU.Checked = true;
             settings.comboBoxStereoMode.SelectedIndex = 2;
             settings.defaultSessionFile = "/data/last.tss";
@@ -24,6 +27,7 @@ namespace Program.Tests
 
             var reread = new Settings1(folder, false);
             Assert.Equal(2560, reread.maxWidth);
+            Assert.Equal(70, reread.pupillaryDistance_mm);
             Assert.Equal("1080", reread.textBoxImageHeight.Text);
             Assert.True(reread.checkBoxCPU.Checked);
             Assert.Equal(2, reread.comboBoxStereoMode.SelectedIndex);
