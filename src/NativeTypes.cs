@@ -37,7 +37,7 @@ public unsafe struct ClassificationMask256
 public struct SiOpenData { }
 
 [StructLayout(LayoutKind.Sequential)]
-public struct SiGetEventData { public uint msg; public ulong wParam; public long lParam; }
+public struct SiGetEventData { }
 
 public enum SpwRetVal { SPW_NO_ERROR = 0, SPW_ERROR = 1 }
 

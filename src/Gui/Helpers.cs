@@ -24,7 +24,7 @@ namespace Gui
         [Flags]
         public enum SetWindowPosFlags : uint
         {
-            NoSize = 0x1, NoMove = 0x2, NoZOrder = 0x4, FrameChanged = 0x20, ShowWindow = 0x40
+            FrameChanged = 0x20
         }
     }
 
@@ -34,10 +34,7 @@ namespace Gui
     }
 
     public delegate int delegateCallback(int n);
-}
 
-namespace Gui
-{
     public static class UtilityTimer
     {
         /// <summary>Paces the frame loop.</summary>
