@@ -19,6 +19,17 @@ static struct {
     int projectLoaded;
 } engine;
 
+/*
+ * The loaded project: the conversion fills it from the files that the .prj lists (a LAS file's
+ * public header gives its point count and bounds); the views and the point search read it.
+ */
+static struct {
+    double min[3], max[3];
+    int64_t pointCount;
+    int fileCount;
+    char files[256][1024];   /* UTF-8 paths */
+} project;
+
 static void copyWide(uint16_t *to, const uint16_t *from, size_t n)
 {
     size_t i = 0;
@@ -72,3 +83,15 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 {
     return 0;
 }
+
+/* ---- Views ---- */
+
+/* ---- Projects ---- */
+
+/* ---- Classification ---- */
+
+/* ---- Shapes ---- */
+
+/* ---- Input ---- */
+
+/* ---- Dialogs ---- */

@@ -14,3 +14,9 @@ void Sleep(uint32_t ms)
     else
         usleep(ms * 1000u);
 }
+
+/* ---- Views ---- */
+
+/* ---- Input ---- */
+
+/* ---- Dialogs ---- */
