@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Runtime.InteropServices;
 
 /// <summary>The kind of a digitized shape; 2, 4, 8 and 9 are the planar ones.</summary>
 public enum ShapeType
@@ -36,6 +41,12 @@ public class AfterDraw
 {
     public static string unit = "m";
     public static AngleType angleType = AngleType.angleInRad;
+    // The Cursor box's choices: the form of the cursor, shapes drawn as wireframe (0), filled (1)
+    // or filled with outline (2), and a factor on the width of their lines.
+    public static int cursorType;
+    public static int fillMode = 2;
+    public static float lineScale = 1;
+    public static readonly float[] lineScales = { 0.5f, 1, 2, 3 };
 
     public ShapeType type;
     public string featureCode;
@@ -44,33 +55,130 @@ public class AfterDraw
     public bool isCursorOnList;
     public bool isDragging;
     public int draggedPointIndex = -1;
-    public int color;
+    // The feature's attributes: colour as 0xRRGGBB, line weight and line style.
+    public int color = 0xFFFF00;
     public int weight;
     public int style;
+    // What the render worker draws with, made from the attributes by applyColor.
+    public Color drawColor;
+    public float lineWidth;
+
+    public AfterDraw()
+    {
+        applyColor();
+    }
+
+    /// <summary>A shape without vertices with the type, feature code and attributes of template.</summary>
+    public AfterDraw(AfterDraw template)
+    {
+        type = template.type;
+        featureCode = template.featureCode;
+        color = template.color;
+        weight = template.weight;
+        style = template.style;
+        applyColor();
+    }
 
     public void setShapeType(ShapeType type)
     {
-        throw new NotImplementedException("Shapes and input");
+        this.type = type;
     }
 
+    /// <summary>What a new data point does: a single point, a line, a polygon or a measurement.</summary>
     public DigitizeMode getMode()
     {
-        throw new NotImplementedException("Shapes and input");
+        switch (type)
+        {
+            case ShapeType.singlePoint:
+                return DigitizeMode.point;
+            case ShapeType.chain:
+                return DigitizeMode.line;
+            case ShapeType.filledPolygon:
+            case ShapeType.openPolygon:
+                return DigitizeMode.polygon;
+            default:
+                return DigitizeMode.measure;
+        }
     }
 
     public bool isPlanarType()
     {
-        throw new NotImplementedException("Shapes and input");
+        return type == ShapeType.filledPolygon || type == ShapeType.openPolygon
+            || type == ShapeType.surfaceArea || type == ShapeType.xyProjectedArea;
     }
 
+    /// <summary>Ends a vertex drag; the vertex stays where it was dragged to.</summary>
     public void drop()
     {
-        throw new NotImplementedException("Shapes and input");
+        isDragging = false;
+        draggedPointIndex = -1;
     }
 
+    /// <summary>The drawing colour and line width from the feature's colour and weight.</summary>
     public void applyColor()
     {
-        throw new NotImplementedException("Shapes and input");
+        drawColor = Color.FromArgb(255, Color.FromArgb(color));
+        lineWidth = ModelArray.lineWidth + weight;
+    }
+
+    /// <summary>
+    /// What a measuring shape measures, in the settings' units: the 3D or XY length, the height
+    /// difference from the first to the last vertex, the surface or XY projected area, or the
+    /// angle at the middle one of the last three vertices. Empty for the other types and while
+    /// there are too few vertices.
+    /// </summary>
+    public string measurement()
+    {
+        Point3Dm[] p = digiPoints;
+        int n = p.Length;
+        double value = 0;
+        switch (type)
+        {
+            case ShapeType.length3D:
+            case ShapeType.lengthXY:
+                if (n < 2)
+                    return "";
+                for (int i = 1; i < n; i++)
+                {
+                    double dx = p[i].x - p[i - 1].x, dy = p[i].y - p[i - 1].y;
+                    double dz = type == ShapeType.length3D ? p[i].z - p[i - 1].z : 0;
+                    value += Math.Sqrt(dx * dx + dy * dy + dz * dz);
+                }
+                return value.ToString("0.000 ") + unit;
+            case ShapeType.zDifference:
+                return n < 2 ? "" : (p[n - 1].z - p[0].z).ToString("0.000 ") + unit;
+            case ShapeType.surfaceArea:
+            case ShapeType.xyProjectedArea:
+                if (n < 3)
+                    return "";
+                // Half the sum of the cross products of the vertices taken from the first one;
+                // the XY projected area is its z part alone.
+                double ax = 0, ay = 0, az = 0;
+                for (int i = 2; i < n; i++)
+                {
+                    double ux = p[i - 1].x - p[0].x, uy = p[i - 1].y - p[0].y, uz = p[i - 1].z - p[0].z;
+                    double vx = p[i].x - p[0].x, vy = p[i].y - p[0].y, vz = p[i].z - p[0].z;
+                    ax += uy * vz - uz * vy;
+                    ay += uz * vx - ux * vz;
+                    az += ux * vy - uy * vx;
+                }
+                value = type == ShapeType.surfaceArea ? Math.Sqrt(ax * ax + ay * ay + az * az) : Math.Abs(az);
+                return (value * 0.5).ToString("0.000 ") + unit + "\u00b2";
+            case ShapeType.angle:
+                if (n < 3)
+                    return "";
+                {
+                    Point3Dm a = p[n - 3], b = p[n - 2], c = p[n - 1];
+                    double ux = a.x - b.x, uy = a.y - b.y, uz = a.z - b.z;
+                    double vx = c.x - b.x, vy = c.y - b.y, vz = c.z - b.z;
+                    double cx = uy * vz - uz * vy, cy = uz * vx - ux * vz, cz = ux * vy - uy * vx;
+                    value = Math.Atan2(Math.Sqrt(cx * cx + cy * cy + cz * cz), ux * vx + uy * vy + uz * vz);
+                }
+                // angleInRad is the settings' first choice, which shows degrees.
+                return angleType == AngleType.angleInGon ? (value * 200 / Math.PI).ToString("0.0000 gon")
+                                                         : (value * 180 / Math.PI).ToString("0.0000\u00b0");
+        }
+        return "";
     }
 }
 
@@ -86,23 +194,79 @@ public unsafe class Tesselator
     public static Tesselator instance = new Tesselator();
 
     public TesselationStore active;
-    public TesselationStore[] storage;
+    // Indexed by the primitive type that GLU's begin callback names: GL_TRIANGLES (4),
+    // GL_TRIANGLE_STRIP (5) and GL_TRIANGLE_FAN (6).
+    public TesselationStore[] storage = new TesselationStore[7];
+
+    const uint GLU_TESS_BEGIN = 100100, GLU_TESS_VERTEX = 100101, GLU_TESS_END = 100102;
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    delegate void BeginCallback(uint which);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    delegate void EndCallback();
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    delegate void VertexCallback(void* data);
+
+    // Module1's callbacks, kept alive for as long as GLU may call them.
+    static readonly BeginCallback beginCB = Module1.tessBeginCB;
+    static readonly EndCallback endCB = Module1.tessEndCB;
+    static readonly VertexCallback vertexCB = Module1.tessVertexCB;
+
+    public Tesselator()
+    {
+        for (int i = 0; i < storage.Length; i++)
+            storage[i] = new TesselationStore();
+    }
+
+    /// <summary>
+    /// Splits the polygon through points into triangles, which land in storage. The callbacks
+    /// work on the one instance, so a caller holds its lock until it has read them.
+    /// </summary>
+    public void tesselate(Point3Dm[] points)
+    {
+        foreach (TesselationStore store in storage)
+            store.elements.Clear();
+        GLUtesselator* tess = Module1.gluNewTess();
+        if (tess == null)
+            return;
+        Module1.gluTessCallback(tess, GLU_TESS_BEGIN, Marshal.GetFunctionPointerForDelegate(beginCB));
+        Module1.gluTessCallback(tess, GLU_TESS_END, Marshal.GetFunctionPointerForDelegate(endCB));
+        Module1.gluTessCallback(tess, GLU_TESS_VERTEX, Marshal.GetFunctionPointerForDelegate(vertexCB));
+        // GLU keeps the vertex pointers until gluTessEndPolygon, so they live outside the heap.
+        TesselationVertex* v = (TesselationVertex*)Module1.malloc((ulong)(points.Length * sizeof(TesselationVertex)));
+        Module1.gluTessBeginPolygon(tess, null);
+        Module1.gluTessBeginContour(tess);
+        for (int i = 0; i < points.Length; i++)
+        {
+            v[i].x = points[i].x;
+            v[i].y = points[i].y;
+            v[i].z = points[i].z;
+            Module1.gluTessVertex(tess, (double*)(v + i), v + i);
+        }
+        Module1.gluTessEndContour(tess);
+        Module1.gluTessEndPolygon(tess);
+        Module1.gluDeleteTess(tess);
+        Module1.free(v);
+    }
 
     public class TesselationStore
     {
+        public List<TesselationVertex[]> elements = new List<TesselationVertex[]>();
+        private List<TesselationVertex> current = new List<TesselationVertex>();
+
         public void startNewElem()
         {
-            throw new NotImplementedException("Shapes and input");
+            current.Clear();
         }
 
         public void endCurrentElem()
         {
-            throw new NotImplementedException("Shapes and input");
+            elements.Add(current.ToArray());
         }
 
         public void insertVertex(TesselationVertex* v)
         {
-            throw new NotImplementedException("Shapes and input");
+            current.Add(*v);
         }
     }
 }
@@ -110,14 +274,92 @@ public unsafe class Tesselator
 /// <summary>Reads and writes shapes and recorded camera positions.</summary>
 public static class PointExport
 {
+    // A shape file: this line, then for each layer in order a "Layer" line with its number of
+    // shapes, each shape as a "Shape" line with its type, vertex count and feature code (last, as
+    // it may hold spaces), and a line for each vertex: x, y, z, reference and point type.
+    const string shapeFileHeader = "Shapes 1";
+
+    /// <summary>
+    /// The layers of a shape file, at least layerCount of them; each shape takes its attributes
+    /// from template. Null when the file is not a shape file.
+    /// </summary>
     public static AfterDraw[][] readShapes(int layerCount, string fileName, AfterDraw template)
     {
-        throw new NotImplementedException("Shapes and input");
+        List<AfterDraw[]> layers = new List<AfterDraw[]>();
+        using (StreamReader reader = new StreamReader(fileName))
+        {
+            if (reader.ReadLine() != shapeFileHeader)
+                return null;
+            try
+            {
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    string[] layer = line.Split('\t');
+                    if (layer[0] != "Layer")
+                        return null;
+                    AfterDraw[] shapes = new AfterDraw[int.Parse(layer[1])];
+                    for (int s = 0; s < shapes.Length; s++)
+                    {
+                        string[] head = reader.ReadLine().Split(new[] { '\t' }, 4);
+                        if (head[0] != "Shape")
+                            return null;
+                        AfterDraw shape = new AfterDraw(template);
+                        shape.setShapeType((ShapeType)int.Parse(head[1]));
+                        shape.featureCode = head[3];
+                        shape.digiPoints = new Point3Dm[int.Parse(head[2])];
+                        for (int i = 0; i < shape.digiPoints.Length; i++)
+                        {
+                            string[] v = reader.ReadLine().Split('\t');
+                            Point3Dm p = new Point3Dm();
+                            p.x = double.Parse(v[0], CultureInfo.InvariantCulture);
+                            p.y = double.Parse(v[1], CultureInfo.InvariantCulture);
+                            p.z = double.Parse(v[2], CultureInfo.InvariantCulture);
+                            p.reference = int.Parse(v[3]);
+                            p.pointType = (LinearOffsetPointType)int.Parse(v[4]);
+                            shape.digiPoints[i] = p;
+                        }
+                        shapes[s] = shape;
+                    }
+                    layers.Add(shapes);
+                }
+            }
+            catch (Exception x) when (x is FormatException || x is IndexOutOfRangeException || x is NullReferenceException)
+            {
+                return null;
+            }
+        }
+        while (layers.Count < layerCount)
+            layers.Add(new AfterDraw[0]);
+        return layers.ToArray();
     }
 
+    /// <summary>Writes the layers of shapes in order; false when the file cannot be written.</summary>
     public static bool writeAllShapes(string fileName, AfterDraw[][] shapeSets)
     {
-        throw new NotImplementedException("Shapes and input");
+        try
+        {
+            using (StreamWriter writer = new StreamWriter(fileName))
+            {
+                writer.WriteLine(shapeFileHeader);
+                foreach (AfterDraw[] shapes in shapeSets)
+                {
+                    writer.WriteLine("Layer\t" + shapes.Length);
+                    foreach (AfterDraw shape in shapes)
+                    {
+                        writer.WriteLine("Shape\t" + (int)shape.type + "\t" + shape.digiPoints.Length + "\t" + shape.featureCode);
+                        foreach (Point3Dm p in shape.digiPoints)
+                            writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0:R}\t{1:R}\t{2:R}\t{3}\t{4}",
+                                p.x, p.y, p.z, p.reference, (int)p.pointType));
+                    }
+                }
+            }
+            return true;
+        }
+        catch (Exception x) when (x is IOException || x is UnauthorizedAccessException)
+        {
+            return false;
+        }
     }
 
     public static void writePosition(string folder, Point3Dd camPos, double[] rotMatrix, int trajIndex, int poleIndex, double polePos)

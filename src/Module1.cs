@@ -2027,6 +2027,14 @@ internal class Module1
     [SuppressUnmanagedCodeSecurity()]
     internal static extern unsafe void gluTessBeginPolygon(global::GLUtesselator* p0, void* p1);
 
+    /// <summary>
+    /// Registers callback p1 (GLU_TESS_BEGIN, GLU_TESS_VERTEX, GLU_TESS_END, ...) of the
+    /// tessellator; p2 is the function pointer, kept alive by the caller.
+    /// </summary>
+    [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessCallback", SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal static extern unsafe void gluTessCallback(global::GLUtesselator* p0, uint p1, System.IntPtr p2);
+
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glColor3f", SetLastError = true)]

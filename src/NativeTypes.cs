@@ -32,6 +32,20 @@ public unsafe struct ClassificationMask256
     public fixed uint bits[8];
 }
 
+/// <summary>How the engine draws a feature: colour (0xRRGGBB), line weight and style (264 bytes).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 264)]
+public struct DrawRecord264
+{
+    public int color, weight, style;
+}
+
+/// <summary>A feature of the engine's feature table, led by its code (576 bytes).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 576)]
+public unsafe struct FeatureRecord576
+{
+    public fixed char code[16];
+}
+
 /// <summary>The SpaceMouse driver's open data (284 bytes).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 284)]
 public struct SiOpenData { }
@@ -43,8 +57,6 @@ public enum SpwRetVal { SPW_NO_ERROR = 0, SPW_ERROR = 1 }
 
 public struct SiSpwEvent { }
 public struct SiTypeMask { }
-public struct DrawRecord264 { }
-public struct FeatureRecord576 { }
 public struct GroupSearchResult { }
 public struct GsConvertOptions { }
 public struct LensCorrection { }

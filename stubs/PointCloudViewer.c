@@ -92,6 +92,68 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 
 /* ---- Shapes ---- */
 
+/*
+ * The feature table: each code that the viewer asks for is kept with the drawing attributes
+ * (colour, weight, style) that came with it the first time, and given back after that. The
+ * feature dialog is the engine's own window and is not shown; its selection is the feature
+ * given last.
+ */
+typedef struct { uint16_t code[16]; uint8_t rest[576 - 32]; } FeatureRecord;
+typedef struct { int32_t color, weight, style; uint8_t rest[264 - 12]; } DrawRecord;
+
+static struct {
+    int count, selected;
+    FeatureRecord feature[256];
+    DrawRecord draw[256];
+} features = { 0, -1 };
+
+/* Codes are kept to 15 characters, as the viewer's codes are. */
+static int sameCode(const uint16_t *kept, const uint16_t *code)
+{
+    int k = 0;
+    for (; k < 15 && kept[k] && kept[k] == code[k]; k++)
+        ;
+    return k == 15 || kept[k] == code[k];
+}
+
+/*
+ * The feature of code: its record, its drawing attributes and its index. A code that is not in
+ * the table yet is added with the attributes that *draw points to.
+ */
+uint8_t pcvGetFeature(FeatureRecord *fea, DrawRecord **draw, int *index, const uint16_t *code)
+{
+    int i;
+    if (!code || !code[0])
+        return 0;
+    for (i = 0; i < features.count && !sameCode(features.feature[i].code, code); i++)
+        ;
+    if (i == features.count) {
+        if (i == 256)
+            return 0;
+        copyWide(features.feature[i].code, code, 16);
+        if (*draw)
+            features.draw[i] = **draw;
+        features.count++;
+    }
+    *fea = features.feature[i];
+    *draw = &features.draw[i];
+    *index = i;
+    features.selected = i;
+    return 1;
+}
+
+void pcvOpenFeatureDlg(void) { }
+
+/* The feature selected in the dialog, or -1 when there is none. */
+int pcvGetSelectedFeature(FeatureRecord *fea, DrawRecord **draw)
+{
+    if (features.selected < 0)
+        return -1;
+    *fea = features.feature[features.selected];
+    *draw = &features.draw[features.selected];
+    return features.selected;
+}
+
 /* ---- Input ---- */
 
 /* ---- Dialogs ---- */

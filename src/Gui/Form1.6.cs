@@ -332,24 +332,107 @@ namespace Gui
         #endregion
 
         #region Shapes and input
+        /// <summary>Checks the digitize or measurement item of the shape type in use.</summary>
         private void reflectDigitizing2Menu()
         {
-            throw new NotImplementedException("Shapes and input");
+            ShapeType type = afterDraw.type;
+            singlePointToolStripMenuItem.Checked = type == ShapeType.singlePoint;
+            chainToolStripMenuItem.Checked = type == ShapeType.chain;
+            openPolygonToolStripMenuItem.Checked = type == ShapeType.openPolygon;
+            filledPolygonToolStripMenuItem.Checked = type == ShapeType.filledPolygon;
+            dToolStripMenuItem.Checked = type == ShapeType.length3D;
+            xYToolStripMenuItem.Checked = type == ShapeType.lengthXY;
+            zToolStripMenuItem.Checked = type == ShapeType.zDifference;
+            surfaceToolStripMenuItem1.Checked = type == ShapeType.surfaceArea;
+            xYProjectedToolStripMenuItem.Checked = type == ShapeType.xyProjectedArea;
+            angleToolStripMenuItem.Checked = type == ShapeType.angle;
         }
 
+        /// <summary>
+        /// Gives shape the colour, weight and style of its feature code from the engine's feature
+        /// table. A new shape without a code takes the feature selected in the engine's feature
+        /// dialog. false when the engine has no such feature.
+        /// </summary>
         private bool getFeatureAttributes(AfterDraw shape, bool isNew)
         {
-            throw new NotImplementedException("Shapes and input");
+            FeatureRecord576 feature;
+            // A code that the engine does not know yet is added with the shape's attributes.
+            DrawRecord264 given;
+            given.color = shape.color;
+            given.weight = shape.weight;
+            given.style = shape.style;
+            DrawRecord264* draw = &given;
+            int index;
+            if (isNew && string.IsNullOrEmpty(shape.featureCode))
+            {
+                Module1.pcvOpenFeatureDlg();
+                if (Module1.pcvGetSelectedFeature(&feature, &draw) < 0)
+                    return false;
+                shape.featureCode = new string(feature.code);
+            }
+            else
+            {
+                fixed (char* code = shape.featureCode)
+                    if (!Module1.pcvGetFeature(&feature, &draw, &index, code))
+                        return false;
+            }
+            shape.color = draw->color;
+            shape.weight = draw->weight;
+            shape.style = draw->style;
+            shape.applyColor();
+            return true;
         }
 
+        /// <summary>
+        /// Ends the shape being digitized: it goes into the layer of its feature code, and an
+        /// empty shape of the same type and code takes its place.
+        /// </summary>
         private void saveRecordedPointsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            if (afterDraw.digiPoints.Length == 0)
+                return;
+            if (!getFeatureAttributes(afterDraw, true))
+            {
+                MessageBox.Show("The shape has no feature code.\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            AfterDraw shape = afterDraw;
+            startShapeModify();
+            afterDraw = new AfterDraw(shape);
+            endShapeModify();
+            addReferenceLayer(new AfterDraw[] { shape });
         }
 
+        /// <summary>Back to navigation, without a reference element.</summary>
         private void resetActiveOperationMode()
         {
-            throw new NotImplementedException("Shapes and input");
+            activeOperationMode = ActiveOperationMode.Navigate;
+            subOperationMode = SubOperationMode.None;
+            afterDraw.refElement = null;
+        }
+
+        /// <summary>Imports the shape file that the user picks, see mcpImportShapes.</summary>
+        private void importShapesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.InitialDirectory = settings.defaultShapeFileDir;
+            if (dialog.ShowDialog() == DialogResult.OK)
+                showShapeFileError(mcpImportShapes(dialog.FileName));
+        }
+
+        /// <summary>Exports all shapes into the file that the user names, see mcpExportShapes.</summary>
+        private void exportAllShapesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.InitialDirectory = settings.defaultShapeFileDir;
+            if (dialog.ShowDialog() == DialogResult.OK)
+                showShapeFileError(mcpExportShapes(dialog.FileName, null, true));
+        }
+
+        private void showShapeFileError(string error)
+        {
+            if (error != null)
+                MessageBox.Show(error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         private void Form1_KeyDown(object sender, KeyEventArgs e)
@@ -382,14 +465,49 @@ namespace Gui
             throw new NotImplementedException("Shapes and input");
         }
 
+        /// <summary>
+        /// Derives the slope of the linear offset tool from the last digitized vertex and the
+        /// reference line: its height above the nearest point of the line over its horizontal
+        /// distance, in percent, and the side to which the ground rises.
+        /// </summary>
         private void buttonDeriveCurb_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            Point3Dm[] line = afterDraw.refElement?.digiPoints;
+            int n = afterDraw.digiPoints.Length;
+            if (line == null || line.Length < 2 || n == 0)
+                return;
+            Point3Dm p = afterDraw.digiPoints[n - 1];
+            double distance = double.MaxValue, dz = 0, side = 0;
+            for (int i = 1; i < line.Length; i++)
+            {
+                Point3Dm a = line[i - 1], b = line[i];
+                double sx = b.x - a.x, sy = b.y - a.y, length2 = sx * sx + sy * sy;
+                double t = length2 > 0 ? Math.Max(0, Math.Min(1, ((p.x - a.x) * sx + (p.y - a.y) * sy) / length2)) : 0;
+                double qx = a.x + t * sx - p.x, qy = a.y + t * sy - p.y, d = Math.Sqrt(qx * qx + qy * qy);
+                if (d < distance)
+                {
+                    distance = d;
+                    dz = p.z - (a.z + t * (b.z - a.z));
+                    side = sx * (p.y - a.y) - sy * (p.x - a.x);
+                }
+            }
+            if (distance == 0)
+                return;
+            textBoxOffsetSlope.Text = Math.Round(Math.Abs(dz) / distance * 100, 1).ToString();
+            // Left of the line and higher, or right of it and lower: the ground rises to the left.
+            checkBoxUpwardsLeft.Checked = (side > 0) == (dz > 0);
         }
 
+        /// <summary>
+        /// The Cursor box: the form of the cursor, how shapes are drawn (wireframe, filled, filled
+        /// with outline) and the width of their lines; the panes draw them again.
+        /// </summary>
         private void comboBoxCursor_SelectedIndexChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            AfterDraw.cursorType = comboBoxCursor.SelectedIndex;
+            AfterDraw.fillMode = comboBoxShapes.SelectedIndex;
+            AfterDraw.lineScale = comboBoxLines.SelectedIndex < 0 ? 1 : AfterDraw.lineScales[comboBoxLines.SelectedIndex];
+            renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
         }
 
         private void centeredMouseModeToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1327,9 +1327,11 @@ namespace Gui
 			// exportAllShapesToolStripMenuItem
 			this.exportAllShapesToolStripMenuItem.Name = "exportAllShapesToolStripMenuItem";
 			this.exportAllShapesToolStripMenuItem.Text = "Export all shapes...";
+			this.exportAllShapesToolStripMenuItem.Click += new EventHandler(this.exportAllShapesToolStripMenuItem_Click);
 			// importShapesToolStripMenuItem
 			this.importShapesToolStripMenuItem.Name = "importShapesToolStripMenuItem";
 			this.importShapesToolStripMenuItem.Text = "Import shapes...";
+			this.importShapesToolStripMenuItem.Click += new EventHandler(this.importShapesToolStripMenuItem_Click);
 			// importShapeFilesToolStripMenuItem
 			this.importShapeFilesToolStripMenuItem.Name = "importShapeFilesToolStripMenuItem";
 			this.importShapeFilesToolStripMenuItem.Text = "Import shape files...";

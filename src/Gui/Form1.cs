@@ -684,6 +684,12 @@ namespace Gui
             GLFW3 = new GLFW();
             trjDraw = new AfterDraw[10];
             refDraw = new AfterDraw[10][] { new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10], new AfterDraw[10] };
+            // The layers hold the empty shape until shapes are added; afterDraw is the one being digitized.
+            zeroAfterDraw = new AfterDraw();
+            afterDraw = new AfterDraw();
+            foreach (AfterDraw[] layer in refDraw)
+                for (int i = 0; i < layer.Length; i++)
+                    layer[i] = zeroAfterDraw;
 
             camera = new LockableCamera();
 
