@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -62,6 +63,7 @@ public class AfterDraw
     // What the render worker draws with, made from the attributes by applyColor.
     public Color drawColor;
     public float lineWidth;
+    public DashStyle dashStyle;
 
     public AfterDraw()
     {
@@ -114,11 +116,86 @@ public class AfterDraw
         draggedPointIndex = -1;
     }
 
-    /// <summary>The drawing colour and line width from the feature's colour and weight.</summary>
+    /// <summary>The drawing colour, line width and dashes from the feature's colour, weight and style.</summary>
     public void applyColor()
     {
         drawColor = Color.FromArgb(255, Color.FromArgb(color));
         lineWidth = ModelArray.lineWidth + weight;
+        dashStyle = (DashStyle)(style % 5);
+    }
+
+    /// <summary>
+    /// Draws the shape over a pane's frame, its vertices projected through the view: a point for
+    /// each vertex of a single point, else the line through them, closed for the planar types; a
+    /// filled polygon is filled through the tessellator. The measurement is written beside the
+    /// last vertex. A shape with a vertex behind the camera is left out.
+    /// </summary>
+    public unsafe void draw(Graphics g, ProjectionImageData* view, float labelScaling)
+    {
+        Point3Dm[] points = digiPoints;
+        int n = points.Length;
+        if (n == 0)
+            return;
+        PointF[] pixels = new PointF[n];
+        for (int i = 0; i < n; i++)
+            if (!project(points[i].x, points[i].y, points[i].z, view, out pixels[i]))
+                return;
+        using (Pen pen = new Pen(drawColor, lineWidth * lineScale))
+        using (Brush brush = new SolidBrush(drawColor))
+        {
+            pen.DashStyle = dashStyle;
+            if (type == ShapeType.filledPolygon && fillMode != 0 && n > 2)
+                using (Brush fill = new SolidBrush(Color.FromArgb(fillMode == 1 ? 255 : 128, drawColor)))
+                    lock (Tesselator.instance)
+                    {
+                        Tesselator.instance.tesselate(points);
+                        for (int mode = 4; mode <= 6; mode++)
+                            foreach (TesselationVertex[] element in Tesselator.instance.storage[mode].elements)
+                                fillElement(g, fill, mode, element, view);
+                    }
+            if (type == ShapeType.singlePoint || n == 1)
+            {
+                float size = pen.Width + 2;
+                foreach (PointF p in pixels)
+                    g.FillRectangle(brush, p.X - size / 2, p.Y - size / 2, size, size);
+            }
+            else if (type == ShapeType.filledPolygon && fillMode == 1)
+            {
+                // Filled without outline.
+            }
+            else if (isPlanarType() && n > 2)
+                g.DrawPolygon(pen, pixels);
+            else
+                g.DrawLines(pen, pixels);
+            string label = measurement();
+            if (label.Length > 0)
+                using (Font font = new Font(FontFamily.GenericSansSerif, 10 * labelScaling))
+                    g.DrawString(label, font, brush, pixels[n - 1].X + 6, pixels[n - 1].Y + 6);
+        }
+    }
+
+    // A triangle list, strip or fan as GL_TRIANGLES, GL_TRIANGLE_STRIP or GL_TRIANGLE_FAN draw it.
+    static unsafe void fillElement(Graphics g, Brush fill, int mode, TesselationVertex[] element, ProjectionImageData* view)
+    {
+        PointF[] triangle = new PointF[3];
+        for (int i = 2; i < element.Length; i += mode == 4 ? 3 : 1)
+        {
+            TesselationVertex a = mode == 6 ? element[0] : element[i - 2], b = element[i - 1], c = element[i];
+            if (project(a.x, a.y, a.z, view, out triangle[0]) && project(b.x, b.y, b.z, view, out triangle[1])
+                && project(c.x, c.y, c.z, view, out triangle[2]))
+                g.FillPolygon(fill, triangle);
+        }
+    }
+
+    // The pixel of a point in the view's frame; false behind a perspective camera.
+    static unsafe bool project(double x, double y, double z, ProjectionImageData* view, out PointF pixel)
+    {
+        Point3Dd point = new Point3Dd(x, y, z);
+        int px, py, pxRight;
+        float depth, scale;
+        Module1.pcvCalculateProjection(&px, &py, &pxRight, &depth, &scale, &point, view);
+        pixel = new PointF(px, py);
+        return scale > 0;
     }
 
     /// <summary>
