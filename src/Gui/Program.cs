@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace Gui
@@ -32,7 +34,16 @@ namespace Gui
             parseArguments(args);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+            Form1 form = new Form1();
+            // The MCP server answers on stdout, which carries nothing else (the log goes to stderr).
+            // It starts once the window is shown, so that its calls find the window's thread running.
+            if (CommandLine.MCPMode)
+                form.Shown += delegate
+                {
+                    new McpServer(form, new StreamReader(System.Console.OpenStandardInput(), new UTF8Encoding(false)),
+                        new StreamWriter(System.Console.OpenStandardOutput(), new UTF8Encoding(false))).start();
+                };
+            Application.Run(form);
         }
 
         public static void parseArguments(string[] args)
