@@ -34,14 +34,21 @@ namespace Gui
             parseArguments(args);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Form1 form = new Form1();
-            // The MCP server answers on stdout, which carries nothing else (the log goes to stderr).
-            // It starts once the window is shown, so that its calls find the window's thread running.
+            TextWriter protocol = null;
             if (CommandLine.MCPMode)
+            {
+                // Stdout carries the MCP answers alone: all else that writes to the console, Mono's
+                // own messages too, goes to stderr, as the log does.
+                protocol = new StreamWriter(System.Console.OpenStandardOutput(), new UTF8Encoding(false));
+                System.Console.SetOut(System.Console.Error);
+            }
+            Form1 form = new Form1();
+            // The server starts once the window is shown, so that its calls find the window's thread
+            // running.
+            if (protocol != null)
                 form.Shown += delegate
                 {
-                    new McpServer(form, new StreamReader(System.Console.OpenStandardInput(), new UTF8Encoding(false)),
-                        new StreamWriter(System.Console.OpenStandardOutput(), new UTF8Encoding(false))).start();
+                    new McpServer(form, new StreamReader(System.Console.OpenStandardInput(), new UTF8Encoding(false)), protocol).start();
                 };
             Application.Run(form);
         }
