@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace Gui
@@ -32,7 +34,23 @@ namespace Gui
             parseArguments(args);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+            TextWriter protocol = null;
+            if (CommandLine.MCPMode)
+            {
+                // Stdout carries the MCP answers alone: all else that writes to the console, Mono's
+                // own messages too, goes to stderr, as the log does.
+                protocol = new StreamWriter(System.Console.OpenStandardOutput(), new UTF8Encoding(false));
+                System.Console.SetOut(System.Console.Error);
+            }
+            Form1 form = new Form1();
+            // The server starts once the window is shown, so that its calls find the window's thread
+            // running.
+            if (protocol != null)
+                form.Shown += delegate
+                {
+                    new McpServer(form, new StreamReader(System.Console.OpenStandardInput(), new UTF8Encoding(false)), protocol).start();
+                };
+            Application.Run(form);
         }
 
         public static void parseArguments(string[] args)
