@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 
 /// <summary>The kind of a digitized shape; 2, 4, 8 and 9 are the planar ones.</summary>
 public enum ShapeType
@@ -120,8 +123,18 @@ public static class PointExport
         throw new NotImplementedException("Shapes and input");
     }
 
+    /// <summary>
+    /// Adds a line to position.txt in the folder: the camera position, the nine values of its
+    /// rotation, the trajectory index, the pole index and the pole position.
+    /// </summary>
     public static void writePosition(string folder, Point3Dd camPos, double[] rotMatrix, int trajIndex, int poleIndex, double polePos)
     {
-        throw new NotImplementedException("Shapes and input");
+        var values = new List<double> { camPos.x, camPos.y, camPos.z };
+        values.AddRange(rotMatrix);
+        values.AddRange(new double[] { trajIndex, poleIndex, polePos });
+        if (folder.Length > 0)
+            Directory.CreateDirectory(folder);
+        File.AppendAllText(Path.Combine(folder, "position.txt"),
+            string.Join(" ", values.ConvertAll(v => v.ToString("R", CultureInfo.InvariantCulture))) + Environment.NewLine);
     }
 }

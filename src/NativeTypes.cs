@@ -4,9 +4,29 @@ using System.Runtime.InteropServices;
 // or frees one, the size is the engine's own; the others are opaque handles and are never read
 // from managed code.
 
-/// <summary>A view of the engine: camera, projection and image size (840 bytes).</summary>
+/// <summary>
+/// A view of the engine (840 bytes), laid out as in stubs/PointCloudViewer.c: the camera pose, the
+/// projection, the size of the frame and, for a tile of a larger image, where the tile lies in it.
+/// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 840)]
-public struct ProjectionImageData { }
+public unsafe struct ProjectionImageData
+{
+    public Point3Dd camPos;
+    /// <summary>Rows: the camera's right, up and viewing direction in project coordinates.</summary>
+    public fixed double rotMatrix[9];
+    /// <summary>Perspective: magnifies the field of view; parallel: pixels per metre.</summary>
+    public double zoom;
+    /// <summary>Vertical, in degrees; 0 makes a parallel projection.</summary>
+    public double fieldOfView;
+    public double eyeDistance;
+    public int width, height;
+    /// <summary>Eye 0 is the left one (or the only one), 1 the right one.</summary>
+    public int viewId, eye;
+    /// <summary>0xAARRGGBB, the colour of the frame.</summary>
+    public uint background;
+    public int pointReduction;
+    public int tileX, tileY, imageWidth, imageHeight;
+}
 
 /// <summary>The engine's answer to a snap request under the cursor (456 bytes).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 456)]
@@ -68,7 +88,14 @@ public struct _iobuf { }
 public struct _s__ThrowInfo { }
 public struct tagMONITORINFO { }
 public struct tagMSG { }
-public struct tagPIXELFORMATDESCRIPTOR { }
+/// <summary>The pixel format asked of a window (40 bytes); the fields that the panes set.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+public struct tagPIXELFORMATDESCRIPTOR
+{
+    public ushort nSize, nVersion;
+    public uint dwFlags;
+    public byte iPixelType, cColorBits;
+}
 public struct tagPOINT { public int x, y; }
 public struct tagRECT { public int left, top, right, bottom; }
 

@@ -86,6 +86,178 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 
 /* ---- Views ---- */
 
+#include <math.h>
+
+/*
+ * A view, as ProjectionImageData in src/NativeTypes.cs (840 bytes): the camera pose (the rows of
+ * rot are the camera's right, up and viewing direction in project coordinates), the projection,
+ * the size of the frame and, for a tile of a larger image, where the tile lies in it.
+ */
+typedef struct {
+    double camPos[3];
+    double rot[9];
+    double zoom;            /* perspective: magnifies the field of view; parallel: pixels per metre */
+    double fieldOfView;     /* vertical, in degrees; 0 makes a parallel projection */
+    double eyeDistance;     /* metres between the eyes of a stereo view */
+    int width, height;
+    int viewId, eye;        /* eye 0 is the left one (or the only one), 1 the right one */
+    uint32_t background;    /* 0xAARRGGBB, the colour of the frame */
+    int pointReduction;
+    int tileX, tileY, imageWidth, imageHeight;
+    uint8_t reserved[676];
+} ProjectionImageData;
+
+_Static_assert(sizeof(ProjectionImageData) == 840, "ProjectionImageData is 840 bytes");
+
+static struct {
+    ProjectionImageData view[2], defaultView;   /* the last view of each view id */
+    int count, activeId, updateRequested;
+    float rollingFrontClip;
+} views;
+
+/* The frame holds one image of the view's size, rows from the top, in the view's colour. */
+static int renderView(ProjectionImageData *v)
+{
+    if (!engine.frame || v->width <= 0 || v->height <= 0 || v->width > engine.width || v->height > engine.height)
+        return 0;
+    views.view[v->viewId & 1] = *v;
+    for (long i = 0, n = (long)v->width * v->height; i < n; i++)
+        engine.frame[i] = v->background;
+    return 1;
+}
+
+/* Each returns 1 once the frame of the view is rendered; the work finishes at once here. */
+int pcvSetView(ProjectionImageData *v) { return renderView(v); }
+
+int pcvSetViewAsync(ProjectionImageData *v) { return renderView(v); }
+
+int pcvSetViewWaitIdle(ProjectionImageData *v) { return renderView(v); }
+
+/* The frame of the last view; there is no Direct3D texture. */
+int pcvGetDeviceFrame(ProjectionImageData *v, void **frame, void **shaderResourceView)
+{
+    *frame = engine.frame;
+    if (shaderResourceView)
+        *shaderResourceView = NULL;
+    return engine.frame != NULL;
+}
+
+void pcvSetMultiWindow(int count, ProjectionImageData **v)
+{
+    views.count = count;
+    for (int i = 0; i < count && i < 2; i++)
+        views.view[i] = *v[i];
+}
+
+void pcvSetActiveViewId(int id) { views.activeId = id; }
+
+void pcvSetDefaultView(ProjectionImageData *v) { views.defaultView = *v; }
+
+/* Starts the frames again, with the same buffer; the views are to be rendered anew. */
+uint32_t *pcvReInit(void)
+{
+    if (engine.frame)
+        memset(engine.frame, 0, (size_t)engine.width * engine.height * sizeof(uint32_t));
+    views.updateRequested = 1;
+    return engine.frame;
+}
+
+/* 1 once after the engine's frames changed without a new view. */
+int pcvUpdateRequested(void)
+{
+    int requested = views.updateRequested;
+    views.updateRequested = 0;
+    return requested;
+}
+
+void pcvSetRollingFrontClip(float distance) { views.rollingFrontClip = distance; }
+
+float pcvGetRollingFrontClip(ProjectionImageData *v) { return views.rollingFrontClip; }
+
+/* The project's bounds fill the view, seen along its viewing direction. */
+void pcvFitView(ProjectionImageData *v)
+{
+    double centre[3], radius = 0, distance;
+    for (int i = 0; i < 3; i++) {
+        centre[i] = (project.min[i] + project.max[i]) / 2;
+        radius += (project.max[i] - project.min[i]) * (project.max[i] - project.min[i]);
+    }
+    radius = radius > 0 ? sqrt(radius) / 2 : 1;
+    if (v->fieldOfView > 0) {
+        double halfAngle = atan(tan(v->fieldOfView * M_PI / 360) / (v->zoom > 0 ? v->zoom : 1));
+        if (v->width < v->height)
+            halfAngle = atan(tan(halfAngle) * v->width / v->height);
+        distance = radius / sin(halfAngle);
+    } else {
+        distance = 2 * radius;
+        v->zoom = (v->width < v->height ? v->width : v->height) / (2 * radius);
+    }
+    for (int i = 0; i < 3; i++)
+        v->camPos[i] = centre[i] - v->rot[6 + i] * distance;
+}
+
+/* Pixels per metre at depth 1 (perspective) or anywhere (parallel); 0 without a projection. */
+static double focalLength(const ProjectionImageData *v)
+{
+    int height = v->imageHeight ? v->imageHeight : v->height;
+    if (v->fieldOfView > 0)
+        return v->zoom * height / 2 / tan(v->fieldOfView * M_PI / 360);
+    return v->zoom;
+}
+
+/*
+ * Projects a point: its pixel in the frame (x, y, and x in the right eye's frame), its depth
+ * along the viewing direction and the pixels per metre there. 1 when it lies in the frame.
+ */
+static int project3(const ProjectionImageData *v, const double p[3], double *x, double *y, double *xRight,
+                    double *depth, double *scale)
+{
+    double c[3];
+    for (int i = 0; i < 3; i++)
+        c[i] = v->rot[3 * i] * (p[0] - v->camPos[0]) + v->rot[3 * i + 1] * (p[1] - v->camPos[1])
+             + v->rot[3 * i + 2] * (p[2] - v->camPos[2]);
+    double f = focalLength(v);
+    *scale = v->fieldOfView > 0 ? (c[2] > 0 ? f / c[2] : 0) : f;
+    *x = (v->imageWidth ? v->imageWidth : v->width) / 2.0 - v->tileX + c[0] * *scale;
+    *y = (v->imageHeight ? v->imageHeight : v->height) / 2.0 - v->tileY - c[1] * *scale;
+    *xRight = *x - v->eyeDistance * *scale;
+    *depth = c[2];
+    return c[2] > 0 && *scale > 0 && *x >= 0 && *x < v->width && *y >= 0 && *y < v->height;
+}
+
+/* The point (single precision) to x, y, x of the right eye, depth and scale. */
+int pcvCalculateProjectionF(double *x, double *y, double *xRight, double *depth, double *scale, const float *point,
+                            ProjectionImageData *v)
+{
+    double p[3] = { point[0], point[1], point[2] };
+    return project3(v, p, x, y, xRight, depth, scale);
+}
+
+/* The point (double precision) to whole pixels, depth and scale. */
+int pcvCalculateProjectionD(int *x, int *y, int *xRight, float *depth, float *scale, const double *point,
+                            ProjectionImageData *v)
+{
+    double fx, fy, fxRight, fdepth, fscale;
+    int inFrame = project3(v, point, &fx, &fy, &fxRight, &fdepth, &fscale);
+    *x = (int)floor(fx); *y = (int)floor(fy); *xRight = (int)floor(fxRight);
+    *depth = (float)fdepth; *scale = (float)fscale;
+    return inFrame;
+}
+
+/* A pixel (x, y) of the frame at a depth along the viewing direction back to its point. */
+int pcvCalculateInverseProjectionF(const float *pixel, float *point, ProjectionImageData *v)
+{
+    double f = focalLength(v);
+    if (f <= 0 || (v->fieldOfView > 0 && pixel[2] <= 0))
+        return 0;
+    double scale = v->fieldOfView > 0 ? f / pixel[2] : f;
+    double c[3] = { (pixel[0] + v->tileX - (v->imageWidth ? v->imageWidth : v->width) / 2.0) / scale,
+                    ((v->imageHeight ? v->imageHeight : v->height) / 2.0 - pixel[1] - v->tileY) / scale, pixel[2] };
+    for (int i = 0; i < 3; i++)
+        point[i] = (float)(v->camPos[i] + v->rot[i] * c[0] + v->rot[3 + i] * c[1] + v->rot[6 + i] * c[2]);
+    return 1;
+}
+
 /* ---- Projects ---- */
 
 /* ---- Classification ---- */

@@ -341,6 +341,7 @@ namespace Gui
 
         private void Form1_Shown(object sender, EventArgs e)
         {
+            startViews();
         }
 
         private void toolStripProgressBar1_Click(object sender, EventArgs e)
@@ -853,6 +854,12 @@ namespace Gui
 
         unsafe private void timer2_Tick(object sender, EventArgs e)
         {
+            // The frame loop calls this from its own thread: the work runs on the window's thread.
+            if (InvokeRequired)
+                {
+                Invoke(new EventHandler(timer2_Tick), sender, e);
+                return;
+                }
             // Nothing is played back or moved while the window is minimized.
             if (WindowState != FormWindowState.Minimized)
                 {

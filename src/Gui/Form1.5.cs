@@ -281,6 +281,7 @@ namespace Gui
         }
         private void Form1_SizeChanged(object sender, EventArgs e)
         {
+            applicationCallback(101);
         }
 
         private void splitCurrentGroupByClippingToolStripMenuItem_Click(object sender, EventArgs e)

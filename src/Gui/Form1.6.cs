@@ -160,90 +160,293 @@ namespace Gui
             oglThreadActive.fireRequest((ThreadOpenGLMessage)message, pcvPanelActive.rp);
         }
 
+        /// <summary>
+        /// Renders the active pane: with the render threads halted (or the pane's own one idle),
+        /// the engine renders the pane's view, waiting until it is done or asynchronously, and the
+        /// pane takes the frame; recording writes it to the record folder; newOpenGLRequest has the
+        /// pane's thread compose and show it. A hidden pane renders nothing. The background image
+        /// and the cleared screen are the engine's own: its stand-in draws the plain frame anyway.
+        /// </summary>
         public void renderPCV(bool noBackgroundImageRedraw, bool drawClearedScreen, bool waitIdleState, bool haltOpenGL, bool newOpenGLRequest)
         {
-            throw new NotImplementedException("Views");
+            PcvPanel panel = pcvPanelActive;
+            if (panel == null || panel.pcvTexture == null || !panel.Visible || !Module1.pcvIsProjectLoaded())
+                return;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            ProjectionImageData* view = getView();
+            if (haltOpenGL)
+                ThreadOpenGL.waitIdleAndHalt();
+            else
+                oglThreadActive.waitIdle();
+            panel.render(view, waitIdleState);
+            if (haltOpenGL)
+                ThreadOpenGL.releaseHalt();
+            dirty = view->pointReduction > 0;
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            if (recordViewToolStripMenuItem.Checked)
+                panel.recordFrame();
+            if (newOpenGLRequest)
+                oglThreadActive.fireRequest(ThreadOpenGLMessage.REQ_REDRAW, panel.rp);
+            lastLoresRendering_ms = (float)watch.Elapsed.TotalMilliseconds;
+            averageLoresRendering_ms = averageLoresRendering_ms * 0.9f + lastLoresRendering_ms * 0.1f;
+            frameTime_ms[frameTimeIndex] = lastLoresRendering_ms;
+            frameTimeIndex = (frameTimeIndex + 1) % frameTimeCount;
         }
 
         /// <summary>
-        /// Gives each visible pane its view in the engine. Without a project there is nothing to
-        /// lay out.
+        /// Gives the engine the views of the panes, and each pane a texture for the stereo display
+        /// mode, then the render threads their layers (ThreadOpenGL.init), and renders the panes.
+        /// Without a project there is nothing to lay out.
         /// </summary>
         public void initMultiWindowAndOGL()
         {
             if (pcvPanel == null || !Module1.pcvIsProjectLoaded())
                 return;
-            throw new NotImplementedException("Views");
+            oglThread.waitIdle();
+            oglThread2.waitIdle();
+            PcvPanel[] panels = { pcvPanel, pcvPanel2 };
+            ProjectionImageData** views = stackalloc ProjectionImageData*[2];
+            for (int k = 0; k < 2; k++)
+            {
+                PcvTexture texture = panels[k].pcvTexture ?? (panels[k].pcvTexture = new PcvTexture());
+                texture.stereo = stereoDisplayMode != 0;
+                texture.interlace = interlaceModeOf(stereoDisplayMode);
+                texture.window = (HWND__*)panels[k].Handle.ToPointer();
+                panels[k].needsRecompose();
+                views[k] = getView(panels[k]);
+            }
+            Module1.pcvSetMultiWindow(pcvPanel2.Visible ? 2 : 1, views);
+            Module1.delete(views[0], (ulong)sizeof(ProjectionImageData));
+            Module1.delete(views[1], (ulong)sizeof(ProjectionImageData));
+            ThreadOpenGL.init(oglThread, oglThread2, refDraw);
+            renderAllViews();
         }
 
+        /// <summary>
+        /// The view of the active pane: its camera, its size (within the engine's largest frame),
+        /// zoom and perspective, in memory that the caller frees with delete.
+        /// </summary>
         public ProjectionImageData* getView()
         {
-            throw new NotImplementedException("Views");
+            return getView(pcvPanelActive);
         }
 
         public ProjectionImageData* getViewSelected()
         {
-            throw new NotImplementedException("Views");
+            return getView(pcvPanelSelected);
         }
 
+        /// <summary>The selected pane takes the camera, zoom and perspective of the view, and renders.</summary>
         public void setViewSelected(ProjectionImageData* view)
         {
-            throw new NotImplementedException("Views");
+            setView(pcvPanelSelected, view);
+            renderSelectedView();
         }
 
+        ProjectionImageData* getView(PcvPanel panel)
+        {
+            var view = (ProjectionImageData*)Module1.NewMemory((ulong)sizeof(ProjectionImageData));
+            *view = panel.view;
+            view->camPos = panel.camera.camPos;
+            for (int i = 0; i < 9; i++)
+                view->rotMatrix[i] = panel.camera.rotMatrix[i];
+            view->width = Math.Min(panel.ClientSize.Width, settings.maxWidth);
+            view->height = Math.Min(panel.ClientSize.Height, settings.maxHeight);
+            view->viewId = panel == pcvPanel2 ? 1 : 0;
+            view->eyeDistance = settings.pupillaryDistance_mm / 1000.0;
+            view->background = 0xFF000000u | (uint)settings.trackBarGray.Value * 0x010101u;
+            view->pointReduction = (panel == pcvPanel2 ? oglThread2 : oglThread).PointReduction;
+            return view;
+        }
+
+        void setView(PcvPanel panel, ProjectionImageData* view)
+        {
+            panel.view = *view;
+            panel.camera.camPos = view->camPos;
+            for (int i = 0; i < 9; i++)
+                panel.camera.rotMatrix[i] = view->rotMatrix[i];
+        }
+
+        // Where the camera looks for the orientations of the Fit view box (top, front, back, left,
+        // right); the top view has north up, the others the sky.
+        static readonly double[][] fitDirections = { new double[] { 0, 0, -1 }, new double[] { 0, 1, 0 },
+            new double[] { 0, -1, 0 }, new double[] { 1, 0, 0 }, new double[] { -1, 0, 0 } };
+
+        /// <summary>
+        /// Turns the active pane's camera to the orientation of the Fit view box, lets the engine
+        /// place it so that the project fills the view, and renders. resetStandardView also resets
+        /// zoom and perspective, and makes this the engine's default view.
+        /// </summary>
         public void fitView(bool resetStandardView)
         {
-            throw new NotImplementedException("Views");
+            int orientation = Math.Max(0, comboBoxOrientation.SelectedIndex);
+            pcvPanelActive.camera.look(fitDirections[orientation], orientation == 0 ? new double[] { 0, 1, 0 } : new double[] { 0, 0, 1 });
+            ProjectionImageData* view = getView();
+            if (resetStandardView)
+                resetZoomAndPerspective(view);
+            Module1.pcvFitView(view);
+            if (resetStandardView)
+                Module1.pcvSetDefaultView(view);
+            setView(pcvPanelActive, view);
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            renderPCV(true, false, true, true, true);
         }
 
+        /// <summary>
+        /// A still image of the active pane, rendered at scale times its size and resampled to it;
+        /// it stays on screen until the next frame.
+        /// </summary>
         public void resampledRender(float scale)
         {
-            throw new NotImplementedException("Views");
+            PcvPanel panel = pcvPanelActive;
+            if (panel.pcvTexture == null || !Module1.pcvIsProjectLoaded())
+                return;
+            ProjectionImageData* view = getView();
+            oglThreadActive.waitIdle();
+            using (Bitmap image = highResImage.render((uint)(view->height * scale), (uint)(view->width * scale), view))
+                panel.pcvTexture.takeImages(image, null);
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            hiresImageOnScreen = true;
+            oglThreadActive.fireRequest(ThreadOpenGLMessage.drawExtra, panel.rp);
         }
+
+        // The field of view of the standard perspective, in degrees.
+        const double standardFieldOfView = 60;
 
         public void resetZoomAndPerspective(ProjectionImageData* view)
         {
-            throw new NotImplementedException("Views");
+            view->zoom = 1;
+            view->fieldOfView = standardFieldOfView;
         }
 
+        /// <summary>Renders the views again when the engine asks for it: its frames changed without a new view.</summary>
         public void update_View_preset()
         {
-            throw new NotImplementedException("Views");
+            if (activeProcessingTaskId == ActiveProcessingTaskId.none && Module1.pcvUpdateRequested() != 0)
+                onWindowThread(renderAllViews);
         }
 
+        /// <summary>A size change keeps the divider between the two panes in the middle.</summary>
         public void updateWindowDivider()
         {
-            throw new NotImplementedException("Views");
+            if (pcvPanel2 != null && pcvPanel2.Visible && splitContainer1.Width > 2 * (splitContainer1.Panel1MinSize + splitContainer1.SplitterWidth))
+                splitContainer1.SplitterDistance = splitContainer1.Width / 2;
         }
 
+        /// <summary>The tabs act on the selected pane; with two panes it is the framed one.</summary>
         public void setTabsForSelectedView()
         {
-            throw new NotImplementedException("Views");
+            bool two = pcvPanel2.Visible;
+            pcvPanel.BorderStyle = two && pcvPanelSelected == pcvPanel ? BorderStyle.Fixed3D : BorderStyle.None;
+            pcvPanel2.BorderStyle = two && pcvPanelSelected == pcvPanel2 ? BorderStyle.Fixed3D : BorderStyle.None;
         }
 
+        /// <summary>
+        /// Once the mouse has rested for half a second after frames that left points out, the views
+        /// are rendered again with every point.
+        /// </summary>
         public void closeViewIfLongInactive()
         {
-            throw new NotImplementedException("Views");
+            if (dirty && mouseStopped.ElapsedMilliseconds >= 500)
+                onWindowThread(() =>
+                {
+                    dirty = false;
+                    oglThread.PointReduction = oglThread2.PointReduction = 0;
+                    renderAllViews();
+                });
         }
 
+        /// <summary>Shows the last frame time and the average of the last frames in the status bar, twice a second.</summary>
         public void DisplayPerformance_Update()
         {
-            throw new NotImplementedException("Views");
+            if (fpsBitmap.ElapsedMilliseconds < 500)
+                return;
+            fpsBitmap.Restart();
+            float sum = 0;
+            int frames = 0;
+            for (int i = 0; i < frameTimeCount; i++)
+                if (frameTime_ms[i] > 0)
+                {
+                    sum += frameTime_ms[i];
+                    frames++;
+                }
+            if (frames > 0)
+                onWindowThread(() => toolStripStatusLabelCoordinates.Text =
+                    string.Format("Frame {0:0.0} ms, average {1:0.0} ms", lastLoresRendering_ms, sum / frames));
         }
 
+        /// <summary>
+        /// Keeps the frames within the time of the rendering quality (fast 30 ms, standard 60 ms,
+        /// fine without limit): the render threads leave out more points while the frames take
+        /// longer, and fewer once they are quick again. A held modifier key (snapping, fine moves)
+        /// brings every point back.
+        /// </summary>
         public void fpsControl(Keys modifiers)
         {
-            throw new NotImplementedException("Views");
+            float budget_ms = radioButtonRenderingFast.Checked ? 30 : radioButtonRenderingStandard.Checked ? 60 : float.MaxValue;
+            int reduction = oglThread.PointReduction;
+            if (modifiers != Keys.None)
+                reduction = 0;
+            else if (averageLoresRendering_ms > budget_ms)
+                reduction = Math.Min(reduction + 1, 8);
+            else if (averageLoresRendering_ms < budget_ms / 2)
+                reduction = Math.Max(reduction - 1, 0);
+            oglThread.PointReduction = oglThread2.PointReduction = reduction;
         }
 
+        /// <summary>The near clip slider sets the engine's rolling front clip, and the selected view renders.</summary>
         private void trackBarNearClip_Scroll(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Views");
+            settings.nearClip = trackBarNearClip.Value;
+            settings.needSave = true;
+            applyNearClipSetting();
+            renderSelectedView();
         }
 
+        /// <summary>Renders the given pane, as the selected one is rendered.</summary>
         public void mcpRenderPanel(object panel)
         {
-            throw new NotImplementedException("Views");
+            PcvPanel savedActive = pcvPanelActive;
+            setActivePanel((PcvPanel)panel);
+            renderPCV(true, false, true, true, true);
+            setActivePanel(savedActive);
+        }
+
+        /// <summary>
+        /// On the start path, once the window shows: the stereo display mode of the settings with
+        /// its interlacing, Form1's camera on the panes' cameras, and the frame loop
+        /// (MyCustomCallback(0)) on a thread of its own. What the loop does on the window runs on
+        /// the window's thread; the loop ends with the window, when Invoke throws.
+        /// </summary>
+        public void startViews()
+        {
+            stereoDisplayMode = Math.Max(0, settings.comboBoxStereoMode.SelectedIndex + 1);
+            initInterlace();
+            camera.lockViews(pcvPanel.camera, pcvPanel2.camera);
+            var loop = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    applicationCallback(0);
+                }
+                catch (Exception x)
+                {
+                    if (!IsDisposed)
+                        x.Log("Frame loop");
+                }
+            });
+            loop.Name = "Frame loop";
+            loop.IsBackground = true;
+            loop.Start();
+        }
+
+        /// <summary>Runs the action on the window's thread, waiting for it.</summary>
+        void onWindowThread(Action action)
+        {
+            if (InvokeRequired)
+                Invoke(action);
+            else
+                action();
         }
         #endregion
 

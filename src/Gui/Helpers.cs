@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
@@ -42,9 +43,17 @@ namespace Gui
 
         public class FpsCtrlType
         {
+            // The frame loop runs at most this often.
+            const int framesPerSecond = 60;
+            private readonly Stopwatch clock = Stopwatch.StartNew();
+
+            /// <summary>Waits for the next frame's turn, a sixtieth of a second after the last one.</summary>
             public void wait()
             {
-                throw new NotImplementedException("Views");
+                int remaining_ms = 1000 / framesPerSecond - (int)clock.ElapsedMilliseconds;
+                if (remaining_ms > 0)
+                    System.Threading.Thread.Sleep(remaining_ms);
+                clock.Restart();
             }
         }
     }
