@@ -97,6 +97,11 @@ int wglDeleteContext(void *context)
 
 int SwapBuffers(void *dc) { return currentContext && *(void **)currentContext == dc; }
 
+/* The cursor shows while its display count is not negative; returns the new count. */
+static int cursorCount;
+
+int ShowCursor(int show) { return show ? ++cursorCount : --cursorCount; }
+
 /* ---- Input ---- */
 
 /* ---- Dialogs ---- */

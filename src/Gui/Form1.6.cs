@@ -170,8 +170,14 @@ namespace Gui
         public void renderPCV(bool noBackgroundImageRedraw, bool drawClearedScreen, bool waitIdleState, bool haltOpenGL, bool newOpenGLRequest)
         {
             PcvPanel panel = pcvPanelActive;
-            if (panel == null || panel.pcvTexture == null || !panel.Visible || !Module1.pcvIsProjectLoaded())
+            if (panel == null || !panel.Visible || !Module1.pcvIsProjectLoaded())
                 return;
+            // The first frame of a project lays the panes out, which renders them.
+            if (panel.pcvTexture == null)
+            {
+                initMultiWindowAndOGL();
+                return;
+            }
             var watch = System.Diagnostics.Stopwatch.StartNew();
             ProjectionImageData* view = getView();
             if (haltOpenGL)
