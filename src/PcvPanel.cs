@@ -52,19 +52,15 @@ public unsafe class PcvPanel : Panel
     /// </summary>
     public int draw(ThreadOpenGLMessage request, ThreadOpenGLParams parameters)
     {
+        // A layer is kept for the frames to come, as REDRAW follows INIT_LAYER.
+        if (request == ThreadOpenGLMessage.REQ_INIT_LAYER || request == ThreadOpenGLMessage.clearRectDrawExtraBuffers)
+            setLayer(parameters.layerId, parameters.extraDraw);
         PcvTexture texture = pcvTexture;
-        if (texture == null)
+        if (texture == null || request == ThreadOpenGLMessage.REQ_INIT_LAYER)
             return 0;
         int result = 0;
         switch (request)
         {
-            case ThreadOpenGLMessage.REQ_INIT_LAYER:
-                // The layer is drawn from the next frame on; REQ_REDRAW follows.
-                setLayer(parameters.layerId, parameters.extraDraw);
-                return 0;
-            case ThreadOpenGLMessage.clearRectDrawExtraBuffers:
-                setLayer(parameters.layerId, parameters.extraDraw);
-                break;
             case ThreadOpenGLMessage.REQ_CLASSIFICATION_COLORS:
             case ThreadOpenGLMessage.REQ_HEIGHT_SCALE:
             case ThreadOpenGLMessage.REQ_PCV_REDEFINE_FROM_PTC:

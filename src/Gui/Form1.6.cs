@@ -200,9 +200,9 @@ namespace Gui
         }
 
         /// <summary>
-        /// Gives the engine the views of the panes, and each pane a texture for the stereo display
-        /// mode, then the render threads their layers (ThreadOpenGL.init), and renders the panes.
-        /// Without a project there is nothing to lay out.
+        /// Gives the engine the views of the visible panes, and each a texture for the stereo
+        /// display mode, then the render threads their layers (ThreadOpenGL.init), and renders the
+        /// panes. Without a project there is nothing to lay out.
         /// </summary>
         public void initMultiWindowAndOGL()
         {
@@ -211,19 +211,20 @@ namespace Gui
             oglThread.waitIdle();
             oglThread2.waitIdle();
             PcvPanel[] panels = { pcvPanel, pcvPanel2 };
+            int count = pcvPanel2.Visible ? 2 : 1;
             ProjectionImageData** views = stackalloc ProjectionImageData*[2];
-            for (int k = 0; k < 2; k++)
+            for (int k = 0; k < count; k++)
             {
                 PcvTexture texture = panels[k].pcvTexture ?? (panels[k].pcvTexture = new PcvTexture());
                 texture.stereo = stereoDisplayMode != 0;
                 texture.interlace = interlaceModeOf(stereoDisplayMode);
                 texture.window = (HWND__*)panels[k].Handle.ToPointer();
-                panels[k].needsRecompose();
+                panels[k].needsRecompose();     // the pane's row parity on screen
                 views[k] = getView(panels[k]);
             }
-            Module1.pcvSetMultiWindow(pcvPanel2.Visible ? 2 : 1, views);
-            Module1.delete(views[0], (ulong)sizeof(ProjectionImageData));
-            Module1.delete(views[1], (ulong)sizeof(ProjectionImageData));
+            Module1.pcvSetMultiWindow(count, views);
+            for (int k = 0; k < count; k++)
+                Module1.delete(views[k], (ulong)sizeof(ProjectionImageData));
             ThreadOpenGL.init(oglThread, oglThread2, refDraw);
             renderAllViews();
         }
