@@ -439,8 +439,18 @@ public static class PointExport
         }
     }
 
+    /// <summary>
+    /// Adds a line to position.txt in the folder: the camera position, the nine values of its
+    /// rotation, the trajectory index, the pole index and the pole position.
+    /// </summary>
     public static void writePosition(string folder, Point3Dd camPos, double[] rotMatrix, int trajIndex, int poleIndex, double polePos)
     {
-        throw new NotImplementedException("Shapes and input");
+        var values = new List<double> { camPos.x, camPos.y, camPos.z };
+        values.AddRange(rotMatrix);
+        values.AddRange(new double[] { trajIndex, poleIndex, polePos });
+        if (folder.Length > 0)
+            Directory.CreateDirectory(folder);
+        File.AppendAllText(Path.Combine(folder, "position.txt"),
+            string.Join(" ", values.ConvertAll(v => v.ToString("R", CultureInfo.InvariantCulture))) + Environment.NewLine);
     }
 }
