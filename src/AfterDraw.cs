@@ -62,7 +62,6 @@ public class AfterDraw
     public int style;
     // What the render worker draws with, made from the attributes by applyColor.
     public Color drawColor;
-    public float lineWidth;
     public DashStyle dashStyle;
 
     public AfterDraw()
@@ -116,11 +115,10 @@ public class AfterDraw
         draggedPointIndex = -1;
     }
 
-    /// <summary>The drawing colour, line width and dashes from the feature's colour, weight and style.</summary>
+    /// <summary>The drawing colour and dashes from the feature's colour and style.</summary>
     public void applyColor()
     {
         drawColor = Color.FromArgb(255, Color.FromArgb(color));
-        lineWidth = ModelArray.lineWidth + weight;
         dashStyle = (DashStyle)(style % 5);
     }
 
@@ -140,7 +138,7 @@ public class AfterDraw
         for (int i = 0; i < n; i++)
             if (!project(points[i].x, points[i].y, points[i].z, view, out pixels[i]))
                 return;
-        using (Pen pen = new Pen(drawColor, lineWidth * lineScale))
+        using (Pen pen = new Pen(drawColor, (ModelArray.lineWidth + weight) * lineScale))
         using (Brush brush = new SolidBrush(drawColor))
         {
             pen.DashStyle = dashStyle;

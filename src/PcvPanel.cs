@@ -145,8 +145,16 @@ public unsafe class PcvPanel : Panel
                 right.UnlockBits(r);
             left.UnlockBits(l);
             texture.composedParity = parity;
-            // Here the shapes of the layers, and the one being digitized (rp.ad), are drawn over
-            // the composed frame.
+            // The shapes of the layers, and the one being digitized (rp.ad), over the composed frame.
+            ProjectionImageData shown = view;
+            using (Graphics g = Graphics.FromImage(texture.composed))
+            {
+                foreach (AfterDraw[] layer in layers)
+                    if (layer != null)
+                        foreach (AfterDraw shape in layer)
+                            shape?.draw(g, &shown, vectorModelArray.labelScaling);
+                rp.ad?.draw(g, &shown, vectorModelArray.labelScaling);
+            }
             texture.fillCapture();
         }
         texture.composeTime.add(watch.Elapsed.TotalMilliseconds);

@@ -106,6 +106,9 @@ namespace Gui
             setActivePanel(pcvPanel);
             pcvPanelSelected = pcvPanel;
             oglThreadSelected = oglThread;
+            // The render threads' static calls (shapes imported or saved) need them before a project
+            // is loaded; the layout of the panes hands them their layers again.
+            ThreadOpenGL.init(oglThread, oglThread2, refDraw);
         }
 
         /// <summary>Shows the loaded settings in the controls of the main window.</summary>

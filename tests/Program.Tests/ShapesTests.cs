@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,7 +18,6 @@ namespace Program.Tests
             var form = new Form1();
             form.Show();
             Application.DoEvents();
-            ThreadOpenGL.init(form.oglThread, form.oglThread2, form.refDraw);
             return form;
         }
 
@@ -63,6 +63,28 @@ namespace Program.Tests
             action();
             timer.Stop();
             return text;
+        }
+
+        // Without a project, the left pane gets a frame of 200 by 100 pixels seen from above, 10
+        // pixels a metre, with the origin in its middle.
+        static unsafe PcvTexture giveFrame(Form1 form)
+        {
+            var texture = new PcvTexture { window = (HWND__*)form.pcvPanel.Handle.ToPointer() };
+            texture.takeImages(new Bitmap(200, 100), null);
+            var view = new ProjectionImageData { width = 200, height = 100, zoom = 10, camPos = new Point3Dd(0, 0, 100) };
+            view.rotMatrix[0] = 1;
+            view.rotMatrix[4] = 1;
+            view.rotMatrix[8] = -1;
+            form.pcvPanel.view = view;
+            form.pcvPanel.pcvTexture = texture;
+            return texture;
+        }
+
+        static Color pixel(PcvTexture texture, int x, int y)
+        {
+            ThreadOpenGL.waitIdleAll();
+            lock (texture)
+                return texture.composed.GetPixel(x, y);
         }
 
         static Point3Dm point(double x, double y, double z, int reference = -1)
@@ -170,14 +192,7 @@ namespace Program.Tests
             using (Form1 form = openForm())
             {
                 Form1.afterDraw.digiPoints = new[] { point(5, 5, 5), point(0, 0, 0), point(2, 4, 6) };
-                try
-                {
-                    click(form, "betweenLastTwoPointsToolStripMenuItem");
-                }
-                catch (NotImplementedException x) when (x.Message == "Views")
-                {
-                    // The render after the change comes with the views.
-                }
+                click(form, "betweenLastTwoPointsToolStripMenuItem");
                 Assert.Equal(2, Form1.afterDraw.digiPoints.Length);
                 Assert.Equal(new[] { 1.0, 2, 3 }, new[] { Form1.afterDraw.digiPoints[1].x, Form1.afterDraw.digiPoints[1].y, Form1.afterDraw.digiPoints[1].z });
                 form.Close();
@@ -189,6 +204,7 @@ namespace Program.Tests
         {
             using (Form1 form = openForm())
             {
+                PcvTexture texture = giveFrame(form);
                 Assert.Equal("code must be 1 to 15 characters", form.mcpSetFeatureCode(" "));
                 Assert.Equal("code must be 1 to 15 characters", form.mcpSetFeatureCode("0123456789ABCDEF"));
                 Form1.afterDraw.color = 0x00FF00;
@@ -206,7 +222,8 @@ namespace Program.Tests
                 Assert.Equal(2, layer[0].digiPoints.Length);
                 Assert.Equal(0x00FF00, layer[0].color);
                 Assert.Equal(2, layer[0].weight);
-                Assert.Equal(System.Drawing.Color.FromArgb(0, 255, 0), layer[0].drawColor);
+                Assert.Equal(Color.FromArgb(0, 255, 0), pixel(texture, 105, 50));
+                Assert.NotEqual(Color.FromArgb(0, 255, 0), pixel(texture, 105, 60));
 
                 // The next shape starts empty, with the same type and code.
                 Assert.Empty(Form1.afterDraw.digiPoints);
