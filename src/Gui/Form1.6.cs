@@ -713,14 +713,14 @@ namespace Gui
 
         /// <summary>
         /// The Cursor box: the form of the cursor, how shapes are drawn (wireframe, filled, filled
-        /// with outline) and the width of their lines; the panes draw them again.
+        /// with outline) and the width of their lines; both panes draw them again.
         /// </summary>
         private void comboBoxCursor_SelectedIndexChanged(object sender, EventArgs e)
         {
             AfterDraw.cursorType = comboBoxCursor.SelectedIndex;
             AfterDraw.fillMode = comboBoxShapes.SelectedIndex;
             AfterDraw.lineScale = comboBoxLines.SelectedIndex < 0 ? 1 : AfterDraw.lineScales[comboBoxLines.SelectedIndex];
-            renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
+            ThreadOpenGL.fireRequests(ThreadOpenGLMessage.drawExtra, pcvPanelActive.rp);
         }
 
         private void centeredMouseModeToolStripMenuItem_Click(object sender, EventArgs e)
