@@ -157,12 +157,12 @@ public class AfterDraw
                 foreach (PointF p in pixels)
                     g.FillRectangle(brush, p.X - size / 2, p.Y - size / 2, size, size);
             }
-            else if (type == ShapeType.filledPolygon && fillMode == 1)
-            {
-                // Filled without outline.
-            }
             else if (isPlanarType() && n > 2)
-                g.DrawPolygon(pen, pixels);
+            {
+                // Filled alone, a filled polygon has no outline.
+                if (type != ShapeType.filledPolygon || fillMode != 1)
+                    g.DrawPolygon(pen, pixels);
+            }
             else
                 g.DrawLines(pen, pixels);
             string label = measurement();

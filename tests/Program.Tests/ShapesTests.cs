@@ -67,15 +67,20 @@ namespace Program.Tests
 
         // Without a project, the left pane gets a frame of 200 by 100 pixels seen from above, 10
         // pixels a metre, with the origin in its middle.
-        static unsafe PcvTexture giveFrame(Form1 form)
+        static unsafe ProjectionImageData topView()
         {
-            var texture = new PcvTexture { window = (HWND__*)form.pcvPanel.Handle.ToPointer() };
-            texture.takeImages(new Bitmap(200, 100), null);
             var view = new ProjectionImageData { width = 200, height = 100, zoom = 10, camPos = new Point3Dd(0, 0, 100) };
             view.rotMatrix[0] = 1;
             view.rotMatrix[4] = 1;
             view.rotMatrix[8] = -1;
-            form.pcvPanel.view = view;
+            return view;
+        }
+
+        static unsafe PcvTexture giveFrame(Form1 form)
+        {
+            var texture = new PcvTexture { window = (HWND__*)form.pcvPanel.Handle.ToPointer() };
+            texture.takeImages(new Bitmap(200, 100), null);
+            form.pcvPanel.view = topView();
             form.pcvPanel.pcvTexture = texture;
             return texture;
         }
@@ -160,30 +165,26 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void FilledPolygonsAreSplitIntoTrianglesThatCoverThem()
+        public unsafe void AFilledPolygonIsFilledThroughTheTessellator()
         {
-            // An L of area 3: three unit squares.
-            Point3Dm[] l = { point(0, 0, 5), point(2, 0, 5), point(2, 1, 5), point(1, 1, 5), point(1, 2, 5), point(0, 2, 5) };
-            double area = 0;
-            int triangles = 0;
-            lock (Tesselator.instance)
+            // An L of three square metres, 300 pixels; the square of (1, 1) to (2, 2) is left out.
+            AfterDraw l = shape("L", ShapeType.filledPolygon, point(1, 1, 5), point(1, 2, 5), point(0, 2, 5), point(0, 0, 5), point(2, 0, 5), point(2, 1, 5));
+            ProjectionImageData view = topView();
+            using (var frame = new Bitmap(200, 100))
             {
-                Tesselator.instance.tesselate(l);
-                for (int type = 4; type <= 6; type++)
-                    foreach (TesselationVertex[] element in Tesselator.instance.storage[type].elements)
-                        for (int i = 2; i < element.Length; i++)
-                        {
-                            // Triangles, a strip or a fan, as GL draws them.
-                            TesselationVertex a = type == 6 ? element[0] : element[i - 2], b = element[i - 1], c = element[i];
-                            if (type == 4 && i % 3 != 2)
-                                continue;
-                            area += Math.Abs((b.x - a.x) * (c.y - a.y) - (c.x - a.x) * (b.y - a.y)) / 2;
-                            triangles++;
-                            Assert.Equal(5, c.z);
-                        }
+                AfterDraw.fillMode = 1;
+                using (Graphics g = Graphics.FromImage(frame))
+                    l.draw(g, &view, 1);
+                AfterDraw.fillMode = 2;
+                int filled = 0;
+                for (int x = 0; x < 200; x++)
+                    for (int y = 0; y < 100; y++)
+                        if (frame.GetPixel(x, y).A == 255)
+                            filled++;
+                Assert.InRange(filled, 290, 330);
+                Assert.Equal(255, frame.GetPixel(105, 35).A);
+                Assert.Equal(0, frame.GetPixel(115, 35).A);
             }
-            Assert.Equal(4, triangles);
-            Assert.Equal(3, area, 9);
         }
 
         [Fact]
