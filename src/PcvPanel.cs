@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
@@ -130,31 +131,24 @@ public unsafe class PcvPanel : Panel
                 texture.composed?.Dispose();
                 texture.composed = new Bitmap(left.Width, left.Height, PixelFormat.Format32bppArgb);
             }
-            var all = new Rectangle(Point.Empty, left.Size);
-            BitmapData l = left.LockBits(all, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            BitmapData r = right == left ? l : right.LockBits(all, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-            BitmapData c = texture.composed.LockBits(all, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            int parity = screenParity, rightRows = texture.interlace == 1 ? 1 : 0;
-            for (int y = 0; y < all.Height; y++)
-            {
-                BitmapData from = texture.interlace != 0 && ((y + parity) & 1) == rightRows ? r : l;
-                Buffer.MemoryCopy((byte*)from.Scan0 + y * from.Stride, (byte*)c.Scan0 + y * c.Stride, c.Stride, all.Width * 4);
-            }
-            texture.composed.UnlockBits(c);
-            if (r != l)
-                right.UnlockBits(r);
-            left.UnlockBits(l);
-            texture.composedParity = parity;
-            // The shapes of the layers, and the one being digitized (rp.ad), over the composed frame.
+            int parity = screenParity;
             ProjectionImageData shown = view;
             using (Graphics g = Graphics.FromImage(texture.composed))
             {
+                g.CompositingMode = CompositingMode.SourceCopy;
+                g.DrawImageUnscaled(left, 0, 0);
+                if (texture.interlace != 0)
+                    for (int y = (texture.interlace == 1 ? 1 : 0) ^ parity; y < left.Height; y += 2)
+                        g.DrawImage(right, new Rectangle(0, y, left.Width, 1), new Rectangle(0, y, left.Width, 1), GraphicsUnit.Pixel);
+                g.CompositingMode = CompositingMode.SourceOver;
+                // The shapes of the layers, and the one being digitized (rp.ad), over the frame.
                 foreach (AfterDraw[] layer in layers)
                     if (layer != null)
                         foreach (AfterDraw shape in layer)
                             shape?.draw(g, &shown, vectorModelArray.labelScaling);
                 rp.ad?.draw(g, &shown, vectorModelArray.labelScaling);
             }
+            texture.composedParity = parity;
             texture.fillCapture();
         }
         texture.composeTime.add(watch.Elapsed.TotalMilliseconds);
@@ -243,15 +237,21 @@ public unsafe class PcvTexture
         }
     }
 
-    /// <summary>Takes whole images (playback, resampled render) as the eyes' frames, at the frame's size.</summary>
+    /// <summary>
+    /// Takes whole images (playback, resampled render) as the eyes' frames, at the frame's size:
+    /// a larger image is smoothed down, a smaller one keeps its pixels as they are.
+    /// </summary>
     public void takeImages(Bitmap left, Bitmap right)
     {
         lock (this)
         {
             Size size = eyes[0] != null ? eyes[0].Size : left.Size;
-            for (int eye = 0; eye < 2; eye++)
+            for (int eye = 0; eye < (stereo ? 2 : 1); eye++)
                 using (Graphics g = Graphics.FromImage(imageOf(eye, size.Width, size.Height)))
+                {
+                    g.InterpolationMode = left.Width > size.Width ? InterpolationMode.HighQualityBilinear : InterpolationMode.NearestNeighbor;
                     g.DrawImage(eye == 1 && right != null ? right : left, 0, 0, size.Width, size.Height);
+                }
         }
     }
 

@@ -424,7 +424,7 @@ namespace Gui
 
         /// <summary>
         /// On the start path, once the window shows: the stereo display mode of the settings with
-        /// its interlacing, Form1's camera on the panes' cameras, and the frame loop
+        /// its interlacing, Form1's camera on the panes' cameras, the panes' sizes, and the frame loop
         /// (MyCustomCallback(0)) on a thread of its own. What the loop does on the window runs on
         /// the window's thread; the loop ends with the window, when Invoke throws.
         /// </summary>
@@ -432,7 +432,11 @@ namespace Gui
         {
             stereoDisplayMode = Math.Max(0, settings.comboBoxStereoMode.SelectedIndex + 1);
             initInterlace();
+            FormClosed += (sender, e) => interlaceTimer?.Dispose();
             camera.lockViews(pcvPanel.camera, pcvPanel2.camera);
+            // Mono may size a pane after its split panel, from the X server's late answer.
+            pcvPanel.Resize += panelView_Resize;
+            pcvPanel2.Resize += panelView_Resize;
             var loop = new System.Threading.Thread(() =>
             {
                 try
