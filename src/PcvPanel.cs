@@ -49,7 +49,7 @@ public unsafe class PcvPanel : Panel
 
     /// <summary>
     /// Does a render thread's request for this pane. Without a composed frame there is nothing
-    /// to draw or show.
+    /// to draw or show, and a hidden pane draws nothing.
     /// </summary>
     public int draw(ThreadOpenGLMessage request, ThreadOpenGLParams parameters)
     {
@@ -57,7 +57,7 @@ public unsafe class PcvPanel : Panel
         if (request == ThreadOpenGLMessage.REQ_INIT_LAYER || request == ThreadOpenGLMessage.clearRectDrawExtraBuffers)
             setLayer(parameters.layerId, parameters.extraDraw);
         PcvTexture texture = pcvTexture;
-        if (texture == null || request == ThreadOpenGLMessage.REQ_INIT_LAYER)
+        if (texture == null || !Visible || request == ThreadOpenGLMessage.REQ_INIT_LAYER)
             return 0;
         int result = 0;
         switch (request)
@@ -129,7 +129,7 @@ public unsafe class PcvPanel : Panel
             if (texture.composed == null || texture.composed.Size != left.Size)
             {
                 texture.composed?.Dispose();
-                texture.composed = new Bitmap(left.Width, left.Height, PixelFormat.Format32bppArgb);
+                texture.composed = new Bitmap(left.Width, left.Height, PixelFormat.Format32bppPArgb);
             }
             int parity = screenParity;
             ProjectionImageData shown = view;
@@ -168,6 +168,7 @@ public unsafe class PcvPanel : Panel
         PcvTexture texture = pcvTexture;
         if (texture == null)
             return;
+        texture.paintPending = false;
         lock (texture)
             if (texture.composed != null)
                 using (Graphics g = CreateGraphics())
@@ -210,8 +211,10 @@ public unsafe class PcvTexture
     public byte[] capturePixels;
 
     public readonly Bitmap[] eyes = new Bitmap[2];
+    /// <summary>The frame that the pane shows; its pixels, like the eyes', are premultiplied, as GDI+ draws them.</summary>
     public Bitmap composed;
     public int composedParity;
+    public bool paintPending;
     public HWND__* window;
     public readonly Timing renderTime = new Timing(), composeTime = new Timing();
 
@@ -230,7 +233,7 @@ public unsafe class PcvTexture
         lock (this)
         {
             Bitmap image = imageOf(eye, v->width, v->height);
-            BitmapData data = image.LockBits(new Rectangle(0, 0, v->width, v->height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            BitmapData data = image.LockBits(new Rectangle(0, 0, v->width, v->height), ImageLockMode.WriteOnly, PixelFormat.Format32bppPArgb);
             for (int y = 0; y < v->height; y++)
                 Buffer.MemoryCopy((uint*)frame + y * v->width, (byte*)data.Scan0 + y * data.Stride, data.Stride, v->width * 4);
             image.UnlockBits(data);
@@ -260,7 +263,7 @@ public unsafe class PcvTexture
         if (eyes[eye] == null || eyes[eye].Width != width || eyes[eye].Height != height)
         {
             eyes[eye]?.Dispose();
-            eyes[eye] = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            eyes[eye] = new Bitmap(width, height, PixelFormat.Format32bppPArgb);
         }
         return eyes[eye];
     }
@@ -282,14 +285,19 @@ public unsafe class PcvTexture
                 Module1.SetPixelFormat(dc, Module1.ChoosePixelFormat(dc, &format), &format);
                 context = Module1.wglCreateContext(dc);
             }
-            BitmapData data = composed.LockBits(new Rectangle(Point.Empty, composed.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            BitmapData data = composed.LockBits(new Rectangle(Point.Empty, composed.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppPArgb);
             Module1.wglMakeCurrent(dc, context);
             Module1.glViewport(0, 0, data.Width, data.Height);
             Module1.glDrawPixels(data.Width, data.Height, 0x80E1 /* GL_BGRA */, 0x1401 /* GL_UNSIGNED_BYTE */, data.Scan0.ToPointer());
             Module1.SwapBuffers(dc);
             composed.UnlockBits(data);
         }
-        panel.BeginInvoke(new Action(panel.paintFrame));
+        // One paint waits at a time, and paints the latest frame.
+        if (!paintPending)
+        {
+            paintPending = true;
+            panel.BeginInvoke(new Action(panel.paintFrame));
+        }
     }
 
     public string getTimingSummary()
@@ -326,7 +334,7 @@ public unsafe class PcvTexture
         if (capture != Capture.Armed)
             return;
         Bitmap image = captureComposed ? composed : eyes[captureRight ? 1 : 0];
-        BitmapData data = image.LockBits(new Rectangle(Point.Empty, image.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+        BitmapData data = image.LockBits(new Rectangle(Point.Empty, image.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppPArgb);
         capturePixels = new byte[image.Width * image.Height * 4];
         for (int y = 0; y < image.Height; y++)
             System.Runtime.InteropServices.Marshal.Copy(data.Scan0 + y * data.Stride, capturePixels, y * image.Width * 4, image.Width * 4);
