@@ -95,3 +95,111 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 /* ---- Input ---- */
 
 /* ---- Dialogs ---- */
+#include <stdio.h>
+
+/* The settings dialog's estimates: the frame buffer of a width x height image in MB (with its
+   depth buffer when asked), and the GPU memory, which here is what the viewer allocated. */
+uint64_t pcvCalcFrameBufMemory(int height, int width, uint8_t withDepth)
+{
+    return ((uint64_t)height * width * (withDepth ? 8 : 4)) >> 20;
+}
+
+uint64_t pcvGetGPUDetectedMemory(void) { return engine.gpuMemory >> 20; }
+
+/* The engine's telemetry window: the stand-in has no window, it writes the engine's state to the
+   log (stderr; stdout may carry the MCP answers). */
+void pcvTelemetryWindow(uint8_t show)
+{
+    if (show)
+        fprintf(stderr, "telemetry: %dx%d frame, %llu MB GPU, %u MB images, %llu MB CPU limit, %lld points\n",
+            engine.width, engine.height, (unsigned long long)(engine.gpuMemory >> 20), engine.imageMem,
+            (unsigned long long)engine.cpuMemoryLimit, (long long)(engine.projectLoaded ? project.pointCount : 0));
+}
+
+/*
+ * The loaded project's information: its files (one a line), its point count, its lowest and
+ * highest elevation in mm, its file count, and the width and depth of its area in whole units.
+ */
+uint8_t pcvGetProjectInfo(char **files, int64_t *points, int64_t *minZ_mm, int64_t *maxZ_mm,
+    int *fileCount, int *width, int *depth)
+{
+    static char text[sizeof project.files + 1];
+    size_t n = 0;
+    if (!engine.projectLoaded)
+        return 0;
+    text[0] = 0;
+    for (int i = 0; i < project.fileCount && i < 256; i++)
+        n += snprintf(text + n, sizeof text - n, "%s\n", project.files[i]);
+    *files = text;
+    *points = project.pointCount;
+    *minZ_mm = (int64_t)(project.min[2] * 1000);
+    *maxZ_mm = (int64_t)(project.max[2] * 1000);
+    *fileCount = project.fileCount;
+    *width = (int)(project.max[0] - project.min[0] + 0.5);
+    *depth = (int)(project.max[1] - project.min[1] + 0.5);
+    return 1;
+}
+
+/* The cameras of the stereo set: whether each is on, and its corrections (attitude, principal
+   point, lever arm) as the camera tabs gave them. */
+static struct {
+    int enabled;
+    float attitude[3];
+    double principalPoint[3], leverArm[3];
+} cameras[6];
+
+void pcvSetCameraEnable(unsigned cam, uint8_t on)
+{
+    if (cam < 6)
+        cameras[cam].enabled = on;
+}
+
+int pcvAdjustCameraCorrection(unsigned cam, const float *attitude, const double *principalPoint, const double *leverArm)
+{
+    if (cam >= 6)
+        return 0;
+    memcpy(cameras[cam].attitude, attitude, sizeof cameras[cam].attitude);
+    memcpy(cameras[cam].principalPoint, principalPoint, sizeof cameras[cam].principalPoint);
+    memcpy(cameras[cam].leverArm, leverArm, sizeof cameras[cam].leverArm);
+    return 1;
+}
+
+/* Gives back a camera's corrections. The calibration that they correct (the last two vectors and
+   the lens) comes with a project's camera files, which this stand-in does not read. */
+int pcvGetCameraCorrections(float *attitude, double *principalPoint, double *leverArm, double *calibration1,
+    double *calibration2, void *lens, int cam)
+{
+    if (cam < 0 || cam >= 6)
+        return 0;
+    memcpy(attitude, cameras[cam].attitude, sizeof cameras[cam].attitude);
+    memcpy(principalPoint, cameras[cam].principalPoint, sizeof cameras[cam].principalPoint);
+    memcpy(leverArm, cameras[cam].leverArm, sizeof cameras[cam].leverArm);
+    return 1;
+}
+
+/* Writes a camera's state and corrections to camera<N>.txt in the user settings folder. */
+int pcvSaveCamera(unsigned cam)
+{
+    char path[1100];
+    size_t n = 0;
+    if (cam >= 6)
+        return 0;
+    /* The folder is UTF-16 with the viewer's backslashes; written out as UTF-8 with slashes. */
+    for (const uint16_t *c = engine.settingsFolder; *c && n + 4 < 1024; c++) {
+        if (*c < 0x80) path[n++] = *c == '\\' ? '/' : (char)*c;
+        else if (*c < 0x800) { path[n++] = (char)(0xC0 | *c >> 6); path[n++] = (char)(0x80 | (*c & 0x3F)); }
+        else { path[n++] = (char)(0xE0 | *c >> 12); path[n++] = (char)(0x80 | (*c >> 6 & 0x3F)); path[n++] = (char)(0x80 | (*c & 0x3F)); }
+    }
+    snprintf(path + n, sizeof path - n, "%scamera%u.txt", n && path[n - 1] != '/' ? "/" : "", cam);
+    FILE *f = fopen(path, "w");
+    if (!f)
+        return 0;
+    fprintf(f, "enabled=%d\nattitude=%.9g %.9g %.9g\nprincipalPoint=%.9g %.9g %.9g\nleverArm=%.9g %.9g %.9g\n",
+        cameras[cam].enabled, cameras[cam].attitude[0], cameras[cam].attitude[1], cameras[cam].attitude[2],
+        cameras[cam].principalPoint[0], cameras[cam].principalPoint[1], cameras[cam].principalPoint[2],
+        cameras[cam].leverArm[0], cameras[cam].leverArm[1], cameras[cam].leverArm[2]);
+    return fclose(f) == 0;
+}
+
+/* Frees the images that the engine holds; the stand-in loads none. */
+void pcvFlushImageMemory(uint8_t all) { }

@@ -332,7 +332,7 @@ namespace Gui
 
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            QuickHelp helpForm = new QuickHelp();
+            QuickHelp helpForm = new QuickHelp(controls);
             helpForm.Icon = Icon.ExtractAssociatedIcon(terraStereoExePath);
             helpForm.Show();
             GC.KeepAlive(this);

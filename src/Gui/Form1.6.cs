@@ -414,14 +414,49 @@ namespace Gui
         #endregion
 
         #region Dialogs
+        /// <summary>
+        /// Hands the engine the camera's corrections that the sliders give: each slider spans
+        /// plus and minus the range that its combo box chooses.
+        /// </summary>
         private void adjustCamera(int camId)
         {
-            throw new NotImplementedException("Dialogs");
+            glm.detail.af attitude;
+            glm.detail.av principalPoint, leverArm;
+            double range = getAdjustmentRange() / 100, rangePP = getAdjustmentRangePP() / 100, rangeLA = getAdjustmentRangeLA() / 100;
+            attitude.x = (float)(trackBarHeading.Value * range);
+            attitude.y = (float)(trackBarRoll.Value * range);
+            attitude.z = (float)(trackBarPitch.Value * range);
+            principalPoint.x = trackBarDx.Value * rangePP;
+            principalPoint.y = trackBarDy.Value * rangePP;
+            principalPoint.z = trackBarDz.Value * rangePP;
+            leverArm.x = trackBarLeverX.Value * rangeLA;
+            leverArm.y = trackBarLeverY.Value * rangeLA;
+            leverArm.z = trackBarLeverZ.Value * rangeLA;
+            Module1.pcvAdjustCameraCorrection((uint)camId, &attitude, &principalPoint, &leverArm);
         }
 
+        /// <summary>
+        /// Shows the camera's corrections from the engine on the sliders of the chosen ranges (a
+        /// correction beyond the range puts its slider at the end) and the lever arm in metres.
+        /// </summary>
         private void setActiveCamGUI(int camId)
         {
-            throw new NotImplementedException("Dialogs");
+            glm.detail.af attitude = default;
+            glm.detail.av principalPoint = default, leverArm = default;
+            Module1.pcvGetCameraCorrections(&attitude, &principalPoint, &leverArm, null, null, null, camId);
+            double range = getAdjustmentRange() / 100, rangePP = getAdjustmentRangePP() / 100, rangeLA = getAdjustmentRangeLA() / 100;
+            clampRange(trackBarHeading, (int)Math.Round(attitude.x / range));
+            clampRange(trackBarRoll, (int)Math.Round(attitude.y / range));
+            clampRange(trackBarPitch, (int)Math.Round(attitude.z / range));
+            clampRange(trackBarDx, (int)Math.Round(principalPoint.x / rangePP));
+            clampRange(trackBarDy, (int)Math.Round(principalPoint.y / rangePP));
+            clampRange(trackBarDz, (int)Math.Round(principalPoint.z / rangePP));
+            clampRange(trackBarLeverX, (int)Math.Round(leverArm.x / rangeLA));
+            clampRange(trackBarLeverY, (int)Math.Round(leverArm.y / rangeLA));
+            clampRange(trackBarLeverZ, (int)Math.Round(leverArm.z / rangeLA));
+            labelLeverX.Text = "X: " + leverArm.x.ToString("F3");
+            labelLeverY.Text = "Y: " + leverArm.y.ToString("F3");
+            labelLeverZ.Text = "Z: " + leverArm.z.ToString("F3");
         }
         #endregion
     }

@@ -65,30 +65,32 @@ namespace Gui
             needSave = false;
         }
 
-        /// <summary>The numbers that the text boxes hold; a box that holds none keeps its number.</summary>
+        /// <summary>The numbers that the text boxes hold; a box that holds none shows its number again.</summary>
         public void parseNumericFields()
         {
-            parse(textBoxRgbBitWidth.Text, ref rgbBitWidth);
-            parse(textBoxMonitorDistance_cm.Text, ref screenDistance_cm);
-            parse(textBoxMonitorHeight_cm.Text, ref screenHeight_cm);
-            parse(textBoxImageWidth.Text, ref maxWidth);
-            parse(textBoxImageHeight.Text, ref maxHeight);
-            parse(textBoxGPUMemoryAllocation.Text, ref gpuAlloc);
-            parse(textBoxCPUMemoryLimit.Text, ref cpuLimit);
-            parse(textBoxGpuImageMem.Text, ref gpuImageMem);
-            parse(textBoxLineWidth.Text, ref lineWidth);
-            parse(textBoxHue.Text, ref hue);
-            parse(textBoxPupillaryDistance.Text, ref pupillaryDistance_mm);
-            parse(textBoxCSWidth.Text, ref csWidth);
-            parse(textBoxCSThickness.Text, ref csThickness);
-            parse(textBoxPlaneOffset.Text, ref planeOffset_mm);
+            parse(textBoxRgbBitWidth, ref rgbBitWidth);
+            parse(textBoxMonitorDistance_cm, ref screenDistance_cm);
+            parse(textBoxMonitorHeight_cm, ref screenHeight_cm);
+            parse(textBoxImageWidth, ref maxWidth);
+            parse(textBoxImageHeight, ref maxHeight);
+            parse(textBoxGPUMemoryAllocation, ref gpuAlloc);
+            parse(textBoxCPUMemoryLimit, ref cpuLimit);
+            parse(textBoxGpuImageMem, ref gpuImageMem);
+            parse(textBoxLineWidth, ref lineWidth);
+            parse(textBoxHue, ref hue);
+            parse(textBoxPupillaryDistance, ref pupillaryDistance_mm);
+            parse(textBoxCSWidth, ref csWidth);
+            parse(textBoxCSThickness, ref csThickness);
+            parse(textBoxPlaneOffset, ref planeOffset_mm);
         }
 
-        static void parse(string text, ref int value)
+        static void parse(TextBox box, ref int value)
         {
             int number;
-            if (int.TryParse(text, out number))
+            if (int.TryParse(box.Text, out number))
                 value = number;
+            else
+                box.Text = value.ToString();
         }
 
         // The public string and int fields: directories, session file and the stealth mouse.
