@@ -625,8 +625,8 @@ namespace Gui
 
         #region Dialogs
         /// <summary>
-        /// Hands the engine the camera's corrections that the sliders give: each slider spans
-        /// plus and minus the range that its combo box chooses.
+        /// Hands the engine the camera's corrections that the sliders give (each slider spans plus
+        /// and minus the range that its combo box chooses), and shows the view with them.
         /// </summary>
         private void adjustCamera(int camId)
         {
@@ -643,6 +643,7 @@ namespace Gui
             leverArm.y = trackBarLeverY.Value * rangeLA;
             leverArm.z = trackBarLeverZ.Value * rangeLA;
             Module1.pcvAdjustCameraCorrection((uint)camId, &attitude, &principalPoint, &leverArm);
+            renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
         }
 
         /// <summary>

@@ -239,6 +239,30 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void HiresSnapshotHasTheSizeThatTheDialogGives()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Form1 form = open();
+            form.highResImage.setRecordDir(folder);
+            string width = null;
+            answer<HiresSettings>(DialogResult.Cancel, hires => width = hires.textBoxWidth_pix.Text);
+            click(form, "createAHiresSnapshotiToolStripMenuItem");
+            Assert.Equal(form.settings.textBoxImageWidth.Text, width);
+            Assert.False(Directory.Exists(folder));
+
+            answer<HiresSettings>(DialogResult.OK, hires =>
+            {
+                hires.textBoxWidth_pix.Text = "64";
+                hires.textBoxHeight_pix.Text = "48";
+            });
+            click(form, "createAHiresSnapshotiToolStripMenuItem");
+            using (var image = new System.Drawing.Bitmap(Directory.GetFiles(folder, "hires_*.png").Single()))
+                Assert.Equal(new System.Drawing.Size(64, 48), image.Size);
+            close(form);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void CameraCorrectionsGoToTheEngineShowPerCameraAndAreSaved()
         {
             using (new ConfigFiles("camera0.txt", "camera1.txt"))
@@ -259,6 +283,10 @@ namespace Program.Tests
                 Assert.Equal(-20, heading.Value);
                 cam0.Checked = true;
                 Assert.Equal(40, heading.Value);
+                // On a range of 0.05 the same correction is 20 of 100.
+                ((ComboBox)member(form, "comboBoxAdjustmentRange")).SelectedIndex = 3;
+                Assert.Equal(20, heading.Value);
+                ((ComboBox)member(form, "comboBoxAdjustmentRange")).SelectedIndex = 2;
 
                 answer<Form>(DialogResult.Yes);
                 click(form, "saveActiveCameraToolStripMenuItem");
