@@ -90,6 +90,67 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 
 /* ---- Classification ---- */
 
+typedef struct { int32_t classes; uint32_t bits[8]; } ClassificationMask256;
+
+/*
+ * What the viewer gives the classification calls: the visible and snappable class masks, the
+ * class colours with their highlights, the class that the selected points were given last (the
+ * changes wait until a commit writes them) and the group edits. Not static: the tests read it.
+ */
+struct {
+    ClassificationMask256 visible, snappable;
+    int withGroups;
+    uint32_t colors[256], highlight[256];
+    uint32_t classifiedCode;
+    int uncommitted, committed;
+    int merges, splitsApplied, splitsReset;
+} classification;
+
+/* Returns the number of visible classes. */
+int pcvSetFlagsWithClassification(const ClassificationMask256 *visible, const ClassificationMask256 *snappable, uint8_t withGroups)
+{
+    int i, n = 0;
+    classification.visible = *visible;
+    classification.snappable = *snappable;
+    classification.withGroups = withGroups;
+    for (i = 0; i < 256; i++)
+        n += visible->bits[i >> 5] >> (i & 31) & 1;
+    return n;
+}
+
+void pcvSetColorTable(const uint32_t *colors, const uint32_t *highlight)
+{
+    memcpy(classification.colors, colors, sizeof classification.colors);
+    memcpy(classification.highlight, highlight, sizeof classification.highlight);
+}
+
+/* Returns the number of classifications that wait for a commit. */
+int pcvClassifySelected(uint32_t code)
+{
+    classification.classifiedCode = code;
+    return ++classification.uncommitted;
+}
+
+/* Returns the number of classifications written. */
+int pcvCommitClassification(void)
+{
+    int n = classification.uncommitted;
+    classification.committed += n;
+    classification.uncommitted = 0;
+    return n;
+}
+
+int pcvMergeSelectedGroups(void) { return ++classification.merges; }
+
+/* Ends the split of the current group: applied, or reset. */
+void pcvSplitEnd(uint8_t apply)
+{
+    if (apply)
+        classification.splitsApplied++;
+    else
+        classification.splitsReset++;
+}
+
 /* ---- Shapes ---- */
 
 /* ---- Input ---- */

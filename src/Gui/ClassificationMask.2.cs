@@ -7,13 +7,40 @@ namespace Gui
     {
         /// <summary>
         /// Takes the point class file whose classes the list shows. Without one, the default list
-        /// stays.
+        /// stays. The file is text, one class a line: code, name, colour index and, where the file
+        /// has them, an RGB colour in hex (2,Ground,6,A05000). Lines that start with no code, such
+        /// as a header, are skipped. The tables are filled in place: the select and groups dialogs
+        /// hold the same levels array.
         /// </summary>
         public void setPtcFile(string ptcFileName)
         {
             ptcFile = ptcFileName;
-            if (ptcFileName != null && System.IO.File.Exists(ptcFileName))
-                throw new NotImplementedException("Classification");
+            if (ptcFileName == null || !System.IO.File.Exists(ptcFileName))
+                return;
+            hasRgb = false;
+            Array.Clear(classificationLevels, 0, 256);
+            Array.Clear(classificationColorIndexes, 0, 256);
+            Array.Clear(classificationColorRgbTable, 0, 256);
+            checkedListBoxClasses.Items.Clear();
+            foreach (string line in System.IO.File.ReadAllLines(ptcFileName))
+            {
+                string[] f = line.Split(',');
+                uint code, rgb;
+                int i = checkedListBoxClasses.Items.Count;
+                if (f.Length < 2 || i >= 256 || !uint.TryParse(f[0].Trim(), out code))
+                    continue;
+                classificationLevels[i] = code;
+                if (f.Length > 2)
+                    uint.TryParse(f[2].Trim(), out classificationColorIndexes[i]);
+                classificationColorRgbTable[i] = 0xffffff;
+                if (f.Length > 3 && uint.TryParse(f[3].Trim(), System.Globalization.NumberStyles.HexNumber, null, out rgb))
+                {
+                    classificationColorRgbTable[i] = rgb;
+                    hasRgb = true;
+                }
+                checkedListBoxClasses.Items.Add(f[1].Trim(), true);
+            }
+            updateMask();
         }
 
         /// <summary>Takes over the bits of the given mask and shows them.</summary>
@@ -53,7 +80,12 @@ namespace Gui
 
         void buttonLoadPTC_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Classification");
+            using (var dialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                dialog.Filter = "Point class files (*.ptc)|*.ptc|All files (*.*)|*.*";
+                if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                    setPtcFile(dialog.FileName);
+            }
         }
     }
 }

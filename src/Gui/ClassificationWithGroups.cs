@@ -120,6 +120,22 @@ namespace Gui
             }
         }
 
+        /// <summary>Writes the checked visible and snappable classes into the two masks.</summary>
+        public unsafe void getMasks(ClassificationMask256* visible, ClassificationMask256* snappable)
+        {
+            *visible = new ClassificationMask256 { classes = 1 };
+            *snappable = new ClassificationMask256 { classes = 1 };
+            for (int i = 0; i < checkedListBoxClassesVisible.Items.Count; i++)
+            {
+                uint code = classificationLevels[i];
+                if (code >= 256) continue;
+                if (checkedListBoxClassesVisible.GetItemChecked(i))
+                    visible->bits[code >> 5] |= 1u << (int)(code & 31);
+                if (checkedListBoxClassesSnappable.GetItemChecked(i))
+                    snappable->bits[code >> 5] |= 1u << (int)(code & 31);
+            }
+        }
+
         /// <summary>A class that is not visible cannot be snapped to.</summary>
         public void validateSnappable()
         {

@@ -320,14 +320,81 @@ namespace Gui
         #endregion
 
         #region Classification
+        /// <summary>While points are edited, the file and classification commands wait.</summary>
         public void setPointEditingActive(bool active)
         {
-            throw new NotImplementedException("Classification");
+            setFileOpsEnable(!active);
         }
 
+        /// <summary>
+        /// Gives the engine the class colours and, for each class, its highlight: the settings' hue
+        /// at full saturation, as bright as the class colour.
+        /// </summary>
         public void applyHighlightHue()
         {
-            throw new NotImplementedException("Classification");
+            uint[] colors = classificationMask.classificationColorRgbTable;
+            var highlight = new uint[256];
+            double h = ((settings.hue % 360 + 360) % 360) / 60.0;
+            for (int i = 0; i < 256; i++)
+            {
+                uint c = colors[i];
+                uint v = Math.Max(c >> 16 & 0xff, Math.Max(c >> 8 & 0xff, c & 0xff));
+                highlight[i] = hueChannel(h, v, 5) << 16 | hueChannel(h, v, 3) << 8 | hueChannel(h, v, 1);
+            }
+            fixed (uint* c = colors)
+            fixed (uint* hl = highlight)
+                Module1.pcvSetColorTable(c, hl);
+        }
+
+        // One channel of a colour at full saturation (HSV to RGB): n is 5 for red, 3 for green and
+        // 1 for blue, h the hue in sixths of the circle, v the brightness.
+        static uint hueChannel(double h, uint v, int n)
+        {
+            double k = (n + h) % 6;
+            return (uint)(v * (1 - Math.Max(0, Math.Min(1, Math.Min(k, 4 - k)))) + 0.5);
+        }
+
+        private void toolStripMenuItemClassificationMask_Click(object sender, EventArgs e)
+        {
+            string ptcFile = classificationMask.ptcFile;
+            DialogResult result = classificationMask.ShowDialog(this);
+            // A point class file attached in the dialog renames the classes of the other dialogs.
+            if (classificationMask.ptcFile != ptcFile)
+            {
+                channelSelection.setClassificationMask(classificationMask);
+                setClassificationForGui();
+            }
+            if (result != DialogResult.OK)
+                return;
+            Module1.pcvSetFlagsWithClassification(classificationMask.cMask256, classificationMask.cMask256, false);
+            renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
+        }
+
+        private void classificationVisibilityUpdateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (classificationWithGroups.ShowDialog(this) != DialogResult.OK)
+                return;
+            ClassificationMask256 visible, snappable;
+            classificationWithGroups.getMasks(&visible, &snappable);
+            Module1.pcvSetFlagsWithClassification(&visible, &snappable, true);
+            renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
+        }
+
+        private void classifySelectedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // getClassificationLevel takes no -1: OK with no class chosen classifies nothing.
+            int index = -1;
+            if (classificationSelect.ShowDialog(this) == DialogResult.OK)
+                index = classificationSelect.comboBoxClassificationCode.SelectedIndex;
+            if (index < 0)
+                return;
+            Module1.pcvClassifySelected(classificationSelect.getClassificationLevel(index));
+            renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
+        }
+
+        private void commitClassificationChangesToTerraScanProjectToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Module1.pcvCommitClassification();
         }
         #endregion
 

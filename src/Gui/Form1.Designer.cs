@@ -1352,12 +1352,15 @@ namespace Gui
 			// toolStripMenuItemClassificationMask
 			this.toolStripMenuItemClassificationMask.Name = "toolStripMenuItemClassificationMask";
 			this.toolStripMenuItemClassificationMask.Text = "Classification mask...";
+			this.toolStripMenuItemClassificationMask.Click += new EventHandler(this.toolStripMenuItemClassificationMask_Click);
 			// classificationVisibilityUpdateToolStripMenuItem
 			this.classificationVisibilityUpdateToolStripMenuItem.Name = "classificationVisibilityUpdateToolStripMenuItem";
 			this.classificationVisibilityUpdateToolStripMenuItem.Text = "Classification visibility update...";
+			this.classificationVisibilityUpdateToolStripMenuItem.Click += new EventHandler(this.classificationVisibilityUpdateToolStripMenuItem_Click);
 			// commitClassificationChangesToTerraScanProjectToolStripMenuItem
 			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Name = "commitClassificationChangesToTerraScanProjectToolStripMenuItem";
 			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Text = "Commit classification changes to project";
+			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Click += new EventHandler(this.commitClassificationChangesToTerraScanProjectToolStripMenuItem_Click);
 			// toolStripSeparator6
 			this.toolStripSeparator6.Name = "toolStripSeparator6";
 			// clearSelectionsToolStripMenuItem
@@ -1369,6 +1372,7 @@ namespace Gui
 			// classifySelectedToolStripMenuItem
 			this.classifySelectedToolStripMenuItem.Name = "classifySelectedToolStripMenuItem";
 			this.classifySelectedToolStripMenuItem.Text = "Classify selected...";
+			this.classifySelectedToolStripMenuItem.Click += new EventHandler(this.classifySelectedToolStripMenuItem_Click);
 			// mergeSelectedGroupsToolStripMenuItem
 			this.mergeSelectedGroupsToolStripMenuItem.Name = "mergeSelectedGroupsToolStripMenuItem";
 			this.mergeSelectedGroupsToolStripMenuItem.Text = "Merge selected groups";

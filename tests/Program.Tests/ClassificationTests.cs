@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Gui;
+using Xunit;
+
+namespace Program.Tests
+{
+    public unsafe class ClassificationTests
+    {
+        // The classification state of the engine stand-in (stubs/PointCloudViewer.c), read in place.
+        [StructLayout(LayoutKind.Sequential)]
+        struct EngineClassification
+        {
+            public ClassificationMask256 visible, snappable;
+            public int withGroups;
+            public fixed uint colors[256];
+            public fixed uint highlight[256];
+            public uint classifiedCode;
+            public int uncommitted, committed, merges, splitsApplied, splitsReset;
+        }
+
+        [DllImport("libdl.so.2")] static extern IntPtr dlopen(string file, int mode);
+        [DllImport("libdl.so.2")] static extern IntPtr dlsym(IntPtr handle, string name);
+
+        static EngineClassification* engine
+        {
+            get
+            {
+                string lib = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "libPointCloudViewer.so");
+                return (EngineClassification*)dlsym(dlopen(lib, 1), "classification");
+            }
+        }
+
+        static string writePtc()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "classification-test.ptc");
+            File.WriteAllLines(file, new[] { "code,name,colour,rgb", "2,Ground,6,A05000", "5,High vegetation,2,00C000", "6,Building,3" });
+            return file;
+        }
+
+        static bool isSet(ClassificationMask256* mask, int code)
+        {
+            return (mask->bits[code >> 5] & (1u << (code & 31))) != 0;
+        }
+
+        static ToolStripMenuItem menuItem(Form1 form, string name)
+        {
+            return (ToolStripMenuItem)typeof(Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        static Form1 openForm()
+        {
+            Gui.Program.parseArguments(new string[0]);
+            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
+            var form = new Form1();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void PointClassFileReplacesTheListAndNoneKeepsTheDefault()
+        {
+            using (var mask = new ClassificationMask())
+            {
+                mask.setPtcFile(null);
+                mask.setPtcFile("/nonexistent/classes.ptc");
+                Assert.Equal(32, mask.checkedListBoxClasses.Items.Count);
+                Assert.Equal("Ground", mask.getClassificationName(2));
+                Assert.False(mask.hasRgb);
+
+                uint[] levels = mask.getClassificationLevels();
+                mask.setPtcFile(writePtc());
+                Assert.Equal(new[] { 2, 5, 6 }, mask.getClassCodes());
+                Assert.Equal("High vegetation", mask.getClassificationName(5));
+                Assert.Same(levels, mask.getClassificationLevels());
+                Assert.True(mask.hasRgb);
+                Assert.Equal(new uint[] { 0xA05000, 0x00C000, 0xffffff }, new[] { mask.classificationColorRgbTable[0], mask.classificationColorRgbTable[1], mask.classificationColorRgbTable[2] });
+                Assert.True(mask.enabledByClassification(5));
+                Assert.False(mask.enabledByClassification(1));
+            }
+        }
+
+        [Fact]
+        public void ClassesByCodeCheckTheirItemsAndAnUnknownCodeNamesTheKnownOnes()
+        {
+            using (var mask = new ClassificationMask())
+            {
+                string ptc = writePtc();
+                mask.setPtcFile(ptc);
+                Assert.Null(mask.setEnabledClasses(new[] { 2, 6 }));
+                Assert.Equal(new[] { true, false, true }, new[] { mask.checkedListBoxClasses.GetItemChecked(0), mask.checkedListBoxClasses.GetItemChecked(1), mask.checkedListBoxClasses.GetItemChecked(2) });
+                Assert.True(mask.enabledByClassification(6));
+                Assert.False(mask.enabledByClassification(5));
+
+                Assert.Equal("Class 3 is not in the class list (point class file: " + ptc + "); known classes: 2, 5, 6",
+                    mask.setEnabledClasses(new[] { 2, 3 }));
+                Assert.True(mask.enabledByClassification(6));
+            }
+        }
+
+        [Fact]
+        public void AClassUncheckedInVisibleIsNotSnappable()
+        {
+            using (var form = openForm())
+            {
+                var groups = form.classificationWithGroups;
+                groups.checkedListBoxClassesVisible.SetItemChecked(2, false);
+                groups.checkedListBoxClassesSnappable.SetItemChecked(3, false);
+                groups.validateSnappable();
+                ClassificationMask256 visible, snappable;
+                groups.getMasks(&visible, &snappable);
+                Assert.False(isSet(&visible, 2));
+                Assert.False(isSet(&snappable, 2));
+                Assert.True(isSet(&visible, 3));
+                Assert.False(isSet(&snappable, 3));
+                Assert.True(isSet(&snappable, 4));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void PointEditingHoldsTheFileAndClassificationCommands()
+        {
+            using (var form = openForm())
+            {
+                var commit = menuItem(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem");
+                form.setPointEditingActive(true);
+                Assert.False(commit.Enabled);
+                form.setPointEditingActive(false);
+                Assert.True(commit.Enabled);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void HighlightHueReachesTheColourTable()
+        {
+            using (var form = openForm())
+            {
+                form.settings.hue = 45;
+                form.classificationMask.classificationColorRgbTable[2] = 0x808080;
+                form.applyHighlightHue();
+                Assert.Equal(0xffffffu, engine->colors[1]);
+                Assert.Equal(0xffbf00u, engine->highlight[1]);
+                Assert.Equal(0x806000u, engine->highlight[2]);
+                form.Close();
+            }
+        }
+    }
+}
