@@ -94,8 +94,9 @@ typedef struct { int32_t classes; uint32_t bits[8]; } ClassificationMask256;
 
 /*
  * What the viewer gives the classification calls: the visible and snappable class masks, the
- * class colours with their highlights, the class that the selected points were given last (the
- * changes wait until a commit writes them) and the group edits. Not static: the tests read it.
+ * class colours with their highlights, the class that the selected points were given last, and
+ * the group edits. Classifications and group edits wait until a commit writes them. Not static:
+ * the tests read it.
  */
 struct {
     ClassificationMask256 visible, snappable;
@@ -103,7 +104,7 @@ struct {
     uint32_t colors[256], highlight[256];
     uint32_t classifiedCode;
     int uncommitted, committed;
-    int merges, splitsApplied, splitsReset;
+    int merges, splitsApplied, splitsReset, groupEdits, groupEditsCommitted;
 } classification;
 
 /* Returns the number of visible classes. */
@@ -140,15 +141,30 @@ int pcvCommitClassification(void)
     return n;
 }
 
-int pcvMergeSelectedGroups(void) { return ++classification.merges; }
+/* Returns the number of group edits that wait for a commit. */
+int pcvMergeSelectedGroups(void)
+{
+    classification.merges++;
+    return ++classification.groupEdits;
+}
 
-/* Ends the split of the current group: applied, or reset. */
+/* Ends the split of the current group: applied, it is a group edit; reset, it is dropped. */
 void pcvSplitEnd(uint8_t apply)
 {
-    if (apply)
+    if (apply) {
         classification.splitsApplied++;
-    else
+        classification.groupEdits++;
+    } else
         classification.splitsReset++;
+}
+
+/* Returns the number of group edits written. */
+int pcvCommitGroup(void)
+{
+    int n = classification.groupEdits;
+    classification.groupEditsCommitted += n;
+    classification.groupEdits = 0;
+    return n;
 }
 
 /* ---- Shapes ---- */

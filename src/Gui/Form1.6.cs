@@ -396,6 +396,11 @@ namespace Gui
         {
             Module1.pcvCommitClassification();
         }
+
+        private void commitGroupChangesToTerraScanProjectToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Module1.pcvCommitGroup();
+        }
         #endregion
 
         #region Shapes and input

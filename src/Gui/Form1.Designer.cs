@@ -1388,6 +1388,7 @@ namespace Gui
 			// commitGroupChangesToTerraScanProjectToolStripMenuItem
 			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Name = "commitGroupChangesToTerraScanProjectToolStripMenuItem";
 			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Text = "Commit group changes to project";
+			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Click += new EventHandler(this.commitGroupChangesToTerraScanProjectToolStripMenuItem_Click);
 			// vectorsToolStripMenuItem
 			this.vectorsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 			this.importTetraHedraModelToolStripMenuItem,

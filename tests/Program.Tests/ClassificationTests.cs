@@ -18,7 +18,7 @@ namespace Program.Tests
             public fixed uint colors[256];
             public fixed uint highlight[256];
             public uint classifiedCode;
-            public int uncommitted, committed, merges, splitsApplied, splitsReset;
+            public int uncommitted, committed, merges, splitsApplied, splitsReset, groupEdits, groupEditsCommitted;
         }
 
         [DllImport("libdl.so.2")] static extern IntPtr dlopen(string file, int mode);
@@ -50,6 +50,19 @@ namespace Program.Tests
             return (ToolStripMenuItem)typeof(Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
+        // Once the dialog shows, makes the change and clicks the button.
+        static void whenShown(Form dialog, Action change, string button)
+        {
+            EventHandler shown = null;
+            shown = (s, e) =>
+            {
+                dialog.Shown -= shown;
+                change();
+                ((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
+            };
+            dialog.Shown += shown;
+        }
+
         static Form1 openForm()
         {
             Gui.Program.parseArguments(new string[0]);
@@ -78,7 +91,8 @@ namespace Program.Tests
                 Assert.Same(levels, mask.getClassificationLevels());
                 Assert.True(mask.hasRgb);
                 Assert.Equal(new uint[] { 0xA05000, 0x00C000, 0xffffff }, new[] { mask.classificationColorRgbTable[0], mask.classificationColorRgbTable[1], mask.classificationColorRgbTable[2] });
-                Assert.True(mask.enabledByClassification(5));
+                Assert.Equal(3, mask.checkedListBoxClasses.CheckedItems.Count);
+                Assert.True(mask.enabledByClassification(6));
                 Assert.False(mask.enabledByClassification(1));
             }
         }
@@ -117,6 +131,20 @@ namespace Program.Tests
                 Assert.True(isSet(&visible, 3));
                 Assert.False(isSet(&snappable, 3));
                 Assert.True(isSet(&snappable, 4));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ClassifySelectedTakesTheChosenClassAndCancelLeavesThePoints()
+        {
+            using (var form = openForm())
+            {
+                var select = form.classificationSelect;
+                int uncommitted = engine->uncommitted;
+                whenShown(select, () => select.comboBoxClassificationCode.SelectedIndex = 6, "button1");
+                menuItem(form, "classifySelectedToolStripMenuItem").PerformClick();
+                Assert.Equal(uncommitted, engine->uncommitted);
                 form.Close();
             }
         }
