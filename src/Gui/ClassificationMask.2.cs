@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Text;
+using System.Windows.Forms;
 
 namespace Gui
 {
@@ -15,14 +17,14 @@ namespace Gui
         public void setPtcFile(string ptcFileName)
         {
             ptcFile = ptcFileName;
-            if (ptcFileName == null || !System.IO.File.Exists(ptcFileName))
+            if (ptcFileName == null || !File.Exists(ptcFileName))
                 return;
             hasRgb = false;
             Array.Clear(classificationLevels, 0, 256);
             Array.Clear(classificationColorIndexes, 0, 256);
             Array.Clear(classificationColorRgbTable, 0, 256);
             checkedListBoxClasses.Items.Clear();
-            foreach (string line in System.IO.File.ReadAllLines(ptcFileName))
+            foreach (string line in File.ReadAllLines(ptcFileName))
             {
                 string[] f = line.Split(',');
                 uint code, rgb;
@@ -80,10 +82,10 @@ namespace Gui
 
         void buttonLoadPTC_Click(object sender, EventArgs e)
         {
-            using (var dialog = new System.Windows.Forms.OpenFileDialog())
+            using (var dialog = new OpenFileDialog())
             {
                 dialog.Filter = "Point class files (*.ptc)|*.ptc|All files (*.*)|*.*";
-                if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                if (dialog.ShowDialog(this) == DialogResult.OK)
                     setPtcFile(dialog.FileName);
             }
         }
