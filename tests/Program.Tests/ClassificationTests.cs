@@ -50,17 +50,22 @@ namespace Program.Tests
             return (ToolStripMenuItem)typeof(Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
-        // Once the dialog shows, makes the change and clicks the button.
+        // Each time the dialog shows, once: makes the change and clicks the button.
         static void whenShown(Form dialog, Action change, string button)
         {
             EventHandler shown = null;
             shown = (s, e) =>
             {
-                dialog.Shown -= shown;
-                change();
-                ((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
+                if (!dialog.Visible)
+                    return;
+                dialog.VisibleChanged -= shown;
+                dialog.BeginInvoke((Action)(() =>
+                {
+                    change();
+                    ((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
+                }));
             };
-            dialog.Shown += shown;
+            dialog.VisibleChanged += shown;
         }
 
         static Form1 openForm()
@@ -116,49 +121,102 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void AClassUncheckedInVisibleIsNotSnappable()
+        public void MaskDialogAppliesTheCheckedClassesAndAPointClassFileRenamesTheOtherLists()
+        {
+            using (var form = openForm())
+            {
+                var mask = form.classificationMask;
+                var item = menuItem(form, "toolStripMenuItemClassificationMask");
+                whenShown(mask, () =>
+                {
+                    ((Button)mask.Controls.Find("buttonInvert", true)[0]).PerformClick();
+                    mask.checkedListBoxClasses.SetItemChecked(2, true);
+                    mask.checkedListBoxClasses.SetItemChecked(6, true);
+                }, "buttonOk");
+                item.PerformClick();
+                Assert.Equal(0x44u, engine->visible.bits[0]);
+                Assert.Equal(0x44u, engine->snappable.bits[0]);
+                Assert.Equal(0, engine->withGroups);
+
+                whenShown(mask, () => ((Button)mask.Controls.Find("buttonAll", true)[0]).PerformClick(), "buttonOk");
+                item.PerformClick();
+                Assert.Equal(0xffffffffu, engine->visible.bits[0]);
+
+                // What Attach PTC does once its file dialog closes.
+                whenShown(mask, () => mask.setPtcFile(writePtc()), "buttonOk");
+                item.PerformClick();
+                Assert.Equal(new object[] { "Ground", "High vegetation", "Building" }, new object[] { form.classificationSelect.comboBoxClassificationCode.Items[0], form.classificationSelect.comboBoxClassificationCode.Items[1], form.classificationSelect.comboBoxClassificationCode.Items[2] });
+                Assert.Equal(3, form.classificationWithGroups.checkedListBoxClassesVisible.Items.Count);
+                Assert.Equal(0x64u, engine->visible.bits[0]);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void VisibleAndSnappableMasksReachTheEngineAndAHiddenClassIsNotSnappable()
         {
             using (var form = openForm())
             {
                 var groups = form.classificationWithGroups;
-                groups.checkedListBoxClassesVisible.SetItemChecked(2, false);
-                groups.checkedListBoxClassesSnappable.SetItemChecked(3, false);
-                groups.validateSnappable();
-                ClassificationMask256 visible, snappable;
-                groups.getMasks(&visible, &snappable);
+                whenShown(groups, () =>
+                {
+                    groups.checkedListBoxClassesVisible.SetItemChecked(2, false);
+                    groups.checkedListBoxClassesSnappable.SetItemChecked(3, false);
+                }, "buttonOk");
+                menuItem(form, "classificationVisibilityUpdateToolStripMenuItem").PerformClick();
+                ClassificationMask256 visible = engine->visible, snappable = engine->snappable;
                 Assert.False(isSet(&visible, 2));
                 Assert.False(isSet(&snappable, 2));
                 Assert.True(isSet(&visible, 3));
                 Assert.False(isSet(&snappable, 3));
                 Assert.True(isSet(&snappable, 4));
+                Assert.Equal(1, engine->withGroups);
                 form.Close();
             }
         }
 
         [Fact]
-        public void ClassifySelectedTakesTheChosenClassAndCancelLeavesThePoints()
+        public void ClassifySelectedTakesTheChosenClassCancelLeavesThePointsAndCommitWritesThem()
         {
             using (var form = openForm())
             {
                 var select = form.classificationSelect;
-                int uncommitted = engine->uncommitted;
-                whenShown(select, () => select.comboBoxClassificationCode.SelectedIndex = 6, "button1");
-                menuItem(form, "classifySelectedToolStripMenuItem").PerformClick();
-                Assert.Equal(uncommitted, engine->uncommitted);
+                var item = menuItem(form, "classifySelectedToolStripMenuItem");
+                int committed = engine->committed + engine->uncommitted;
+                Assert.Equal(32, select.comboBoxClassificationCode.Items.Count);
+                whenShown(select, () => select.comboBoxClassificationCode.SelectedIndex = 6, "buttonOk");
+                item.PerformClick();
+                Assert.Equal(6u, engine->classifiedCode);
+                whenShown(select, () => select.comboBoxClassificationCode.SelectedIndex = 2, "button1");
+                item.PerformClick();
+                Assert.Equal(6u, engine->classifiedCode);
+
+                menuItem(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem").PerformClick();
+                Assert.Equal(0, engine->uncommitted);
+                Assert.Equal(committed + 1, engine->committed);
                 form.Close();
             }
         }
 
         [Fact]
-        public void PointEditingHoldsTheFileAndClassificationCommands()
+        public void MergeSplitAndResetReachTheEngineAndEndPointEditing()
         {
             using (var form = openForm())
             {
                 var commit = menuItem(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem");
+                int merges = engine->merges, applied = engine->splitsApplied, reset = engine->splitsReset;
+                menuItem(form, "mergeSelectedGroupsToolStripMenuItem").PerformClick();
                 form.setPointEditingActive(true);
                 Assert.False(commit.Enabled);
-                form.setPointEditingActive(false);
+                menuItem(form, "splitCurrentGroupToolStripMenuItem").PerformClick();
                 Assert.True(commit.Enabled);
+                form.setPointEditingActive(true);
+                menuItem(form, "resetCurrentSplitToolStripMenuItem").PerformClick();
+                Assert.True(commit.Enabled);
+                Assert.Equal(new[] { merges + 1, applied + 1, reset + 1 }, new[] { engine->merges, engine->splitsApplied, engine->splitsReset });
+
+                menuItem(form, "commitGroupChangesToTerraScanProjectToolStripMenuItem").PerformClick();
+                Assert.Equal(0, engine->groupEdits);
                 form.Close();
             }
         }
