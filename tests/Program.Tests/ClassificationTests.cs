@@ -50,7 +50,7 @@ namespace Program.Tests
             return (ToolStripMenuItem)typeof(Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
-        // Each time the dialog shows, once: makes the change and clicks the button.
+        // The next time the dialog shows: makes the change and clicks the button.
         static void whenShown(Form dialog, Action change, string button)
         {
             EventHandler shown = null;
