@@ -262,6 +262,83 @@ int pcvCalculateInverseProjectionF(const float *pixel, float *point, ProjectionI
 
 /* ---- Classification ---- */
 
+typedef struct { int32_t classes; uint32_t bits[8]; } ClassificationMask256;
+
+/*
+ * What the viewer gives the classification calls: the visible and snappable class masks, the
+ * class colours with their highlights, the class that the selected points were given last, and
+ * the group edits. Classifications and group edits wait until a commit writes them. Not static:
+ * the tests read it.
+ */
+struct {
+    ClassificationMask256 visible, snappable;
+    int withGroups;
+    uint32_t colors[256], highlight[256];
+    uint32_t classifiedCode;
+    int uncommitted, committed;
+    int merges, splitsApplied, splitsReset, groupEdits, groupEditsCommitted;
+} classification;
+
+/* Returns the number of visible classes. */
+int pcvSetFlagsWithClassification(const ClassificationMask256 *visible, const ClassificationMask256 *snappable, uint8_t withGroups)
+{
+    int i, n = 0;
+    classification.visible = *visible;
+    classification.snappable = *snappable;
+    classification.withGroups = withGroups;
+    for (i = 0; i < 256; i++)
+        n += visible->bits[i >> 5] >> (i & 31) & 1;
+    return n;
+}
+
+void pcvSetColorTable(const uint32_t *colors, const uint32_t *highlight)
+{
+    memcpy(classification.colors, colors, sizeof classification.colors);
+    memcpy(classification.highlight, highlight, sizeof classification.highlight);
+}
+
+/* Returns the number of classifications that wait for a commit. */
+int pcvClassifySelected(uint32_t code)
+{
+    classification.classifiedCode = code;
+    return ++classification.uncommitted;
+}
+
+/* Returns the number of classifications written. */
+int pcvCommitClassification(void)
+{
+    int n = classification.uncommitted;
+    classification.committed += n;
+    classification.uncommitted = 0;
+    return n;
+}
+
+/* Returns the number of group edits that wait for a commit. */
+int pcvMergeSelectedGroups(void)
+{
+    classification.merges++;
+    return ++classification.groupEdits;
+}
+
+/* Ends the split of the current group: applied, it is a group edit; reset, it is dropped. */
+void pcvSplitEnd(uint8_t apply)
+{
+    if (apply) {
+        classification.splitsApplied++;
+        classification.groupEdits++;
+    } else
+        classification.splitsReset++;
+}
+
+/* Returns the number of group edits written. */
+int pcvCommitGroup(void)
+{
+    int n = classification.groupEdits;
+    classification.groupEditsCommitted += n;
+    classification.groupEdits = 0;
+    return n;
+}
+
 /* ---- Shapes ---- */
 
 /*
