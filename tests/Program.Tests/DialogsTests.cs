@@ -53,14 +53,14 @@ namespace Program.Tests
 
         /// <summary>
         /// Once a dialog of type T is up (its modal loop runs the timer), hands it to act and closes
-        /// it with result.
+        /// it with result. One that is closing already is not taken.
         /// </summary>
         static void answer<T>(DialogResult result, Action<T> act = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !(f is Form1));
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !(f is Form1) && f.DialogResult == DialogResult.None);
                 if (dialog == null)
                     return;
                 timer.Dispose();
@@ -86,7 +86,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void SettingsAreSavedOnOkAndBackAfterARestartAndCancelDropsTheEdits()
+        public void SettingsAreSavedAndAppliedOnOkAndBackAfterARestartAndCancelDropsTheEdits()
         {
             using (new ConfigFiles("settings.ini"))
             {
@@ -95,14 +95,12 @@ namespace Program.Tests
                 click(form, "settingsToolStripMenuItem");
                 Assert.Equal("100", form.settings.textBoxCSWidth.Text);
 
-                // The menu's OK path goes on to Classification's highlight hue; the dialog's own
-                // part is that OK keeps the edits, for the handler to save them.
                 int lmb = -1, speedXY = -1;
                 answer<Settings1>(DialogResult.OK, s =>
                 {
                     s.textBoxCSWidth.Text = "120";
                     s.textBoxCPUMemoryLimit.Text = "lots";
-                    s.checkBoxDynamicCS.Checked = true;
+                    s.comboBoxAngleUnits.SelectedIndex = 1;
                     answer<StealthMouseSettings>(DialogResult.OK, m =>
                     {
                         m.comboBoxLMB.SelectedIndex = 2;
@@ -118,20 +116,28 @@ namespace Program.Tests
                     });
                     find<Button>(s, "buttonStealthMouse").PerformClick();
                 });
-                Assert.Equal(DialogResult.OK, form.settings.ShowDialog(form));
-                form.settings.save();
+                click(form, "settingsToolStripMenuItem");
                 Assert.Equal(2, lmb);
                 Assert.Equal(8, speedXY);
                 Assert.Equal("8192", form.settings.textBoxCPUMemoryLimit.Text);
+                Assert.Equal(AngleType.angleInGon, AfterDraw.angleType);
                 close(form);
+                AfterDraw.angleType = AngleType.angleInRad;
 
                 form = open();
                 Assert.Equal(120, form.settings.csWidth);
                 Assert.Equal(8192, form.settings.cpuLimit);
-                Assert.True(form.settings.checkBoxDynamicCS.Checked);
+                Assert.Equal(1, form.settings.comboBoxAngleUnits.SelectedIndex);
                 Assert.Equal(3, form.settings.stealthLMB);
                 Assert.Equal(1, form.settings.stealthInverseZ);
-                close(form);
+
+                // A change that needs a restart says so, and the window closes.
+                answer<Settings1>(DialogResult.OK, s => s.checkBoxCPU.Checked = true);
+                answer<Form>(DialogResult.OK);
+                click(form, "settingsToolStripMenuItem");
+                Application.DoEvents();
+                Assert.True(form.IsDisposed);
+                AfterDraw.angleType = AngleType.angleInRad;
             }
         }
 
