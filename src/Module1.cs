@@ -728,12 +728,14 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gs_error_string")]
     internal static extern unsafe sbyte* gs_error_string(int p0);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gs_convert_ex")]
     internal static extern unsafe int gs_convert_ex(char* p0, char* p1, global::GsConvertOptions* p2);
 
     [CompilerGenerated()]

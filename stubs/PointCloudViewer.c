@@ -88,6 +88,452 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 
 /* ---- Projects ---- */
 
+/*
+ * The conversion, channels, progress, errors, sessions and image list. Work that the engine does
+ * on its own threads is done at once here: progress reads 100 when a call returns.
+ */
+#include <stdio.h>
+#include <stdarg.h>
+#include <sys/stat.h>
+
+static struct {
+    char prjFile[1024];                 /* UTF-8 */
+    uint64_t channels;                  /* the channels made, bit n for channel n */
+    unsigned channel;                   /* the one shown */
+    uint8_t mask[36];                   /* ClassificationMask256 */
+    volatile int progress, interrupt;
+    char status[256], error[512];
+    char trajectoryFolder[1024];
+    unsigned shadowBlockSize;
+    int imagesEnabled, imageListAttached;
+    char mission[1024], imageList[1024];
+} projects = { .progress = 100, .imagesEnabled = 1 };
+
+/* UTF-16 from the viewer to UTF-8; backslashes become slashes, as Mono's paths have them. */
+static void toUtf8(char *to, const uint16_t *from, size_t n)
+{
+    size_t k = 0;
+    for (; from && *from && k + 4 < n; from++) {
+        unsigned c = *from;
+        if (c >= 0xd800 && c < 0xdc00 && from[1] >= 0xdc00 && from[1] < 0xe000)
+            c = 0x10000 + ((c - 0xd800) << 10) + (*++from - 0xdc00);
+        if (c == '\\') c = '/';
+        if (c < 0x80) to[k++] = (char)c;
+        else if (c < 0x800) { to[k++] = 0xc0 | c >> 6; to[k++] = 0x80 | (c & 63); }
+        else if (c < 0x10000) { to[k++] = 0xe0 | c >> 12; to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
+        else { to[k++] = 0xf0 | c >> 18; to[k++] = 0x80 | (c >> 12 & 63); to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
+    }
+    to[k] = 0;
+}
+
+static void toWide(uint16_t *to, const char *from, size_t n)
+{
+    const unsigned char *s = (const unsigned char *)from;
+    size_t k = 0;
+    while (*s && k + 2 < n) {
+        unsigned c = *s++;
+        if (c >= 0xf0) { c = (c & 7) << 18 | (s[0] & 63) << 12 | (s[1] & 63) << 6 | (s[2] & 63); s += 3; }
+        else if (c >= 0xe0) { c = (c & 15) << 12 | (s[0] & 63) << 6 | (s[1] & 63); s += 2; }
+        else if (c >= 0xc0) { c = (c & 31) << 6 | (s[0] & 63); s += 1; }
+        if (c >= 0x10000) { to[k++] = 0xd800 + ((c - 0x10000) >> 10); c = 0xdc00 + ((c - 0x10000) & 0x3ff); }
+        to[k++] = (uint16_t)c;
+    }
+    to[k] = 0;
+}
+
+static void setStatus(const char *format, ...)
+{
+    va_list args;
+    va_start(args, format);
+    vsnprintf(projects.status, sizeof projects.status, format, args);
+    va_end(args);
+}
+
+/* Keeps the message for pcvGetError; the work ends with it. */
+static int fail(const char *format, ...)
+{
+    va_list args;
+    va_start(args, format);
+    vsnprintf(projects.error, sizeof projects.error, format, args);
+    va_end(args);
+    projects.progress = 100;
+    return 0;
+}
+
+static int64_t readLittle(const uint8_t *p, int bytes)
+{
+    int64_t v = 0;
+    while (bytes--) v = v << 8 | p[bytes];
+    return v;
+}
+
+static double readDouble(const uint8_t *p)
+{
+    double d;
+    memcpy(&d, p, 8);
+    return d;
+}
+
+static void extendBounds(const double lo[3], const double hi[3])
+{
+    for (int i = 0; i < 3; i++) {
+        if (project.fileCount == 0 || lo[i] < project.min[i]) project.min[i] = lo[i];
+        if (project.fileCount == 0 || hi[i] > project.max[i]) project.max[i] = hi[i];
+    }
+}
+
+/*
+ * Adds a point cloud file to the project: a LAS file's public header gives its point count (the
+ * 64-bit one from version 1.4 on) and bounds; an ASCII .ply is read vertex by vertex.
+ */
+static int addPointCloudFile(const char *path)
+{
+    uint8_t h[375] = { 0 };
+    double lo[3], hi[3];
+    int64_t count = 0;
+    FILE *f = fopen(path, "rb");
+    if (!f)
+        return fail("Cannot open %s", path);
+    size_t got = fread(h, 1, sizeof h, f);
+    if (got >= 227 && memcmp(h, "LASF", 4) == 0) {
+        count = readLittle(h + 107, 4);
+        if (h[24] == 1 && h[25] >= 4 && got >= 255 && count == 0)
+            count = readLittle(h + 247, 8);
+        for (int i = 0; i < 3; i++) {
+            hi[i] = readDouble(h + 179 + 16 * i);
+            lo[i] = readDouble(h + 187 + 16 * i);
+        }
+    } else if (got >= 4 && memcmp(h, "ply\n", 4) == 0) {
+        char line[256];
+        int64_t vertices = 0;
+        fseek(f, 0, SEEK_SET);
+        while (fgets(line, sizeof line, f) && strncmp(line, "end_header", 10) != 0)
+            sscanf(line, "element vertex %lld", (long long *)&vertices);
+        for (; count < vertices; count++) {
+            double p[3];
+            if (!fgets(line, sizeof line, f) || sscanf(line, "%lf %lf %lf", &p[0], &p[1], &p[2]) != 3)
+                break;
+            for (int i = 0; i < 3; i++) {
+                if (count == 0 || p[i] < lo[i]) lo[i] = p[i];
+                if (count == 0 || p[i] > hi[i]) hi[i] = p[i];
+            }
+        }
+        if (count == 0)
+            for (int i = 0; i < 3; i++) lo[i] = hi[i] = 0;
+    } else {
+        fclose(f);
+        return fail("%s is not a LAS or PLY point cloud file", path);
+    }
+    fclose(f);
+    extendBounds(lo, hi);
+    project.pointCount += count;
+    strncpy(project.files[project.fileCount++], path, 1023);
+    return 1;
+}
+
+static void startWork(const char *status)
+{
+    projects.interrupt = 0;
+    projects.error[0] = 0;
+    projects.progress = 0;
+    setStatus("%s", status);
+}
+
+/*
+ * Loads the project that the .prj lists (one "Block=" line for each point cloud file, relative to
+ * the .prj's folder or absolute), makes the asked channels and shows the initial one, or the first
+ * made. The converted files go to the folder "octree" beside the .prj.
+ */
+int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const void *mask,
+                               unsigned initialChannel, uint8_t reconvert, uint8_t shadow)
+{
+    char line[1200], path[1024], folder[1024];
+    startWork("Reading the project file");
+    engine.projectLoaded = 0;
+    memset(&project, 0, sizeof project);
+    toUtf8(projects.prjFile, prjFile, sizeof projects.prjFile);
+    strcpy(folder, projects.prjFile);
+    char *slash = strrchr(folder, '/');
+    *(slash ? slash + 1 : folder) = 0;
+
+    FILE *f = fopen(projects.prjFile, "r");
+    if (!f)
+        return fail("Cannot open the project file %s", projects.prjFile);
+    int listed = 0;
+    while (fgets(line, sizeof line, f))
+        if (strncmp(line, "Block=", 6) == 0 && listed < 256) {
+            line[strcspn(line, "\r\n")] = 0;
+            for (char *c = line; *c; c++) if (*c == '\\') *c = '/';
+            snprintf(path, sizeof path, "%s%s", line[6] == '/' ? "" : folder, line + 6);
+            strcpy(project.files[listed++], path);
+        }
+    fclose(f);
+    if (listed == 0)
+        return fail("The project file %s lists no point cloud files", projects.prjFile);
+    for (int i = 0; i < listed; i++) {
+        if (projects.interrupt)
+            return fail("Interrupted");
+        strcpy(path, project.files[i]);
+        setStatus("Reading %s", path);
+        if (!addPointCloudFile(path))
+            return 0;
+        projects.progress = (i + 1) * 100 / (listed + 1);
+    }
+    strcat(folder, "octree");
+    mkdir(folder, 0777);
+
+    projects.channels = channels;
+    projects.channel = initialChannel < 64 && (channels >> initialChannel & 1) ? initialChannel : 0;
+    for (unsigned c = 1; c < 64 && projects.channel == 0; c++)
+        if (channels >> c & 1) projects.channel = c;
+    if (mask) memcpy(projects.mask, mask, sizeof projects.mask);
+    engine.projectLoaded = 1;
+    setStatus("%lld points in %d files", (long long)project.pointCount, project.fileCount);
+    projects.progress = 100;
+    return 1;
+}
+
+int pcvCalculateGetProgressStatus(void) { return projects.progress; }
+
+void pcvCalculateGetProgressStatusDescription(uint16_t *text) { toWide(text, projects.status, 256); }
+
+void pcvCalculateInterrupt(void) { projects.interrupt = 1; }
+
+/* The error of the last work, once: it is cleared when it is read. */
+uint8_t pcvGetError(uint16_t *text)
+{
+    if (projects.error[0] == 0)
+        return 0;
+    toWide(text, projects.error, 1024);
+    projects.error[0] = 0;
+    return 1;
+}
+
+void pcvGetAvailableChannels(uint64_t *channels, uint8_t refresh)
+{
+    *channels = engine.projectLoaded ? projects.channels : 0;
+}
+
+/* Any channel that the loaded project does not have yet can be made. */
+uint8_t pcvGetCreatebleChannels(uint64_t *channels)
+{
+    *channels = engine.projectLoaded ? ~projects.channels & ~1ull : 0;
+    return (uint8_t)engine.projectLoaded;
+}
+
+unsigned pcvChannelReflect(void) { return engine.projectLoaded ? projects.channel : 0; }
+
+void pcvSetProjectChannel(unsigned channel, const void *mask)
+{
+    startWork("Loading the channel");
+    if (!engine.projectLoaded || channel >= 64 || !(projects.channels >> channel & 1)) {
+        fail("The project has no channel %u", channel);
+        return;
+    }
+    projects.channel = channel;
+    if (mask) memcpy(projects.mask, mask, sizeof projects.mask);
+    projects.progress = 100;
+}
+
+int pcvCreateProjectChannel(const uint16_t *prjFile, unsigned channel, const void *mask)
+{
+    startWork("Creating the channel");
+    if (!engine.projectLoaded || channel == 0 || channel >= 64)
+        return fail("Channel %u cannot be made", channel);
+    projects.channels |= 1ull << channel;
+    projects.channel = channel;
+    if (mask) memcpy(projects.mask, mask, sizeof projects.mask);
+    setStatus("%lld points", (long long)project.pointCount);
+    projects.progress = 100;
+    return 1;
+}
+
+void pcvSetTrajectoryOverideFolder(const uint16_t *folder)
+{
+    toUtf8(projects.trajectoryFolder, folder, sizeof projects.trajectoryFolder);
+}
+
+void pcvClearTrajectoryOverideFolder(void) { projects.trajectoryFolder[0] = 0; }
+
+void pcvSetShadowBlockSize(unsigned mpoints) { projects.shadowBlockSize = mpoints; }
+
+/* The stand-in moves no points, so there is no transformation to clear. */
+void pcvClearTransformation(void) {}
+
+/*
+ * The converter's 3D Tiles call: the point tiles (.pnts) that the tileset names, each with its
+ * positions (floats, plus RTC_CENTER where given), become one ASCII .ply. 0 is success.
+ */
+enum { gsOk, gsNoTileset, gsNoPoints, gsNoOutput };
+
+static const char *gsErrors[] = { "no error", "the tileset cannot be read",
+                                  "the tileset names no readable point tiles", "the output file cannot be written" };
+
+const char *gs_error_string(int code)
+{
+    return code >= 0 && code <= gsNoOutput ? gsErrors[code] : "unknown error";
+}
+
+static char *readWhole(const char *path, long *size)
+{
+    FILE *f = fopen(path, "rb");
+    if (!f) return NULL;
+    fseek(f, 0, SEEK_END);
+    *size = ftell(f);
+    fseek(f, 0, SEEK_SET);
+    char *data = malloc(*size + 1);
+    *size = (long)fread(data, 1, *size, f);
+    data[*size] = 0;
+    fclose(f);
+    return data;
+}
+
+int gs_convert_ex(const uint16_t *jsonFile, const uint16_t *plyFile, const void *options)
+{
+    char json[1024], ply[1024], path[2048], folder[1024];
+    long size, tileSize;
+    toUtf8(json, jsonFile, sizeof json);
+    toUtf8(ply, plyFile, sizeof ply);
+    char *tileset = readWhole(json, &size);
+    if (!tileset)
+        return gsNoTileset;
+    strcpy(folder, json);
+    char *slash = strrchr(folder, '/');
+    *(slash ? slash + 1 : folder) = 0;
+
+    char *points = NULL;
+    size_t used = 0, room = 0;
+    long count = 0;
+    for (char *uri = strstr(tileset, "\"uri\""); uri; uri = strstr(uri + 5, "\"uri\"")) {
+        char name[1024];
+        if (sscanf(uri + 5, " : \"%1023[^\"]\"", name) != 1) continue;
+        snprintf(path, sizeof path, "%s%s", name[0] == '/' ? "" : folder, name);
+        uint8_t *tile = (uint8_t *)readWhole(path, &tileSize);
+        if (!tile) continue;
+        if (tileSize >= 28 && memcmp(tile, "pnts", 4) == 0) {
+            long jsonLength = (long)readLittle(tile + 12, 4);
+            char *table = malloc(jsonLength + 1);
+            memcpy(table, tile + 28, jsonLength);
+            table[jsonLength] = 0;
+            const uint8_t *binary = tile + 28 + jsonLength;
+            long n = 0, offset = 0;
+            double center[3] = { 0, 0, 0 };
+            char *key;
+            if ((key = strstr(table, "\"POINTS_LENGTH\""))) sscanf(key + 15, " : %ld", &n);
+            if ((key = strstr(table, "\"POSITION\"")) && (key = strstr(key, "\"byteOffset\""))) sscanf(key + 12, " : %ld", &offset);
+            if ((key = strstr(table, "\"RTC_CENTER\""))) sscanf(key + 12, " : [ %lf , %lf , %lf", &center[0], &center[1], &center[2]);
+            for (long i = 0; i < n && binary + offset + 12 * (i + 1) <= tile + tileSize; i++, count++) {
+                float p[3];
+                memcpy(p, binary + offset + 12 * i, 12);
+                if (used + 100 > room) points = realloc(points, room = room * 2 + 4096);
+                used += sprintf(points + used, "%.3f %.3f %.3f\n", p[0] + center[0], p[1] + center[1], p[2] + center[2]);
+            }
+            free(table);
+        }
+        free(tile);
+    }
+    free(tileset);
+    if (count == 0) {
+        free(points);
+        return gsNoPoints;
+    }
+    FILE *f = fopen(ply, "w");
+    if (!f) {
+        free(points);
+        return gsNoOutput;
+    }
+    fprintf(f, "ply\nformat ascii 1.0\nelement vertex %ld\nproperty double x\nproperty double y\n"
+               "property double z\nend_header\n", count);
+    fwrite(points, 1, used, f);
+    fclose(f);
+    free(points);
+    return gsOk;
+}
+
+static void writeHex(FILE *f, const char *key, const uint8_t *data, size_t n)
+{
+    fprintf(f, "%s=", key);
+    for (size_t i = 0; i < n; i++) fprintf(f, "%02x", data[i]);
+    fputc('\n', f);
+}
+
+static void readHex(const char *text, uint8_t *data, size_t n)
+{
+    for (size_t i = 0; i < n && sscanf(text + 2 * i, "%2hhx", &data[i]) == 1; i++) {}
+}
+
+/*
+ * A session file (.tss) holds one "key=value" line each: the project, the image mission and list,
+ * the point class file and the class mask. The tool configuration is the viewer's own.
+ */
+uint8_t pcvSaveSession(const uint16_t *sessionFile, const uint16_t *mission, const uint16_t *imageList,
+                       void *toolConfig, const uint16_t *ptcFile)
+{
+    char name[1024], text[1024];
+    if (!engine.projectLoaded)
+        return fail("No project is loaded");
+    toUtf8(name, sessionFile, sizeof name);
+    FILE *f = fopen(name, "w");
+    if (!f)
+        return fail("Cannot write %s", name);
+    fprintf(f, "project=%s\n", projects.prjFile);
+    toUtf8(text, mission, sizeof text);
+    fprintf(f, "mission=%s\n", text);
+    toUtf8(text, imageList, sizeof text);
+    fprintf(f, "imagelist=%s\n", text);
+    toUtf8(text, ptcFile, sizeof text);
+    fprintf(f, "ptc=%s\n", text);
+    writeHex(f, "mask", projects.mask, sizeof projects.mask);
+    fclose(f);
+    return 1;
+}
+
+uint8_t pcvLoadSession(const uint16_t *sessionFile, uint16_t *prjFile, uint16_t *mission, uint16_t *imageList,
+                       void *toolConfig, void *view1, void *view2, void *mask, void *snapMask, uint16_t *ptcFile)
+{
+    char name[1024], line[1200];
+    toUtf8(name, sessionFile, sizeof name);
+    FILE *f = fopen(name, "r");
+    if (!f)
+        return fail("Cannot open %s", name);
+    prjFile[0] = mission[0] = imageList[0] = ptcFile[0] = 0;
+    while (fgets(line, sizeof line, f)) {
+        line[strcspn(line, "\r\n")] = 0;
+        char *value = strchr(line, '=');
+        if (!value) continue;
+        *value++ = 0;
+        if (strcmp(line, "project") == 0) toWide(prjFile, value, 1024);
+        else if (strcmp(line, "mission") == 0) toWide(mission, value, 1024);
+        else if (strcmp(line, "imagelist") == 0) toWide(imageList, value, 1024);
+        else if (strcmp(line, "ptc") == 0) toWide(ptcFile, value, 1024);
+        else if (strcmp(line, "mask") == 0) {
+            readHex(value, mask, 36);
+            memcpy(snapMask, mask, 36);
+        }
+    }
+    fclose(f);
+    return prjFile[0] != 0 ? 1 : fail("%s names no project", name);
+}
+
+void pcvEnableImageList(uint8_t on) { projects.imagesEnabled = on; }
+
+int pcvAttachImageList(const uint16_t *mission, const uint16_t *imageList)
+{
+    struct stat s;
+    toUtf8(projects.mission, mission, sizeof projects.mission);
+    toUtf8(projects.imageList, imageList, sizeof projects.imageList);
+    projects.imageListAttached = stat(projects.imageList, &s) == 0;
+    return projects.imageListAttached;
+}
+
+void pcvDetachImageList(void) { projects.imageListAttached = 0; }
+
+uint8_t pcvIsImageListAttached(void) { return (uint8_t)projects.imageListAttached; }
+
+/* The image indexes that were assigned go to the project; the stand-in assigns none, so 0 go. */
+int pcvCommitImageIndex(void) { return projects.imageListAttached ? 0 : -1; }
+
+
 /* ---- Classification ---- */
 
 /* ---- Shapes ---- */

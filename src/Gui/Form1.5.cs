@@ -309,7 +309,7 @@ namespace Gui
         {
             // A default session path shorter than two characters counts as unset, and the file
             // dialog is used instead.
-            if (this.settings.defaultSessionFile.Length < 2)
+            if ((this.settings.defaultSessionFile ?? "").Length < 2)
             {
                 this.loadToolStripMenuItem_Click(sender, e);
             }
@@ -321,7 +321,7 @@ namespace Gui
 
         private void saveToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (this.settings.defaultSessionFile.Length < 2)
+            if ((this.settings.defaultSessionFile ?? "").Length < 2)
             {
                 this.saveAsToolStripMenuItem_Click(sender, e);
             }

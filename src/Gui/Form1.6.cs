@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.IO.IsolatedStorage;
+using System.Threading;
 using System.Windows.Forms;
 using static Gui.Disk;
 using static Gui.Program;
@@ -248,74 +249,472 @@ namespace Gui
         #endregion
 
         #region Projects
+        // A session's snap mask and views, which its load ends with.
+        ClassificationMask256 sessionSnapMask;
+        ProjectionImageData sessionView1, sessionView2;
+
+        // The channel that each box of the channel selection makes.
+        static readonly Dictionary<string, int> selectionChannels = new Dictionary<string, int>
+        {
+            { "rgb", ImageryMapType.RGB }, { "intensity", ImageryMapType.intensityAdjusted },
+            { "classification", ImageryMapType.classification }, { "gaussian", ImageryMapType.gaussianSH },
+            { "density", ImageryMapType.calculatedNumberOfReturns }, { "surface", ImageryMapType.surface },
+            { "elevation", ImageryMapType.averageElevation }, { "surfel", ImageryMapType.gaussianSurfel }
+        };
+
+        /// <summary>
+        /// The items of the Channels menu by the channel that they show, or those of its Create menu by
+        /// the channel that they make; an index without an item is null.
+        /// </summary>
+        ToolStripMenuItem[] channelMenuItems(bool create)
+        {
+            var items = new ToolStripMenuItem[ImageryMapType.groupsWithSurfel + 1];
+            if (create)
+            {
+                items[ImageryMapType.RGB] = rGBChannelToolStripMenuItem;
+                items[ImageryMapType.intensityAdjusted] = intensityChannelToolStripMenuItem;
+                items[ImageryMapType.RGBIntensity] = rGBIntensityChannelToolStripMenuItem;
+                items[ImageryMapType.averageIntensity] = averageIntensityChannelToolStripMenuItem;
+                items[ImageryMapType.averageRGB] = averageRGBChannelToolStripMenuItem;
+                items[ImageryMapType.averageElevation] = elevationChannelToolStripMenuItem;
+                items[ImageryMapType.surface] = surfaceChannelToolStripMenuItem;
+                items[ImageryMapType.classification] = classificationChannelToolStripMenuItem;
+                items[ImageryMapType.line] = lineChannelToolStripMenuItem;
+                items[ImageryMapType.timestamp] = timeStampChannelToolStripMenuItem;
+                items[ImageryMapType.eigenvalues] = eigenvalueChannelToolStripMenuItem;
+                items[ImageryMapType.calculatedNumberOfReturns] = densityCrChannelToolStripMenuItem;
+                items[ImageryMapType.normal] = terraScanNormalVectorChannelToolStripMenuItem;
+                items[ImageryMapType.TerraScanGroups] = terraScanGoupsChannelToolStripMenuItem;
+                items[ImageryMapType.connectivity] = assignedImageChannelToolStripMenuItem;
+                items[ImageryMapType.kDistance] = kDistanceChannelToolStripMenuItem;
+                items[ImageryMapType.distance] = distanceChannelToolStripMenuItem;
+                items[ImageryMapType.gaussianSH] = gaussianShChannelToolStripMenuItem;
+                items[ImageryMapType.gaussianDC] = gaussianDcChannelToolStripMenuItem;
+                items[ImageryMapType.gaussianHQ] = gaussianHQChannelToolStripMenuItem;
+                items[ImageryMapType.gaussianMonochrome] = gaussianMonochromeChannelToolStripMenuItem;
+                return items;
+            }
+            items[ImageryMapType.RGB] = rGBToolStripMenuItem;
+            items[ImageryMapType.intensityRaw] = noColoringToolStripMenuItem;
+            items[ImageryMapType.averageElevation] = elevationToolStripMenuItem;
+            items[ImageryMapType.surfaceElevation] = surfaceWithElevationToolStripMenuItem;
+            items[ImageryMapType.intensityAdjusted] = intensityAdjustedToolStripMenuItem;
+            items[ImageryMapType.surfaceRGB] = surfaceWithRGBToolStripMenuItem;
+            items[ImageryMapType.classification] = classificationToolStripMenuItem;
+            items[ImageryMapType.line] = lineToolStripMenuItem;
+            items[ImageryMapType.classificationAdjusted] = classificationWithIntensityToolStripMenuItem;
+            items[ImageryMapType.timestamp] = timeStampToolStripMenuItem;
+            items[ImageryMapType.averageIntensity] = averageIntensityToolStripMenuItem;
+            items[ImageryMapType.qrdsRGB] = qRDSUrfaceWithRGBToolStripMenuItem;
+            items[ImageryMapType.eigenvalues] = eigenvaluesToolStripMenuItem;
+            items[ImageryMapType.averageRGB] = averageRGBToolStripMenuItem;
+            items[ImageryMapType.debug] = debugToolStripMenuItem;
+            items[ImageryMapType.surface] = surfaceToolStripMenuItem;
+            items[ImageryMapType.calculatedNumberOfReturns] = densityCrToolStripMenuItem;
+            items[ImageryMapType.normal] = terraScanNormalVectorToolStripMenuItem;
+            items[ImageryMapType.RGBIntensity] = rGBIntensityToolStripMenuItem;
+            items[ImageryMapType.TerraScanGroups] = terraScanGroupsToolStripMenuItem;
+            items[ImageryMapType.connectivity] = connectivityToolStripMenuItem;
+            items[ImageryMapType.kDistance] = kDistanceToolStripMenuItem;
+            items[ImageryMapType.imagesWithSurfel] = assignedImagesWithSurfelToolStripMenuItem;
+            items[ImageryMapType.distance] = distanceToolStripMenuItem;
+            items[ImageryMapType.distanceWithSurfel] = distanceWithSurfelToolStripMenuItem;
+            items[ImageryMapType.gaussianSH] = gaussianShToolStripMenuItem;
+            items[ImageryMapType.gaussianDC] = gaussianDcToolStripMenuItem;
+            items[ImageryMapType.gaussianHQ] = gaussianHQToolStripMenuItem;
+            items[ImageryMapType.gaussianIntensity] = gaussianSurfelToolStripMenuItem1;
+            items[ImageryMapType.transparent] = transparentToolStripMenuItem;
+            items[ImageryMapType.gaussianSurfel] = gaussianSurfelToolStripMenuItem;
+            items[ImageryMapType.groupsWithGaussian] = groupsWithGaussianToolStripMenuItem;
+            items[ImageryMapType.gaussianMonochrome] = gaussianMonochromeToolStripMenuItem;
+            items[ImageryMapType.groupsWithRGB] = groupsWithRGBToolStripMenuItem;
+            items[ImageryMapType.groupsWithIntensity] = groupsWithIntensityToolStripMenuItem;
+            items[ImageryMapType.groupsWithSurfel] = groupsWithSurfelToolStripMenuItem;
+            return items;
+        }
+
+        /// <summary>
+        /// Enables the channels that the project has and those that it can make, and checks the one
+        /// shown.
+        /// </summary>
+        void enableChannelMenus()
+        {
+            ulong available, creatable;
+            Module1.pcvGetAvailableChannels(&available, false);
+            if (!Module1.pcvGetCreatebleChannels(&creatable))
+                creatable = 0;
+            uint shown = Module1.pcvChannelReflect();
+            ToolStripMenuItem[] show = channelMenuItems(false), create = channelMenuItems(true);
+            for (int channel = 1; channel < show.Length; channel++)
+            {
+                if (show[channel] != null)
+                {
+                    show[channel].Enabled = (available >> channel & 1) != 0;
+                    show[channel].Checked = channel == shown;
+                }
+                if (create[channel] != null)
+                    create[channel].Enabled = (creatable >> channel & 1) != 0;
+            }
+        }
+
+        /// <summary>An error of a load: a message box, or in quiet mode the text for mcpGetLoadProgress.</summary>
+        void showLoadError(string text)
+        {
+            if (!mcpSwallowError(text))
+                MessageBox.Show(this, text, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+
+        /// <summary>A busy program refuses new work with its message.</summary>
+        bool refuseIfBusy()
+        {
+            string busy = Module1.FindBusyDialogMessage(this, activeProcessingTaskId);
+            if (busy != null)
+                showLoadError(busy);
+            return busy != null;
+        }
+
+        /// <summary>
+        /// Runs the engine's work on a worker thread, with the menus off and the progress bar on;
+        /// timer1 shows the progress and ends the task.
+        /// </summary>
+        void startEngineTask(ActiveProcessingTaskId taskId, string text, ThreadStart work)
+        {
+            activeProcessingTaskId = taskId;
+            menuStrip1.Enabled = false;
+            pointCoordinatesLabel.Visible = false;
+            toolStripProgressLabel.Text = text;
+            toolStripProgressLabel.Visible = true;
+            toolStripProgressBar1.Value = 0;
+            toolStripProgressBar1.Size = new Size(statusStrip1.ClientSize.Width - 20 - toolStripProgressLabel.Size.Width, 16);
+            toolStripProgressBar1.Visible = true;
+            threadHandle = new Thread(work);
+            threadHandle.Name = text;
+            threadHandle.IsBackground = true;
+            threadHandle.Start();
+            timer1.Start();
+        }
+
+        void hideProgress()
+        {
+            toolStripProgressBar1.Visible = false;
+            toolStripProgressBar1.Style = ProgressBarStyle.Continuous;
+            toolStripProgressLabel.Visible = false;
+            pointCoordinatesLabel.Visible = true;
+            menuStrip1.Enabled = true;
+        }
+
+        /// <summary>
+        /// Shows the progress of the engine's work, and once the worker has ended, ends the task: an
+        /// error is reported; a loaded project gets its class dialogs and the fitted view, a session
+        /// its views; the channel menus follow the engine's channels.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            char* text = stackalloc char[1024];
+            toolStripProgressBar1.Value = Math.Max(0, Math.Min(100, Module1.pcvCalculateGetProgressStatus()));
+            Module1.pcvCalculateGetProgressStatusDescription(text);
+            Text = new string(text);
+            if (threadHandle.IsAlive)
+                return;
+            timer1.Stop();
+            hideProgress();
+            string error = Module1.pcvGetError(text) ? new string(text) : null;
+            bool loaded = Module1.pcvIsProjectLoaded();
+            if (error == null && activeProcessingTaskId == ActiveProcessingTaskId.createChannel)
+                timer1_channelCreated();
+            else if (error == null && loaded && activeProcessingTaskId != ActiveProcessingTaskId.setChannel)
+            {
+                fixed (ClassificationMask256* snap = &sessionSnapMask)
+                    InitClassificationMaskDialogs(classificationMask.cMask256,
+                        activeProcessingTaskId == ActiveProcessingTaskId.loadSession ? snap : null,
+                        projectFileName, channelSelection.textBoxPTC.Text);
+                timer1_channelCreated();
+                if (activeProcessingTaskId == ActiveProcessingTaskId.loadSession)
+                    restoreSession();
+            }
+            enableChannelMenus();
+            brushMenuInValidate();
+            Text = loaded ? "Point Cloud Viewer - " + Path.GetFileName(projectFileName) : "Point Cloud Viewer";
+            activeProcessingTaskId = ActiveProcessingTaskId.none;
+            updateEnabled = true;
+            if (error != null)
+                showLoadError(error);
+            mcpQuietErrors = false;
+            if (loaded)
+                renderPCV(true, false, true, true, true);
+        }
+
         public void startSetChannel(int channel, ActiveProcessingTaskId taskId)
         {
-            throw new NotImplementedException("Projects");
+            if (refuseIfBusy())
+                return;
+            ClassificationMask256* mask = classificationMask.cMask256;
+            startEngineTask(taskId, "Loading channel", () => Module1.pcvSetProjectChannel((uint)channel, mask));
         }
 
         public void createChannel(int channel)
         {
-            throw new NotImplementedException("Projects");
+            if (refuseIfBusy())
+                return;
+            ClassificationMask256* mask = classificationMask.cMask256;
+            string prjFileName = projectFileName;
+            startEngineTask(ActiveProcessingTaskId.createChannel, "Creating channel", () =>
+            {
+                fixed (char* prj = prjFileName)
+                    Module1.pcvCreateProjectChannel(prj, (uint)channel, mask);
+            });
         }
 
+        /// <summary>
+        /// Open project (a .prj from a file dialog) or Reconvert project (the open one), each with
+        /// the channel selection of the load.
+        /// </summary>
         private void ConvertTerraScanProject(ActiveProcessingTaskId taskId)
         {
-            throw new NotImplementedException("Projects");
+            string prjFileName = projectFileName;
+            if (taskId == ActiveProcessingTaskId.convertProject1)
+            {
+                OpenFileDialog dialog = new OpenFileDialog();
+                dialog.Filter = "Project files (*.prj)|*.prj";
+                dialog.InitialDirectory = settings.defaultTerraScanProjectDir;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                prjFileName = dialog.FileName;
+                settings.defaultTerraScanProjectDir = Path.GetDirectoryName(prjFileName);
+                settings.save();
+            }
+            if (channelSelection.ShowDialog(this) == DialogResult.OK)
+                ConvertTerraScanProjectStart(prjFileName, (uint)ImageryMapType.RGB, taskId);
         }
 
+        /// <summary>
+        /// Loads the project, converting it where needed, on a worker thread with the channels,
+        /// point class file, trajectory and shadow project of the channel selection; the options of
+        /// mcpCreateProject go into that selection first. Returns 1 once the work runs, 0 when it
+        /// did not start.
+        /// </summary>
         private int ConvertTerraScanProjectStart(string prjFileName, uint initialChannel, ActiveProcessingTaskId taskId)
         {
-            throw new NotImplementedException("Projects");
+            if (refuseIfBusy())
+                return 0;
+            if (prjFileName == null || !File.Exists(prjFileName))
+            {
+                showLoadError("Project file not found: " + prjFileName);
+                return 0;
+            }
+            if (mcpConvertOptions != null && !mcpApplyChannelOptions(mcpConvertOptions, classificationMask))
+                return 0;
+            ulong channels = 0;
+            foreach (string name in channelSelection.getChannelNames())
+                channels |= 1ul << selectionChannels[name];
+            string trajectory = channelSelection.textBoxTrajectory.Text;
+            if (trajectory.Length > 0)
+                fixed (char* folder = trajectory)
+                    Module1.pcvSetTrajectoryOverideFolder(folder);
+            else
+                Module1.pcvClearTrajectoryOverideFolder();
+            bool shadow = channelSelection.checkBoxShadow.Checked;
+            Module1.pcvSetShadowBlockSize(shadow ? (uint)channelSelection.numericUpDownMpointsPerBlock.Value : 0);
+            bool reconvert = taskId == ActiveProcessingTaskId.reconvertProject;
+            ClassificationMask256* mask = classificationMask.cMask256;
+            projectFileName = prjFileName;
+            startEngineTask(taskId, "Loading " + Path.GetFileName(prjFileName), () =>
+            {
+                fixed (char* prj = prjFileName)
+                    Module1.pcvConvertTerraScanProject(prj, channels, mask, initialChannel, reconvert, shadow);
+            });
+            return 1;
         }
 
+        /// <summary>Writes a .prj that lists the point cloud files; returns the error, or null.</summary>
         private string createProjectFromFiles(string[] files, string prjFileName)
         {
-            throw new NotImplementedException("Projects");
+            var lines = new List<string>();
+            foreach (string file in files)
+                lines.Add("Block=" + Path.GetFullPath(file));
+            try
+            {
+                File.WriteAllLines(prjFileName, lines.ToArray());
+            }
+            catch (Exception x)
+            {
+                return "The project file could not be written: " + x.Message;
+            }
+            return null;
         }
 
+        /// <summary>
+        /// Prepares the conversion of a 3D Tiles tileset to a .ply beside the new project, from which
+        /// the project is made once it has ended.
+        /// </summary>
         private string createTilesProject(string jsonFile, string prjFileName)
         {
-            throw new NotImplementedException("Projects");
+            tilesJsonFile = jsonFile;
+            tilesProjectFile = prjFileName;
+            tilesPlyFile = Path.ChangeExtension(prjFileName, ".ply");
+            tilesConvertResult = -1;
+            return null;
         }
 
         private void tilesConvertThreadRoutine()
         {
-            throw new NotImplementedException("Projects");
+            fixed (char* json = tilesJsonFile)
+            fixed (char* ply = tilesPlyFile)
+                tilesConvertResult = Module1.gs_convert_ex(json, ply, null);
         }
 
+        /// <summary>Reports the result of the 3D Tiles conversion, then loads the project of its .ply.</summary>
         private void tilesConvertTimer_Tick(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Projects");
+            if (tilesConvertThread.IsAlive)
+                return;
+            tilesConvertTimer.Stop();
+            tilesConvertTimer.Dispose();
+            hideProgress();
+            activeProcessingTaskId = ActiveProcessingTaskId.none;
+            string error = null;
+            if (tilesConvertResult != 0)
+                error = "The 3D Tiles conversion of " + tilesJsonFile + " failed: " + new string(Module1.gs_error_string(tilesConvertResult));
+            else
+            {
+                ("3D Tiles converted to " + tilesPlyFile).Log();
+                error = createProjectFromFiles(new[] { tilesPlyFile }, tilesProjectFile);
+            }
+            if (error != null)
+                showLoadError(error);
+            else
+                ConvertTerraScanProjectStart(tilesProjectFile, (uint)ImageryMapType.RGB, ActiveProcessingTaskId.mcpConvert);
+            mcpConvertOptions = null;
+            if (activeProcessingTaskId == ActiveProcessingTaskId.none)
+                mcpQuietErrors = false;
         }
 
+        /// <summary>Attaches (or replaces) the point class file of the loaded project.</summary>
         private void attachPtcFile(string ptcFileName)
         {
-            throw new NotImplementedException("Projects");
+            try
+            {
+                InitClassificationMaskDialogs(classificationMask.cMask256, null, projectFileName, ptcFileName);
+                renderPCV(true, false, true, true, true);
+            }
+            catch (IOException x)
+            {
+                showLoadError("The point class file could not be read: " + x.Message);
+            }
+            mcpQuietErrors = false;
         }
 
+        const string sessionFilter = "Session files (*.tss)|*.tss";
+
+        /// <summary>
+        /// Loads a session (.tss): its project with the session's class masks and point class file;
+        /// the load ends with the session's views and image list.
+        /// </summary>
         public void loadSession(string sessionFileName)
         {
-            throw new NotImplementedException("Projects");
+            if (refuseIfBusy())
+                return;
+            if (sessionFileName == null || !File.Exists(sessionFileName))
+            {
+                showLoadError("Session file not found: " + sessionFileName);
+                return;
+            }
+            char* prj = stackalloc char[1024], mission = stackalloc char[1024];
+            char* imageList = stackalloc char[1024], ptc = stackalloc char[1024];
+            SessionToolConfig toolConfig;
+            ClassificationMask256 mask;
+            bool read;
+            fixed (char* session = sessionFileName)
+            fixed (ProjectionImageData* view1 = &sessionView1, view2 = &sessionView2)
+            fixed (ClassificationMask256* snap = &sessionSnapMask)
+                read = Module1.pcvLoadSession(session, prj, mission, imageList, &toolConfig, view1, view2, &mask, snap, ptc);
+            if (!read)
+            {
+                showLoadError(Module1.pcvGetError(prj) ? new string(prj) : "The session could not be read: " + sessionFileName);
+                return;
+            }
+            missionFilename = new string(mission);
+            imagelistFilename = new string(imageList);
+            classificationMask.setMask(&mask);
+            channelSelection.textBoxPTC.Text = new string(ptc);
+            if (ConvertTerraScanProjectStart(new string(prj), (uint)ImageryMapType.RGB, ActiveProcessingTaskId.loadSession) == 1)
+            {
+                settings.defaultSessionFile = sessionFileName;
+                settings.save();
+            }
         }
 
+        /// <summary>The end of a session's load: its views in the two panes, and its image list.</summary>
+        void restoreSession()
+        {
+            PcvPanel selected = pcvPanelSelected;
+            fixed (ProjectionImageData* view1 = &sessionView1, view2 = &sessionView2)
+            {
+                setSelectedPanel(pcvPanel);
+                setViewSelected(view1);
+                setSelectedPanel(pcvPanel2);
+                setViewSelected(view2);
+            }
+            setSelectedPanel(selected);
+            if (imagelistFilename.Length > 0)
+                fixed (char* mission = missionFilename, imageList = imagelistFilename)
+                    Module1.pcvAttachImageList(mission, imageList);
+        }
+
+        /// <summary>
+        /// Saves the session: the engine writes the project, views and masks, with the image list
+        /// and point class file given here. The session is the one that Load previous loads.
+        /// </summary>
         public bool saveSession(string sessionFileName)
         {
-            throw new NotImplementedException("Projects");
+            SessionToolConfig toolConfig;
+            bool saved;
+            fixed (char* session = sessionFileName, mission = missionFilename ?? "", imageList = imagelistFilename ?? "",
+                   ptc = classificationMask.ptcFile ?? "")
+                saved = Module1.pcvSaveSession(session, mission, imageList, &toolConfig, ptc);
+            if (!saved)
+            {
+                showLoadError("Saving the session failed: " + sessionFileName);
+                return false;
+            }
+            settings.defaultSessionFile = sessionFileName;
+            settings.save();
+            validSession = true;
+            return true;
         }
 
+        /// <summary>
+        /// Starts loading a session; the result is later reported by mcpGetLoadProgress. Called by
+        /// McpServer, in a different thread.
+        /// </summary>
         public string mcpLoadSession(string sessionFileName)
         {
-            throw new NotImplementedException("Projects");
+            string error = Module1.FindBusyDialogMessage(this, activeProcessingTaskId);
+            if (error != null)
+                return error;
+            mcpLastError = null;
+            mcpQuietErrors = true;
+            loadSession(sessionFileName);
+            if (activeProcessingTaskId != ActiveProcessingTaskId.none)
+                return null;
+            mcpQuietErrors = false;
+            return mcpLastError;
         }
 
         private void loadToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Projects");
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = sessionFilter;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                loadSession(dialog.FileName);
         }
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Projects");
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = sessionFilter;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                saveSession(dialog.FileName);
         }
         #endregion
 

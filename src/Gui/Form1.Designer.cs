@@ -1601,6 +1601,7 @@ namespace Gui
 			this.toolStripStatusLabelCoordinates.Text = "";
 			// timer1
 			this.timer1.Interval = 100;
+			this.timer1.Tick += new EventHandler(this.timer1_Tick);
 			// timer2
 			this.timer2.Interval = 20;
 			this.timer2.Tick += new EventHandler(this.timer2_Tick);
