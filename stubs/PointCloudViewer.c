@@ -231,6 +231,23 @@ static int addPointCloudFile(const char *path)
     return 1;
 }
 
+/* The converted project's channels, in the folder "octree" beside the .prj; write or read them. */
+static void octreeChannels(const char *mode)
+{
+    char path[1100];
+    strcpy(path, projects.prjFile);
+    char *slash = strrchr(path, '/');
+    strcpy(slash ? slash + 1 : path, "octree/channels");
+    FILE *f = fopen(path, mode);
+    if (!f) return;
+    if (*mode == 'w') fprintf(f, "%llx\n", (unsigned long long)projects.channels);
+    else {
+        unsigned long long kept = 0;
+        if (fscanf(f, "%llx", &kept) == 1) projects.channels |= kept;
+    }
+    fclose(f);
+}
+
 static void startWork(const char *status)
 {
     projects.interrupt = 0;
@@ -241,8 +258,9 @@ static void startWork(const char *status)
 
 /*
  * Loads the project that the .prj lists (one "Block=" line for each point cloud file, relative to
- * the .prj's folder or absolute), makes the asked channels and shows the initial one, or the first
- * made. The converted files go to the folder "octree" beside the .prj.
+ * the .prj's folder or absolute), makes the asked channels besides those made before (all anew on
+ * a reconversion) and shows the initial one, or the first made. The converted project's files go
+ * to the folder "octree" beside the .prj.
  */
 int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const void *mask,
                                unsigned initialChannel, uint8_t reconvert, uint8_t shadow)
@@ -283,6 +301,9 @@ int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const
     mkdir(folder, 0777);
 
     projects.channels = channels;
+    if (!reconvert)
+        octreeChannels("r");
+    octreeChannels("w");
     projects.channel = initialChannel < 64 && (channels >> initialChannel & 1) ? initialChannel : 0;
     for (unsigned c = 1; c < 64 && projects.channel == 0; c++)
         if (channels >> c & 1) projects.channel = c;
@@ -341,6 +362,7 @@ int pcvCreateProjectChannel(const uint16_t *prjFile, unsigned channel, const voi
     if (!engine.projectLoaded || channel == 0 || channel >= 64)
         return fail("Channel %u cannot be made", channel);
     projects.channels |= 1ull << channel;
+    octreeChannels("w");
     projects.channel = channel;
     if (mask) memcpy(projects.mask, mask, sizeof projects.mask);
     setStatus("%lld points", (long long)project.pointCount);
