@@ -24,7 +24,8 @@ namespace Program.Tests
         public void Dispose()
         {
             foreach (Form1 form in forms)
-                form.Close();
+                if (!form.IsDisposed)
+                    form.Close();
             Application.DoEvents();
             Directory.Delete(folder, true);
         }
@@ -89,7 +90,19 @@ namespace Program.Tests
 
         static ToolStripMenuItem item(Form1 form, string name)
         {
-            return (ToolStripMenuItem)form.MainMenuStrip.Items.Find(name, true)[0];
+            return find(form.MainMenuStrip.Items, name);
+        }
+
+        static ToolStripMenuItem find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                var menu = i as ToolStripMenuItem;
+                var found = menu == null ? null : menu.Name == name ? menu : find(menu.DropDownItems, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         Form1 loaded(out string prj)
@@ -130,6 +143,135 @@ namespace Program.Tests
             Assert.Equal(100, progress["percent"]);
             Assert.False((bool)progress["projectLoaded"]);
             Assert.Equal(notLas + " is not a LAS or PLY point cloud file", progress["error"]);
+        }
+
+        [Fact]
+        public void AProjectFromLasFilesLoadsAndIsReconvertedFromTheMenu()
+        {
+            string prj;
+            var form = loaded(out prj);
+            Assert.True((bool)form.mcpGetLoadProgress()["projectLoaded"]);
+            Assert.Equal(prj, form.projectFileName);
+            Assert.Equal(2, File.ReadAllLines(prj).Length);
+            Assert.True(item(form, "channelsMenuItem").Enabled);
+            Assert.True(item(form, "rGBToolStripMenuItem").Enabled && item(form, "rGBToolStripMenuItem").Checked);
+            Assert.True(item(form, "intensityAdjustedToolStripMenuItem").Enabled);
+            Assert.False(item(form, "classificationToolStripMenuItem").Enabled);
+            Assert.False(item(form, "rGBChannelToolStripMenuItem").Enabled);
+            Assert.True(item(form, "classificationChannelToolStripMenuItem").Enabled);
+
+            // The channel selection asks for classification too, and its OK button starts the load.
+            form.channelSelection.Shown += (sender, e) =>
+            {
+                form.channelSelection.checkBoxClassification.Checked = true;
+                form.channelSelection.AcceptButton.PerformClick();
+            };
+            item(form, "reconvertProjectToolStripMenuItem").PerformClick();
+            waitIdle(form);
+            Assert.True(item(form, "classificationToolStripMenuItem").Enabled);
+            Assert.Equal(prj, form.projectFileName);
+        }
+
+        [Fact]
+        public void ChannelsAreShownAndCreatedFromTheMenusAndMcp()
+        {
+            string prj;
+            var form = loaded(out prj);
+            item(form, "intensityAdjustedToolStripMenuItem").PerformClick();
+            waitIdle(form);
+            Assert.True(item(form, "intensityAdjustedToolStripMenuItem").Checked);
+            Assert.False(item(form, "rGBToolStripMenuItem").Checked);
+
+            item(form, "classificationChannelToolStripMenuItem").PerformClick();
+            waitIdle(form);
+            Assert.True(item(form, "classificationToolStripMenuItem").Enabled && item(form, "classificationToolStripMenuItem").Checked);
+            Assert.False(item(form, "classificationChannelToolStripMenuItem").Enabled);
+
+            Assert.Equal("The project has no surface channel", form.mcpSetChannel("surface"));
+            Assert.Null(form.mcpSetChannel("RGB"));
+            waitIdle(form);
+            Assert.True(item(form, "rGBToolStripMenuItem").Checked);
+            Assert.Equal(new[] { "rgb", "intensity" }, form.mcpGetChannelSelection());
+        }
+
+        [Fact]
+        public void ASessionIsSavedAndLoadedAgainAfterARestart()
+        {
+            string prj;
+            var form = loaded(out prj);
+            item(form, "classificationChannelToolStripMenuItem").PerformClick();
+            waitIdle(form);
+            form.pcvPanel.camera.camPos = new Point3Dd(10, 20, 30);
+            form.mcpRenderPanel(form.pcvPanel);
+            string session = Path.Combine(folder, "work.tss");
+            Assert.Equal("file must be a full path ending with .tss", form.mcpSaveSession(Path.Combine(folder, "work.txt")));
+            Assert.Null(form.mcpSaveSession(session));
+            form.Close();
+
+            var again = start(null);
+            Assert.Null(again.mcpCreateProject(new[] { las("other.las", new[] { 9.0, 9, 9 }) }, null,
+                Path.Combine(folder, "other", "other.prj"), new Dictionary<string, object>()));
+            waitIdle(again);
+            item(again, "loadPreviousToolStripMenuItem").PerformClick();
+            waitIdle(again);
+            Assert.Equal(prj, again.projectFileName);
+            Assert.True(item(again, "classificationToolStripMenuItem").Enabled);
+            Assert.Equal(30, again.pcvPanel.camera.camPos.z);
+        }
+
+        [Fact]
+        public void AProjectFromA3DTilesTilesetIsConvertedInTheBackground()
+        {
+            var form = start(null);
+            // One point tile: three positions relative to its RTC_CENTER.
+            byte[] table = Encoding.ASCII.GetBytes("{\"POINTS_LENGTH\":3,\"POSITION\":{\"byteOffset\":0},\"RTC_CENTER\":[100,200,300]}");
+            using (var w = new BinaryWriter(File.Create(Path.Combine(folder, "points.pnts"))))
+            {
+                w.Write(Encoding.ASCII.GetBytes("pnts"));
+                foreach (int v in new[] { 1, 28 + table.Length + 36, table.Length, 36, 0, 0 })
+                    w.Write(v);
+                w.Write(table);
+                foreach (float v in new[] { 0f, 0, 0, 1, 2, 3, -1, 4, 0.5f })
+                    w.Write(v);
+            }
+            string json = Path.Combine(folder, "tileset.json");
+            File.WriteAllText(json, "{\"asset\":{\"version\":\"1.0\"},\"root\":{\"content\":{\"uri\":\"points.pnts\"}}}");
+            string prj = Path.Combine(folder, "tiles", "tiles.prj");
+
+            Assert.Null(form.mcpCreateProject(null, json, prj, new Dictionary<string, object>()));
+            Assert.True((bool)form.mcpGetLoadProgress()["loading"]);
+            waitIdle(form);
+            Assert.True((bool)form.mcpGetLoadProgress()["projectLoaded"]);
+            Assert.Equal(prj, form.projectFileName);
+            string[] ply = File.ReadAllLines(Path.ChangeExtension(prj, ".ply"));
+            Assert.Contains("element vertex 3", ply);
+            Assert.Equal("99.000 204.000 300.500", ply.Last());
+        }
+
+        [Fact]
+        public void AProjectGivenOnTheCommandLineOpens()
+        {
+            las("c.las", new[] { 1.0, 1, 1 }, new[] { 2.0, 2, 2 });
+            string prj = Path.Combine(folder, "c.prj");
+            File.WriteAllText(prj, "Block=c.las\n");
+            var form = start(prj);
+            Assert.True((bool)form.mcpGetLoadProgress()["projectLoaded"]);
+            Assert.Equal(prj, form.projectFileName);
+        }
+
+        [Fact]
+        public void TheImagesMenuItemsReachTheEngine()
+        {
+            string prj;
+            var form = loaded(out prj);
+            ToolStripMenuItem noTexture = item(form, "noTextureToolStripMenuItem");
+            noTexture.PerformClick();
+            Assert.True(noTexture.Checked);
+            noTexture.PerformClick();
+            Assert.False(noTexture.Checked);
+            item(form, "detachMissionToolStripMenuItem").PerformClick();
+            Assert.False(item(form, "imageSelectionModeToolStripMenuItem").Enabled);
+            item(form, "commitImageIndexChangesToTerraScanProjectToolStripMenuItem").PerformClick();
         }
     }
 }
