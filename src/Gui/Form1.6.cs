@@ -585,13 +585,14 @@ namespace Gui
 
         /// <summary>
         /// Runs the engine's work on a worker thread, with the menus off and the progress bar on;
-        /// timer1 shows the progress and ends the task.
+        /// timer1 shows the progress (the title describes it for mcpGetLoadProgress) and ends the task.
         /// </summary>
         void startEngineTask(ActiveProcessingTaskId taskId, string text, ThreadStart work)
         {
             activeProcessingTaskId = taskId;
             menuStrip1.Enabled = false;
             pointCoordinatesLabel.Visible = false;
+            Text = text;
             toolStripProgressLabel.Text = text;
             toolStripProgressLabel.Visible = true;
             toolStripProgressBar1.Value = 0;
