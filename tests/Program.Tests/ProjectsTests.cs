@@ -220,6 +220,20 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void APointClassFileIsAttachedToTheLoadedProject()
+        {
+            string prj;
+            var form = loaded(out prj);
+            string ptc = Path.Combine(folder, "classes.ptc");
+            File.WriteAllLines(ptc, new[] { "2,Ground,6", "5,High vegetation,3" });
+            Assert.Null(form.mcpAttachPtc(ptc));
+            Assert.Equal(ptc, form.classificationMask.ptcFile);
+            Assert.Equal(ptc, form.channelSelection.textBoxPTC.Text);
+            Assert.Equal(new[] { 2, 5 }, form.classificationMask.getClassCodes());
+            Assert.Equal("", form.mcpGetLoadProgress()["error"]);
+        }
+
+        [Fact]
         public void AProjectFromA3DTilesTilesetIsConvertedInTheBackground()
         {
             var form = start(null);
