@@ -235,13 +235,32 @@ namespace Program.Tests
             Assert.DoesNotContain("Move / zoom, reversed", text);
             close(help);
 
-            // Without a project the menu item is greyed out, and the dialog says why.
-            Assert.False(((ToolStripMenuItem)member(form, "projectInfoToolStripMenuItem")).Enabled);
-            using (var info = new ProjectInfo())
-                Assert.Equal("No project is loaded.", find<TextBox>(info, "textBoxInfo").Text);
-
             click(form, "telemetryInformationToolStripMenuItem");
             close(form);
+        }
+
+        [Fact]
+        public void ProjectInfoShowsTheLoadedProject()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string ply = Path.Combine(folder, "points.ply");
+            File.WriteAllText(ply, "ply\nformat ascii 1.0\nelement vertex 3\nproperty double x\nproperty double y\nproperty double z\n" +
+                "end_header\n0 0 1.5\n100 50 2.25\n40 20 3\n");
+            Form1 form = open();
+            Assert.Null(form.mcpCreateProject(new[] { ply }, null, Path.Combine(folder, "site.prj"), new Dictionary<string, object>()));
+            for (int i = 0; i < 500 && form.activeProcessingTaskId != ActiveProcessingTaskId.none; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            click(form, "projectInfoToolStripMenuItem");
+            ProjectInfo info = Application.OpenForms.OfType<ProjectInfo>().Last();
+            Assert.Equal("Points: 3\r\nElevation: 1.500 to 3.000\r\nArea: 100 x 50\r\nFiles: 1\r\n" + ply + "\r\n",
+                find<TextBox>(info, "textBoxInfo").Text);
+            close(info);
+            close(form);
+            Directory.Delete(folder, true);
         }
 
         [Fact]
