@@ -1354,12 +1354,15 @@ namespace Gui
 			// toolStripMenuItemClassificationMask
 			this.toolStripMenuItemClassificationMask.Name = "toolStripMenuItemClassificationMask";
 			this.toolStripMenuItemClassificationMask.Text = "Classification mask...";
+			this.toolStripMenuItemClassificationMask.Click += new EventHandler(this.toolStripMenuItemClassificationMask_Click);
 			// classificationVisibilityUpdateToolStripMenuItem
 			this.classificationVisibilityUpdateToolStripMenuItem.Name = "classificationVisibilityUpdateToolStripMenuItem";
 			this.classificationVisibilityUpdateToolStripMenuItem.Text = "Classification visibility update...";
+			this.classificationVisibilityUpdateToolStripMenuItem.Click += new EventHandler(this.classificationVisibilityUpdateToolStripMenuItem_Click);
 			// commitClassificationChangesToTerraScanProjectToolStripMenuItem
 			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Name = "commitClassificationChangesToTerraScanProjectToolStripMenuItem";
 			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Text = "Commit classification changes to project";
+			this.commitClassificationChangesToTerraScanProjectToolStripMenuItem.Click += new EventHandler(this.commitClassificationChangesToTerraScanProjectToolStripMenuItem_Click);
 			// toolStripSeparator6
 			this.toolStripSeparator6.Name = "toolStripSeparator6";
 			// clearSelectionsToolStripMenuItem
@@ -1371,6 +1374,7 @@ namespace Gui
 			// classifySelectedToolStripMenuItem
 			this.classifySelectedToolStripMenuItem.Name = "classifySelectedToolStripMenuItem";
 			this.classifySelectedToolStripMenuItem.Text = "Classify selected...";
+			this.classifySelectedToolStripMenuItem.Click += new EventHandler(this.classifySelectedToolStripMenuItem_Click);
 			// mergeSelectedGroupsToolStripMenuItem
 			this.mergeSelectedGroupsToolStripMenuItem.Name = "mergeSelectedGroupsToolStripMenuItem";
 			this.mergeSelectedGroupsToolStripMenuItem.Text = "Merge selected groups";
@@ -1386,6 +1390,7 @@ namespace Gui
 			// commitGroupChangesToTerraScanProjectToolStripMenuItem
 			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Name = "commitGroupChangesToTerraScanProjectToolStripMenuItem";
 			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Text = "Commit group changes to project";
+			this.commitGroupChangesToTerraScanProjectToolStripMenuItem.Click += new EventHandler(this.commitGroupChangesToTerraScanProjectToolStripMenuItem_Click);
 			// vectorsToolStripMenuItem
 			this.vectorsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
 			this.importTetraHedraModelToolStripMenuItem,
@@ -1603,6 +1608,7 @@ namespace Gui
 			this.toolStripStatusLabelCoordinates.Text = "";
 			// timer1
 			this.timer1.Interval = 100;
+			this.timer1.Tick += new EventHandler(this.timer1_Tick);
 			// timer2
 			this.timer2.Interval = 20;
 			this.timer2.Tick += new EventHandler(this.timer2_Tick);
