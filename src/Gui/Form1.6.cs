@@ -204,9 +204,9 @@ namespace Gui
         }
 
         /// <summary>
-        /// Gives the engine the views of the visible panes, and each a texture for the stereo
-        /// display mode, then the render threads their layers (ThreadOpenGL.init), and renders the
-        /// panes. Without a project there is nothing to lay out.
+        /// Gives the engine the views of the visible panes and the near clip, and each pane a
+        /// texture for the stereo display mode, then the render threads their layers
+        /// (ThreadOpenGL.init), and renders the panes. Without a project there is nothing to lay out.
         /// </summary>
         public void initMultiWindowAndOGL()
         {
@@ -229,6 +229,7 @@ namespace Gui
             Module1.pcvSetMultiWindow(count, views);
             for (int k = 0; k < count; k++)
                 Module1.delete(views[k], (ulong)sizeof(ProjectionImageData));
+            applyNearClipSetting();
             ThreadOpenGL.init(oglThread, oglThread2, refDraw);
             renderAllViews();
         }
