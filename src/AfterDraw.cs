@@ -186,7 +186,7 @@ public class AfterDraw
     }
 
     // The pixel of a point in the view's frame; false behind a perspective camera.
-    static unsafe bool project(double x, double y, double z, ProjectionImageData* view, out PointF pixel)
+    public static unsafe bool project(double x, double y, double z, ProjectionImageData* view, out PointF pixel)
     {
         Point3Dd point = new Point3Dd(x, y, z);
         int px, py, pxRight;

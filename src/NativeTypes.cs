@@ -28,9 +28,20 @@ public unsafe struct ProjectionImageData
     public int tileX, tileY, imageWidth, imageHeight;
 }
 
-/// <summary>The engine's answer to a snap request under the cursor (456 bytes).</summary>
+/// <summary>
+/// The engine's answer to a snap request under the cursor (456 bytes), laid out as in
+/// stubs/PointCloudViewer.c: the pixel of the view's frame and the pixels around it that are
+/// searched, and the point found there with its depth along the viewing direction.
+/// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 456)]
-public struct SnapMouse { }
+public struct SnapMouse
+{
+    public int x, y, radius;
+    /// <summary>1 when the point is one of the project's points.</summary>
+    public int found;
+    public Point3Dd point;
+    public double depth;
+}
 
 /// <summary>A point in project coordinates.</summary>
 [StructLayout(LayoutKind.Sequential)]

@@ -434,6 +434,37 @@ public class LockableCamera : DualBufferCamera
         look(c, heading(c), new double[] { 0, 0, 1 });
     }
 
+    /// <summary>
+    /// Moves along the camera's right and up axes; level keeps the height, moving along the right
+    /// axis and the heading laid flat.
+    /// </summary>
+    public void pan(double right, double up, bool level)
+    {
+        DualBufferCamera c = pose;
+        double[] r = c.rotMatrix, u = level ? heading(c) : new double[] { r[3], r[4], r[5] };
+        double[] x = level ? new double[] { u[1], -u[0], 0 } : new double[] { r[0], r[1], r[2] };
+        c.camPos = new Point3Dd(c.camPos.x + x[0] * right + u[0] * up, c.camPos.y + x[1] * right + u[1] * up, c.camPos.z + x[2] * right + u[2] * up);
+    }
+
+    /// <summary>Turns the camera by angle (radians, counterclockwise) about the unit axis through centre.</summary>
+    public void rotate(Point3Dd centre, double[] axis, double angle)
+    {
+        DualBufferCamera c = pose;
+        double[] p = turn(new double[] { c.camPos.x - centre.x, c.camPos.y - centre.y, c.camPos.z - centre.z }, axis, angle);
+        c.camPos = new Point3Dd(centre.x + p[0], centre.y + p[1], centre.z + p[2]);
+        for (int row = 0; row < 9; row += 3)
+            Array.Copy(turn(new double[] { c.rotMatrix[row], c.rotMatrix[row + 1], c.rotMatrix[row + 2] }, axis, angle), 0, c.rotMatrix, row, 3);
+    }
+
+    // Rodrigues' rotation of v about the unit axis k.
+    static double[] turn(double[] v, double[] k, double angle)
+    {
+        double cos = Math.Cos(angle), sin = Math.Sin(angle), along = (k[0] * v[0] + k[1] * v[1] + k[2] * v[2]) * (1 - cos);
+        return new double[] { v[0] * cos + (k[1] * v[2] - k[2] * v[1]) * sin + k[0] * along,
+            v[1] * cos + (k[2] * v[0] - k[0] * v[2]) * sin + k[1] * along,
+            v[2] * cos + (k[0] * v[1] - k[1] * v[0]) * sin + k[2] * along };
+    }
+
     /// <summary>Looks along forward with up as the up axis (both unit vectors, at right angles).</summary>
     public void look(double[] forward, double[] up)
     {

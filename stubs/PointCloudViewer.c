@@ -328,4 +328,159 @@ int pcvGetSelectedFeature(FeatureRecord *fea, DrawRecord **draw)
 
 /* ---- Input ---- */
 
+#include <stdio.h>
+
+/*
+ * Point finding on the loaded project: the points of its LAS files, read once for each project,
+ * are seen through the view as pcvCalculateProjection sees them (project3 above).
+ */
+typedef struct {
+    int x, y, radius;       /* the pixel of the view's frame and the pixels around it searched */
+    int found;              /* 1 when the point is one of the project's points */
+    double point[3];
+    double depth;           /* along the viewing direction */
+    uint8_t reserved[456 - 48];
+} SnapMouse;
+
+_Static_assert(sizeof(SnapMouse) == 456, "SnapMouse is 456 bytes");
+
+static struct {
+    double *points;         /* x, y and z of each point */
+    int64_t count, projectCount;
+    char files[256][1024];  /* the files the points were read from */
+} cloud;
+
+/* The records of a LAS file: x, y and z lead each one, as integers scaled and offset by the header. */
+static void readLas(const char *path)
+{
+    uint8_t h[255];
+    FILE *f = fopen(path, "rb");
+    if (!f)
+        return;
+    if (fread(h, 1, sizeof h, f) >= 227 && memcmp(h, "LASF", 4) == 0) {
+        uint32_t offset, count32;
+        uint16_t length;
+        uint64_t count64 = 0;
+        double scale[3], shift[3];
+        memcpy(&offset, h + 96, 4);
+        memcpy(&length, h + 105, 2);
+        memcpy(&count32, h + 107, 4);
+        if (h[24] == 1 && h[25] >= 4)
+            memcpy(&count64, h + 247, 8);
+        memcpy(scale, h + 131, 24);
+        memcpy(shift, h + 155, 24);
+        int64_t count = count32 ? count32 : (int64_t)count64;
+        uint8_t record[length >= 12 ? length : 12];
+        cloud.points = realloc(cloud.points, (cloud.count + count) * 3 * sizeof(double));
+        fseek(f, offset, SEEK_SET);
+        for (int64_t i = 0; length >= 12 && i < count && fread(record, 1, length, f) == length; i++, cloud.count++)
+            for (int k = 0; k < 3; k++) {
+                int32_t v;
+                memcpy(&v, record + 4 * k, 4);
+                cloud.points[3 * cloud.count + k] = v * scale[k] + shift[k];
+            }
+    }
+    fclose(f);
+}
+
+static void readCloud(void)
+{
+    if (cloud.projectCount == project.pointCount && memcmp(cloud.files, project.files, sizeof cloud.files) == 0)
+        return;
+    cloud.count = 0;
+    for (int i = 0; i < project.fileCount; i++)
+        readLas(project.files[i]);
+    cloud.projectCount = project.pointCount;
+    memcpy(cloud.files, project.files, sizeof cloud.files);
+}
+
+/* The point nearest to the camera within the radius around the pixel; 1 when there is one. */
+uint8_t pcvFindPoint(ProjectionImageData *v, SnapMouse *s)
+{
+    double x, y, xRight, depth, scale, r = s->radius;
+    readCloud();
+    s->found = 0;
+    for (int64_t i = 0; i < cloud.count; i++) {
+        double *p = cloud.points + 3 * i;
+        if (!project3(v, p, &x, &y, &xRight, &depth, &scale) || (s->found && depth >= s->depth))
+            continue;
+        x -= s->x + 0.5;
+        y -= s->y + 0.5;
+        if (x * x + y * y > r * r)
+            continue;
+        memcpy(s->point, p, sizeof s->point);
+        s->depth = depth;
+        s->found = 1;
+    }
+    return (uint8_t)s->found;
+}
+
+/*
+ * The highest point below s->point within the radius around it: the radius in pixels of the
+ * view at s->point, measured level. 1 when there is one.
+ */
+uint8_t pcvFindPointBelow(ProjectionImageData *v, SnapMouse *s)
+{
+    double x, y, xRight, depth, scale, here[3];
+    memcpy(here, s->point, sizeof here);
+    project3(v, here, &x, &y, &xRight, &depth, &scale);
+    double r = scale > 0 ? s->radius / scale : 0;
+    readCloud();
+    s->found = 0;
+    for (int64_t i = 0; i < cloud.count; i++) {
+        double *p = cloud.points + 3 * i, dx = p[0] - here[0], dy = p[1] - here[1];
+        if (p[2] > here[2] || (s->found && p[2] <= s->point[2]) || dx * dx + dy * dy > r * r)
+            continue;
+        memcpy(s->point, p, sizeof s->point);
+        s->found = 1;
+    }
+    if (s->found)
+        project3(v, s->point, &x, &y, &xRight, &s->depth, &scale);
+    return (uint8_t)s->found;
+}
+
+/* The depth of the middle of the project's bounds along the view, or their radius behind the camera. */
+float pcvGetDepthEstimation(ProjectionImageData *v)
+{
+    double depth = 0, radius = 0;
+    for (int i = 0; i < 3; i++) {
+        depth += v->rot[6 + i] * ((project.min[i] + project.max[i]) / 2 - v->camPos[i]);
+        radius += (project.max[i] - project.min[i]) * (project.max[i] - project.min[i]) / 4;
+    }
+    return (float)(depth > 0 ? depth : sqrt(radius) + 1);
+}
+
+/*
+ * The edge of the grid's cells at a level: at level 0 a cell of the project's bounds holds one
+ * point on average, and each level up doubles the edge. 0 without points.
+ */
+double pcvGetVolume(int level)
+{
+    double volume = 1;
+    int sides = 0;
+    for (int i = 0; i < 3; i++)
+        if (project.max[i] > project.min[i]) {
+            volume *= project.max[i] - project.min[i];
+            sides++;
+        }
+    return project.pointCount > 0 && sides > 0 ? pow(volume / project.pointCount, 1.0 / sides) * ldexp(1, level) : 0;
+}
+
+/* The mouse moved over a view: the engine's hover drawing, which the stand-in does not draw. */
+void pcvSetMouseMove(void) { }
+
+/*
+ * The fixed clips of each view id. The engine's own tools set them; the viewer asks for them and
+ * clears them.
+ */
+static struct { uint8_t front[2], rear[2]; } clips;
+
+uint8_t pcvIsFixedFrontClipSet(ProjectionImageData *v) { return clips.front[v->viewId & 1]; }
+
+uint8_t pcvIsFixedRearClipSet(ProjectionImageData *v) { return clips.rear[v->viewId & 1]; }
+
+void pcvClearFixedFrontClip(ProjectionImageData *v) { clips.front[v->viewId & 1] = 0; }
+
+void pcvClearFixedRearClip(ProjectionImageData *v) { clips.rear[v->viewId & 1] = 0; }
+
 /* ---- Dialogs ---- */

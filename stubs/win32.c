@@ -104,4 +104,14 @@ int ShowCursor(int show) { return show ? ++cursorCount : --cursorCount; }
 
 /* ---- Input ---- */
 
+#include <time.h>
+
+/* Milliseconds of the monotonic clock, wrapping at 2^32 as Windows' count does. */
+uint32_t GetTickCount(void)
+{
+    struct timespec t;
+    clock_gettime(CLOCK_MONOTONIC, &t);
+    return (uint32_t)(t.tv_sec * 1000 + t.tv_nsec / 1000000);
+}
+
 /* ---- Dialogs ---- */

@@ -103,6 +103,11 @@ namespace Gui
             pcvPanel2.MouseDown += pcvPanel_MouseDown;
             pcvPanel.MouseUp += pcvPanel_MouseUp;
             pcvPanel2.MouseUp += pcvPanel_MouseUp;
+            pcvPanel.MouseMove += pcvPanel_MouseMove;
+            pcvPanel2.MouseMove += pcvPanel_MouseMove;
+            pcvPanel.MouseWheel += pcvPanel_MouseWheel;
+            pcvPanel2.MouseWheel += pcvPanel_MouseWheel;
+            contextMenuStrip1.Closed += (menu, closed) => cursorMenuOpen = false;
             setActivePanel(pcvPanel);
             pcvPanelSelected = pcvPanel;
             oglThreadSelected = oglThread;
@@ -648,34 +653,741 @@ namespace Gui
                 MessageBox.Show(error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
+        // The point under the cursor, as the engine found it last, and the cursor's elevation above
+        // it (the centered cursor's, and a dragged vertex's); the vertex of the active shape under
+        // the cursor (-1 for none); the centre of the rotations of a drag, taken when the button
+        // went down; the shape whose vertices before its last change undoAfterDraw holds, and
+        // whether Undo gave them back, so that Redo may take them again.
+        SnapMouse snap = new SnapMouse { radius = 8 };
+        double cursorLift;
+        int cursorVertex = -1;
+        Point3Dd rotationCentre;
+        AfterDraw undoOf;
+        bool redoPossible;
+
+        /// <summary>
+        /// A key runs the action that the controls bind it to: what its menu item, the camera or
+        /// the active shape do. A key without a binding does nothing, and what is typed into a
+        /// text box stays there.
+        /// </summary>
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            if (ActiveControl is TextBoxBase)
+                return;
+            shiftPressed = e.Shift;
+            ctrlPressed = e.Control;
+            ControlAction action = controls.key(e.KeyCode, e.Shift, e.Control, e.Alt);
+            e.Handled = action != ControlAction.None;
+            int count = afterDraw.digiPoints.Length;
+            switch (action)
+            {
+                case ControlAction.CreateMode:
+                case ControlAction.ModifyMode:
+                    activeOperationMode = action == ControlAction.CreateMode ? ActiveOperationMode.create : ActiveOperationMode.modify;
+                    createElementsToolStripMenuItem.Checked = action == ControlAction.CreateMode;
+                    modifyElementsToolStripMenuItem.Checked = action == ControlAction.ModifyMode;
+                    break;
+                case ControlAction.ToggleCenteredMode:
+                    if (StaticMode)
+                        centeredMouseModeToolStripMenuItem_Click(sender, e);
+                    else
+                        centeredSMouseModeToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.Escape:
+                case ControlAction.EscapeAll:
+                    escape(action == ControlAction.EscapeAll);
+                    break;
+                case ControlAction.ClickAtCursor:
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, cursorPixel().X, cursorPixel().Y, 0);
+                    pcvPanel_MouseDown(pcvPanelActive, click);
+                    pcvPanel_MouseUp(pcvPanelActive, click);
+                    break;
+                case ControlAction.SpaceAction:
+                    if (activeProcessingTaskId == ActiveProcessingTaskId.playback || activeProcessingTaskId == ActiveProcessingTaskId.playbackSingle)
+                    {
+                        // The first Space pauses: timer2_Tick draws one more frame and waits; each
+                        // Space after it plays one frame.
+                        if (updateEnabled)
+                            updateEnabled = false;
+                        else
+                            activeProcessingTaskId = ActiveProcessingTaskId.playback;
+                    }
+                    else if (Module1.pcvIsProjectLoaded())
+                        checkMouseSnaps4Render();
+                    break;
+                case ControlAction.DeleteVertex:
+                    int vertex = cursorVertex;
+                    if (vertex >= 0 && vertex < count)
+                        editShape(points => points.RemoveAt(vertex));
+                    break;
+                case ControlAction.DeleteShape:
+                    editShape(points => points.Clear());
+                    break;
+                case ControlAction.Undo:
+                    if (activeOperationMode == ActiveOperationMode.group)
+                        resetCurrentSplitToolStripMenuItem_Click(sender, e);
+                    else if (!redoPossible)
+                        swapUndo();
+                    break;
+                case ControlAction.Redo:
+                    if (redoPossible)
+                        swapUndo();
+                    break;
+                case ControlAction.HomeAction:
+                case ControlAction.PageUpAction:
+                case ControlAction.PageDownAction:
+                    // The modify mode's vertex walk; else PageUp and PageDown are a wheel step.
+                    int step = action == ControlAction.HomeAction ? 0 : action == ControlAction.PageUpAction ? 1 : -1;
+                    if (activeOperationMode == ActiveOperationMode.modify && count > 0)
+                        pointAtVertex(cursorVertex < 0 ? 0 : (cursorVertex + step + count) % count);
+                    else if (step != 0)
+                    {
+                        forcedWheelAction = ControlAction.WheelMove;
+                        pcvPanel_MouseWheel(pcvPanelActive, new MouseEventArgs(MouseButtons.None, 0, mouseLocation.X, mouseLocation.Y, step * 120));
+                        forcedWheelAction = ControlAction.None;
+                    }
+                    break;
+                case ControlAction.AreaXY:
+                    xYProjectedToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.SinglePointMode:
+                    singlePointToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.LineStringType:
+                    chainToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.AngleOrGroupCursor:
+                    angleToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.HorizontalView:
+                    pcvPanelActive.camera.setViewForward();
+                    renderPCV(true, false, true, true, true);
+                    break;
+                case ControlAction.HiresSnapshot:
+                    createAHiresSnapshotiToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.MergeGroups:
+                    mergeSelectedGroupsToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.LengthXY:
+                    xYToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.Length3D:
+                    dToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.AutomaticMovement:
+                    automaticMovementToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.OpenPolygon:
+                    openPolygonToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.FilledPolygon:
+                    filledPolygonToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.NoTexture:
+                    noTextureToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.RecordFrames:
+                    recordViewToolStripMenuItem.Checked = !recordViewToolStripMenuItem.Checked;
+                    break;
+                case ControlAction.ReverseShape:
+                    // The linear offset tool's reference line, before the first vertex.
+                    if (subOperationMode == SubOperationMode.offset && count == 0 && afterDraw.refElement != null)
+                        Array.Reverse(afterDraw.refElement.digiPoints);
+                    else
+                        editShape(points => points.Reverse());
+                    break;
+                case ControlAction.Snapshot:
+                    takeASnapshotToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.TopView:
+                case ControlAction.TopViewNorth:
+                case ControlAction.BottomView:
+                    setViewOnTopWith(action != ControlAction.TopView, action == ControlAction.BottomView);
+                    break;
+                case ControlAction.TrimGroup:
+                    if (activeOperationMode == ActiveOperationMode.group)
+                        splitCurrentGroupByClippingToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.HeightDifference:
+                    zToolStripMenuItem_Click(sender, e);
+                    break;
+                case ControlAction.LinearOffset:
+                    subOperationMode = SubOperationMode.offset;
+                    afterDraw.refElement = null;
+                    break;
+            }
+            if (e.Handled)
+                renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
         }
 
+        /// <summary>
+        /// Esc takes one thing away at a time: a playback, then from the selected view its front
+        /// clip, its rear clip, then the view lock or synchronization, then the second view.
+        /// Shift+Esc (all) takes them all away, from both views.
+        /// </summary>
+        private void escape(bool all)
+        {
+            bool done = false;
+            if (activeProcessingTaskId == ActiveProcessingTaskId.playback || activeProcessingTaskId == ActiveProcessingTaskId.playbackSingle)
+            {
+                activeProcessingTaskId = ActiveProcessingTaskId.none;
+                updateEnabled = true;
+                timer2.Stop();
+                done = !all;
+            }
+            foreach (PcvPanel panel in all ? new[] { pcvPanel, pcvPanel2 } : new[] { pcvPanelSelected })
+            {
+                ProjectionImageData* view = getView(panel);
+                if (!done && Module1.pcvIsFixedFrontClipSet(view))
+                {
+                    Module1.pcvClearFixedFrontClip(view);
+                    done = !all;
+                }
+                if (!done && Module1.pcvIsFixedRearClipSet(view))
+                {
+                    Module1.pcvClearFixedRearClip(view);
+                    done = !all;
+                }
+                Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            }
+            if (!done && (lockViewUpdate || extSynchAttach))
+            {
+                lockViewUpdate = extSynchAttach = false;
+                NetworkUI_UpdateForm();
+                done = !all;
+            }
+            if (!done && pcvPanel2.Visible)
+                kViewToolStripMenuItem_Click(this, EventArgs.Empty);
+            renderAllViews();
+        }
+
+        /// <summary>
+        /// A button goes down on a view: the view becomes the selected one, the point under the
+        /// cursor is found, and the press (the double click, on the second click) runs the action
+        /// that the controls bind it to in the mouse mode. The drags follow in MouseMove.
+        /// </summary>
         private void pcvPanel_MouseDown(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            PcvPanel panel = (PcvPanel)sender;
+            setButton(e.Button, true);
+            mouseLocation = mousePrevious = e.Location;
+            if (!Module1.pcvIsProjectLoaded())
+                return;
+            if (panel != pcvPanelSelected)
+                setSelectedPanel(panel);
+            checkMouseSnaps4Render();
+            rotationCentre = centeredVMouseModeToolStripMenuItem.Checked ? findPoint(centre(panel), false).point : snap.point;
+            ControlMode mode = controlMode();
+            pressAction = e.Clicks == 2 ? controls.doubleClick(mode, e.Button, shiftPressed, ctrlPressed, altHeld())
+                : controls.press(mode, e.Button, shiftPressed, ctrlPressed, altHeld(), afterDraw.isCursorOnList, false);
+            switch (pressAction)
+            {
+                case ControlAction.DataPoint:
+                    ProjectionImageData* view = getView();
+                    addVertex(snap.point, mode == ControlMode.Standard ? segmentAt(afterDraw, view, e.Location, snap.radius) : -1);
+                    Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+                    break;
+                case ControlAction.DataPointAutoInc:
+                    // The cursor moves on by the segment just made.
+                    addVertex(snap.point, -1);
+                    Point3Dm[] points = afterDraw.digiPoints;
+                    int n = points.Length;
+                    if (n < 2)
+                        break;
+                    Point3Dd c = panel.camera.camPos;
+                    panel.camera.camPos = new Point3Dd(c.x + points[n - 1].x - points[n - 2].x, c.y + points[n - 1].y - points[n - 2].y, c.z + points[n - 1].z - points[n - 2].z);
+                    checkMouseSnaps4Render();
+                    renderPCV(true, false, true, true, true);
+                    break;
+                case ControlAction.DragVertex:
+                    editShape(all => { });
+                    if (mode == ControlMode.Standard)
+                        cursorLift = 0;
+                    afterDraw.isDragging = true;
+                    afterDraw.draggedPointIndex = cursorVertex;
+                    dragVertexButton = e.Button;
+                    break;
+                case ControlAction.VertexSnap:
+                    vertexSnap(e.Location);
+                    break;
+                case ControlAction.DropCursor:
+                    cursorLift = 0;
+                    if (mode == ControlMode.Static)
+                        snap = findPoint(e.Location, false);
+                    else
+                    {
+                        ProjectionImageData* below = getView();
+                        fixed (SnapMouse* s = &snap)
+                            Module1.pcvFindPointBelow(below, s);
+                        Module1.delete(below, (ulong)sizeof(ProjectionImageData));
+                    }
+                    break;
+                case ControlAction.PopupMenu:
+                    cursorMenuOpen = true;
+                    contextMenuStrip1.Show(panel, e.Location);
+                    break;
+                case ControlAction.SelectShape:
+                    selectShapeAt(e.Location);
+                    break;
+                case ControlAction.SaveShape:
+                    saveRecordedPointsToolStripMenuItem_Click(sender, e);
+                    break;
+            }
+            renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
         }
 
+        /// <summary>A button comes up: the drag of a vertex ends where it is (stealthMouseCompanionButtonRelease).</summary>
         private void pcvPanel_MouseUp(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            setButton(e.Button, false);
+            pressAction = ControlAction.None;
+            stealthMouseCompanionButtonRelease(e);
+            renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
         }
 
+        void setButton(MouseButtons button, bool down)
+        {
+            if (button == MouseButtons.Left)
+                leftButtonPressed = down;
+            else if (button == MouseButtons.Middle)
+                middleButtonPressed = down;
+            else if (button == MouseButtons.Right)
+                rightButtonPressed = down;
+        }
+
+        /// <summary>
+        /// The mouse moves over a view, which becomes the active one: with buttons held, the drag
+        /// that the controls bind them to in the mouse mode moves the camera (in the locked mode,
+        /// any move takes the centered cursor along); then the point under the cursor is found
+        /// again, and a dragged vertex follows it.
+        /// </summary>
+        private void pcvPanel_MouseMove(object sender, MouseEventArgs e)
+        {
+            PcvPanel panel = (PcvPanel)sender;
+            mouseStopped.Restart();
+            int dx = e.X - mousePrevious.X, dy = e.Y - mousePrevious.Y;
+            mouseLocation = mousePrevious = e.Location;
+            if (!Module1.pcvIsProjectLoaded() || preventMouseMove)
+                return;
+            if (panel != pcvPanelActive)
+            {
+                setActivePanel(panel);
+                Module1.pcvSetActiveViewId(activeViewId);
+            }
+            ControlMode mode = controlMode();
+            // In the standard mode a dragged vertex moves alone; the centered modes drag it with the view.
+            ControlAction action = e.Button == MouseButtons.None || (mode == ControlMode.Standard && afterDraw.isDragging) ? ControlAction.None
+                : controls.drag(mode, e.Button, shiftPressed, ctrlPressed, altHeld());
+            bool moved = (dx != 0 || dy != 0) && moveView(action, dx, dy);
+            checkMouseSnaps4Render();
+            if (moved)
+                renderPCV(true, false, true, true, true);
+            else
+                renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
+        }
+
+        // Moves the active camera by a drag of dx, dy pixels; false when the drag moves nothing.
+        bool moveView(ControlAction action, int dx, int dy)
+        {
+            PcvPanel panel = pcvPanelActive;
+            ControlMode mode = controlMode();
+            double metres = metresPerPixel(), angle = Math.PI / Math.Max(1, panel.ClientSize.Height);
+            double[] up = { 0, 0, 1 };
+            if (mode == ControlMode.Locked && controlHeld(ControlAction.HoldFineMovement))
+            {
+                metres *= 0.1;
+                angle *= 0.1;
+            }
+            switch (action)
+            {
+                case ControlAction.Pan:
+                case ControlAction.PanDropped:
+                    panel.camera.pan(-dx * metres, dy * metres, mode == ControlMode.Static);
+                    break;
+                case ControlAction.PanInverted:
+                    panel.camera.pan(dx * metres, -dy * metres, true);
+                    break;
+                case ControlAction.None:
+                    // The locked mode's centered cursor goes where the mouse goes.
+                    if (mode != ControlMode.Locked)
+                        return false;
+                    panel.camera.pan(dx * metres, -dy * metres, false);
+                    break;
+                case ControlAction.Turn:
+                case ControlAction.RotateAroundPoint:
+                case ControlAction.RotateAroundCursor:
+                    // A perspective camera turns where it stands.
+                    Point3Dd centre = action == ControlAction.Turn && panel.view.fieldOfView > 0 ? panel.camera.camPos : rotationCentre;
+                    panel.camera.rotate(centre, up, -dx * angle);
+                    panel.camera.rotate(centre, axis(0), -dy * angle);
+                    break;
+                case ControlAction.RotateZ:
+                case ControlAction.RotateAroundCursorZ:
+                    panel.camera.rotate(rotationCentre, up, -dx * angle);
+                    break;
+                case ControlAction.Roll:
+                    panel.camera.rotate(rotationCentre, axis(6), dx * angle);
+                    break;
+                case ControlAction.DragZoom:
+                    approach(-dy * 0.01);
+                    break;
+                default:
+                    return false;
+            }
+            return true;
+        }
+
+        // An axis of the active camera: 0 right, 3 up, 6 the viewing direction.
+        double[] axis(int row)
+        {
+            double[] r = pcvPanelActive.camera.rotMatrix;
+            return new double[] { r[row], r[row + 1], r[row + 2] };
+        }
+
+        // The metres of a pixel of the active view at the point under the cursor.
+        double metresPerPixel()
+        {
+            ProjectionImageData* view = getView();
+            Point3Dd p = snap.point;
+            int x, y, xRight;
+            float depth, scale;
+            Module1.pcvCalculateProjection(&x, &y, &xRight, &depth, &scale, &p, view);
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            return scale > 0 ? 1 / scale : 0;
+        }
+
+        // The active camera goes the part of the way to the point under the cursor (back, for a
+        // negative part); a parallel view zooms as much instead.
+        void approach(double part)
+        {
+            PcvPanel panel = pcvPanelActive;
+            part = Math.Min(part, 0.9);
+            Point3Dd c = panel.camera.camPos, p = snap.point;
+            if (panel.view.fieldOfView > 0)
+                panel.camera.camPos = new Point3Dd(c.x + (p.x - c.x) * part, c.y + (p.y - c.y) * part, c.z + (p.z - c.z) * part);
+            else
+                panel.view.zoom /= 1 - part;
+        }
+
+        /// <summary>
+        /// The wheel runs the action that the controls bind it to in the mouse mode: a move towards
+        /// the point under the cursor (a zoom, in a parallel view) in normal, big or small steps,
+        /// or back; the speed of the automatic movement, while it runs; the cursor's size; the
+        /// elevation of a dragged vertex or of the centered cursor, by Delta Z (in centimetres).
+        /// </summary>
+        private void pcvPanel_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (!Module1.pcvIsProjectLoaded())
+                return;
+            double steps = e.Delta / 120.0;
+            ControlAction action = forcedWheelAction != ControlAction.None ? forcedWheelAction
+                : controls.wheel(controlMode(), shiftPressed, ctrlPressed, altHeld(), afterDraw.isDragging);
+            bool moved = false;
+            switch (action)
+            {
+                case ControlAction.WheelMove:
+                case ControlAction.WheelMoveBig:
+                case ControlAction.WheelMoveSmall:
+                case ControlAction.WheelMoveReversed:
+                    if (action == ControlAction.WheelMoveReversed)
+                        steps = -steps;
+                    if (automaticMovementToolStripMenuItem.Checked)
+                        speedScaler += (float)(steps * 0.25);
+                    else
+                    {
+                        approach(steps * (action == ControlAction.WheelMoveBig ? 0.5 : action == ControlAction.WheelMoveSmall ? 0.05 : 0.2));
+                        moved = true;
+                    }
+                    break;
+                case ControlAction.CursorSize:
+                    snap.radius = Math.Max(1, snap.radius + (int)steps);
+                    break;
+                case ControlAction.DragElevation:
+                case ControlAction.CursorElevation:
+                    cursorLift += steps * trackBarDeltaZ.Value / 100;
+                    break;
+                case ControlAction.DragElevationFine:
+                case ControlAction.CursorElevationFine:
+                    cursorLift += steps * trackBarDeltaZ.Value / 1000;
+                    break;
+            }
+            checkMouseSnaps4Render();
+            if (moved)
+                renderPCV(true, false, true, true, true);
+            else
+                renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
+        }
+
+        /// <summary>
+        /// Moves the mouse to (x, y) over a view (1 or 2, else the selected one), as the user does,
+        /// with the buttons that are held. result gets the view, the pixel, the point under the
+        /// cursor and whether it is one of the project's points, and the vertex of the active
+        /// shape there (-1 for none).
+        /// </summary>
         public string mcpMouseMove(int panelIndex, int x, int y, Dictionary<string, object> result)
         {
-            throw new NotImplementedException("Shapes and input");
+            if (!Module1.pcvIsProjectLoaded())
+                return "No project is loaded";
+            PcvPanel panel = mcpPanel(panelIndex);
+            Size size = panel.ClientSize;
+            if (!panel.Visible || x < 0 || y < 0 || x >= size.Width || y >= size.Height)
+                return "(" + x + ", " + y + ") is not in the view, of " + size.Width + " x " + size.Height + (panel.Visible ? " pixels" : " pixels and hidden");
+            MouseButtons held = (leftButtonPressed ? MouseButtons.Left : 0) | (middleButtonPressed ? MouseButtons.Middle : 0)
+                | (rightButtonPressed ? MouseButtons.Right : 0);
+            pcvPanel_MouseMove(panel, new MouseEventArgs(held, 0, x, y, 0));
+            result["panel"] = panel == pcvPanel2 ? 2 : 1;
+            result["x"] = x;
+            result["y"] = y;
+            result["point"] = new[] { snap.point.x, snap.point.y, snap.point.z };
+            result["found"] = snap.found != 0;
+            result["vertex"] = cursorVertex;
+            return null;
         }
 
+        /// <summary>
+        /// Finds the point under the cursor for the frames to come: under the mouse in the
+        /// standard mode, at the view's centre in the centered modes (lifted by the cursor's
+        /// elevation), at the depth of the last one while Stop snapping is held. Marks the vertex
+        /// of the active shape under the cursor; a dragged vertex goes to the point. The status
+        /// bar shows where it is.
+        /// </summary>
         private void checkMouseSnaps4Render()
         {
-            throw new NotImplementedException("Shapes and input");
+            Point at = cursorPixel();
+            snap = findPoint(at, controlHeld(ControlAction.HoldStopSnapping));
+            if (controlMode() != ControlMode.Standard || afterDraw.isDragging)
+                snap.point.z += cursorLift;
+            ProjectionImageData* view = getView();
+            double distance = snap.radius;
+            cursorVertex = nearest(afterDraw, view, at, ref distance);
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            afterDraw.isCursorOnList = cursorVertex >= 0;
+            int dragged = afterDraw.draggedPointIndex;
+            if (afterDraw.isDragging && dragged >= 0 && dragged < afterDraw.digiPoints.Length)
+            {
+                Point3Dm p = afterDraw.digiPoints[dragged].clone();
+                p.x = snap.point.x;
+                p.y = snap.point.y;
+                p.z = snap.point.z;
+                afterDraw.digiPoints[dragged] = p;
+            }
+            pointCoordinatesLabel.Text = string.Format("{0:0.000} {1:0.000} {2:0.000}{3}", snap.point.x, snap.point.y, snap.point.z, snap.found != 0 ? "" : " (no point)");
         }
 
+        // Where the cursor is: under the mouse in the standard mode, at the view's centre in the centered ones.
+        Point cursorPixel()
+        {
+            return controlMode() == ControlMode.Standard ? mouseLocation : centre(pcvPanelActive);
+        }
+
+        static Point centre(PcvPanel panel)
+        {
+            return new Point(panel.ClientSize.Width / 2, panel.ClientSize.Height / 2);
+        }
+
+        // The engine's point within the cursor's radius of the pixel of the active view; without
+        // one, or keeping the depth, the pixel's point at the depth of the last one (at first the
+        // engine's estimate of the scene's depth).
+        SnapMouse findPoint(Point at, bool keepDepth)
+        {
+            SnapMouse found = snap;
+            found.x = at.X;
+            found.y = at.Y;
+            ProjectionImageData* view = getView();
+            if (keepDepth || !Module1.pcvFindPoint(view, &found))
+            {
+                found.found = 0;
+                if (found.depth <= 0)
+                    found.depth = Module1.pcvGetDepthEstimation(view);
+                var pixel = new glm.detail.af { x = at.X + 0.5f, y = at.Y + 0.5f, z = (float)found.depth };
+                glm.detail.af point;
+                if (Module1.pcvCalculateInverseProjection(&pixel, &point, view) != 0)
+                    found.point = new Point3Dd(point.x, point.y, point.z);
+            }
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            return found;
+        }
+
+        // The vertex of the shape nearest to the pixel, nearer than the distance, which it
+        // shortens; -1 when there is none.
+        static int nearest(AfterDraw shape, ProjectionImageData* view, Point at, ref double distance)
+        {
+            int found = -1;
+            for (int i = 0; i < shape.digiPoints.Length; i++)
+            {
+                Point3Dm p = shape.digiPoints[i];
+                PointF pixel;
+                if (!AfterDraw.project(p.x, p.y, p.z, view, out pixel))
+                    continue;
+                double d = Math.Sqrt((pixel.X - at.X) * (pixel.X - at.X) + (pixel.Y - at.Y) * (pixel.Y - at.Y));
+                if (d <= distance)
+                {
+                    distance = d;
+                    found = i;
+                }
+            }
+            return found;
+        }
+
+        // The segment of the shape that passes within the distance of the pixel, as the index of
+        // its second vertex; -1 when there is none.
+        static int segmentAt(AfterDraw shape, ProjectionImageData* view, Point at, double distance)
+        {
+            PointF a, b;
+            for (int i = 1; i < shape.digiPoints.Length; i++)
+            {
+                Point3Dm p = shape.digiPoints[i - 1], q = shape.digiPoints[i];
+                if (!AfterDraw.project(p.x, p.y, p.z, view, out a) || !AfterDraw.project(q.x, q.y, q.z, view, out b))
+                    continue;
+                double dx = b.X - a.X, dy = b.Y - a.Y, length2 = dx * dx + dy * dy;
+                double t = length2 > 0 ? Math.Max(0, Math.Min(1, ((at.X - a.X) * dx + (at.Y - a.Y) * dy) / length2)) : 0;
+                double ox = a.X + t * dx - at.X, oy = a.Y + t * dy - at.Y;
+                if (ox * ox + oy * oy <= distance * distance)
+                    return i;
+            }
+            return -1;
+        }
+
+        // A vertex at the point goes into the active shape at the index, or after the last one.
+        void addVertex(Point3Dd p, int index)
+        {
+            editShape(points => points.Insert(index < 0 ? points.Count : index, new Point3Dm { x = p.x, y = p.y, z = p.z }));
+        }
+
+        // Changes the vertices of the active shape with the render threads halted; Undo gets the
+        // vertices from before.
+        void editShape(Action<List<Point3Dm>> change)
+        {
+            var points = new List<Point3Dm>(afterDraw.digiPoints);
+            change(points);
+            startShapeModify();
+            undoAfterDraw = new AfterDraw(afterDraw) { digiPoints = afterDraw.digiPoints };
+            undoOf = afterDraw;
+            redoPossible = false;
+            afterDraw.digiPoints = points.ToArray();
+            endShapeModify();
+        }
+
+        // Undo and Redo: the active shape and the one kept before its last change trade vertices.
+        void swapUndo()
+        {
+            if (undoAfterDraw == null || undoOf != afterDraw)
+                return;
+            startShapeModify();
+            Point3Dm[] points = afterDraw.digiPoints;
+            afterDraw.digiPoints = undoAfterDraw.digiPoints;
+            undoAfterDraw.digiPoints = points;
+            redoPossible = !redoPossible;
+            endShapeModify();
+        }
+
+        // The mouse goes onto the vertex of the active shape, which the cursor then marks.
+        void pointAtVertex(int i)
+        {
+            Point3Dm p = afterDraw.digiPoints[i];
+            ProjectionImageData* view = getView();
+            PointF pixel;
+            bool seen = AfterDraw.project(p.x, p.y, p.z, view, out pixel);
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            if (!seen)
+                return;
+            mouseLocation = mousePrevious = Point.Truncate(pixel);
+            Cursor.Position = pcvPanelActive.PointToScreen(mouseLocation);
+            checkMouseSnaps4Render();
+        }
+
+        /// <summary>
+        /// Snaps the cursor to the vertex of the active shape or a saved one that is nearest to the
+        /// mouse, and adds a vertex there; holding Vertex snap xy keeps the cursor's elevation.
+        /// </summary>
+        void vertexSnap(Point at)
+        {
+            ProjectionImageData* view = getView();
+            double distance = double.MaxValue;
+            Point3Dm found = null;
+            foreach (AfterDraw[] layer in refDraw)
+                foreach (AfterDraw shape in layer)
+                {
+                    int i = shape == null ? -1 : nearest(shape, view, at, ref distance);
+                    if (i >= 0)
+                        found = shape.digiPoints[i];
+                }
+            int own = nearest(afterDraw, view, at, ref distance);
+            if (own >= 0)
+                found = afterDraw.digiPoints[own];
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            if (found == null)
+                return;
+            snap.point = new Point3Dd(found.x, found.y, controlHeld(ControlAction.HoldVertexSnapXY) ? snap.point.z : found.z);
+            addVertex(snap.point, -1);
+        }
+
+        /// <summary>
+        /// The saved shape under the mouse becomes the reference line of the linear offset tool
+        /// or, outside it, leaves its layer and is the active shape again; the shape digitized so
+        /// far is saved first.
+        /// </summary>
+        void selectShapeAt(Point at)
+        {
+            ProjectionImageData* view = getView();
+            int layerIndex = -1, shapeIndex = -1;
+            double distance = snap.radius;
+            for (int f = 0; f < refDraw.Length; f++)
+                for (int s = 0; s < refDraw[f].Length; s++)
+                {
+                    AfterDraw shape = refDraw[f][s];
+                    if (shape != null && (nearest(shape, view, at, ref distance) >= 0 || segmentAt(shape, view, at, distance) >= 0))
+                    {
+                        layerIndex = f;
+                        shapeIndex = s;
+                    }
+                }
+            Module1.delete(view, (ulong)sizeof(ProjectionImageData));
+            if (layerIndex < 0)
+                return;
+            AfterDraw selected = refDraw[layerIndex][shapeIndex];
+            if (subOperationMode == SubOperationMode.offset)
+            {
+                afterDraw.refElement = selected;
+                return;
+            }
+            var rest = new List<AfterDraw>(refDraw[layerIndex]);
+            rest.RemoveAt(shapeIndex);
+            refDraw[layerIndex] = rest.ToArray();
+            var parms = new ThreadOpenGLParams { extraDraw = refDraw[layerIndex], showFill = true, layerId = layerIndex };
+            ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_INIT_LAYER, parms);
+            ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_REDRAW, parms);
+            saveRecordedPointsToolStripMenuItem_Click(this, EventArgs.Empty);
+            startShapeModify();
+            afterDraw = selected;
+            endShapeModify();
+            digitizeMode = afterDraw.getMode();
+            reflectDigitizing2Menu();
+        }
+
+        /// <summary>
+        /// Turns the active view to look straight down at the point under the cursor, from as far
+        /// as the camera was: keeping the heading, with north up (Shift held), or from below,
+        /// looking up (Shift and Ctrl held). false when the view already looked so; forced, it is
+        /// rendered anyway.
+        /// </summary>
         private bool setViewOnTop(object sender, bool force)
         {
-            throw new NotImplementedException("Shapes and input");
+            LockableCamera c = pcvPanelActive.camera;
+            double[] before = (double[])c.rotMatrix.Clone();
+            Point3Dd was = c.camPos, p = snap.point;
+            double distance = Math.Sqrt((was.x - p.x) * (was.x - p.x) + (was.y - p.y) * (was.y - p.y) + (was.z - p.z) * (was.z - p.z));
+            c.setViewTop();
+            if (shiftPressed)
+                c.look(new double[] { 0, 0, ctrlPressed ? 1 : -1 }, ctrlPressed ? axis(3) : new double[] { 0, 1, 0 });
+            c.camPos = new Point3Dd(p.x - c.rotMatrix[6] * distance, p.y - c.rotMatrix[7] * distance, p.z - c.rotMatrix[8] * distance);
+            bool changed = c.camPos.x != was.x || c.camPos.y != was.y || c.camPos.z != was.z;
+            for (int i = 0; i < 9; i++)
+                changed |= c.rotMatrix[i] != before[i];
+            if (changed || force)
+                renderPCV(true, false, true, true, true);
+            return changed;
         }
 
         /// <summary>
@@ -723,24 +1435,48 @@ namespace Gui
             ThreadOpenGL.fireRequests(ThreadOpenGLMessage.drawExtra, pcvPanelActive.rp);
         }
 
+        /// <summary>
+        /// The locked centered mouse mode, on or off: the cursor stays at the view's centre and
+        /// the mouse moves the view under it. The stealth mode ends.
+        /// </summary>
         private void centeredMouseModeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            lockedCenteredModeToolStripMenuItem.Checked = !lockedCenteredModeToolStripMenuItem.Checked;
+            StaticMode = centeredSMouseModeToolStripMenuItem.Checked = false;
+            if (Module1.pcvIsProjectLoaded())
+                checkMouseSnaps4Render();
         }
 
+        /// <summary>
+        /// The stealth (static) mouse mode, on or off: the cursor stays at the view's centre, and
+        /// the drags pan and turn the view under it. The locked mode ends.
+        /// </summary>
         private void centeredSMouseModeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            StaticMode = centeredSMouseModeToolStripMenuItem.Checked = !StaticMode;
+            lockedCenteredModeToolStripMenuItem.Checked = false;
+            if (Module1.pcvIsProjectLoaded())
+                checkMouseSnaps4Render();
         }
 
+        /// <summary>The view based center of rotation, on or off: the drags rotate around the point at the view's centre.</summary>
         private void centeredVMouseModeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            centeredVMouseModeToolStripMenuItem.Checked = !centeredVMouseModeToolStripMenuItem.Checked;
         }
 
+        /// <summary>
+        /// Starts or ends the automatic movement: while it runs, the frame loop (timer2_Tick) moves
+        /// the active camera on at the speed of the movement slider over the edge of the engine's
+        /// grid cells, and the wheel changes the speed. Detach ends it too.
+        /// </summary>
         private void automaticMovementToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Shapes and input");
+            automaticMovementToolStripMenuItem.Checked = !automaticMovementToolStripMenuItem.Checked;
+            if (!automaticMovementToolStripMenuItem.Checked)
+                return;
+            gridVolume = Module1.pcvGetVolume(0);
+            speedScaler = 1;
         }
         #endregion
 
