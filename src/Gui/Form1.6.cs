@@ -874,13 +874,19 @@ namespace Gui
             mouseLocation = mousePrevious = e.Location;
             if (!Module1.pcvIsProjectLoaded())
                 return;
+            // The wheel goes to the view with the focus.
+            panel.Focus();
             if (panel != pcvPanelSelected)
                 setSelectedPanel(panel);
             checkMouseSnaps4Render();
             rotationCentre = centeredVMouseModeToolStripMenuItem.Checked ? findPoint(centre(panel), false).point : snap.point;
             ControlMode mode = controlMode();
+            // In the stealth mode the mouse, too, is at the centered cursor on a vertex.
+            Point centred = centre(panel);
+            bool onVertex = afterDraw.isCursorOnList && (mode != ControlMode.Static
+                || Math.Abs(e.X - centred.X) <= snap.radius && Math.Abs(e.Y - centred.Y) <= snap.radius);
             pressAction = e.Clicks == 2 ? controls.doubleClick(mode, e.Button, shiftPressed, ctrlPressed, altHeld())
-                : controls.press(mode, e.Button, shiftPressed, ctrlPressed, altHeld(), afterDraw.isCursorOnList, false);
+                : controls.press(mode, e.Button, shiftPressed, ctrlPressed, altHeld(), onVertex, false);
             switch (pressAction)
             {
                 case ControlAction.DataPoint:
@@ -1187,8 +1193,8 @@ namespace Gui
         }
 
         // The engine's point within the cursor's radius of the pixel of the active view; without
-        // one, or keeping the depth, the pixel's point at the depth of the last one (at first the
-        // engine's estimate of the scene's depth).
+        // one, the pixel's point at the engine's estimate of the scene's depth, or keeping the
+        // depth, at the depth of the last one.
         SnapMouse findPoint(Point at, bool keepDepth)
         {
             SnapMouse found = snap;
@@ -1198,7 +1204,7 @@ namespace Gui
             if (keepDepth || !Module1.pcvFindPoint(view, &found))
             {
                 found.found = 0;
-                if (found.depth <= 0)
+                if (!keepDepth)
                     found.depth = Module1.pcvGetDepthEstimation(view);
                 var pixel = new glm.detail.af { x = at.X + 0.5f, y = at.Y + 0.5f, z = (float)found.depth };
                 glm.detail.af point;
