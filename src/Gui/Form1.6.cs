@@ -1415,12 +1415,17 @@ namespace Gui
             renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
         }
 
-        /// <summary>A button comes up: the drag of a vertex ends where it is (stealthMouseCompanionButtonRelease).</summary>
+        /// <summary>
+        /// A button comes up: the drag of a vertex ends where it is (stealthMouseCompanionButtonRelease),
+        /// and the cursor marks what the press changed.
+        /// </summary>
         private void pcvPanel_MouseUp(object sender, MouseEventArgs e)
         {
             setButton(e.Button, false);
             pressAction = ControlAction.None;
             stealthMouseCompanionButtonRelease(e);
+            if (Module1.pcvIsProjectLoaded())
+                checkMouseSnaps4Render();
             renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
         }
 
