@@ -1389,6 +1389,11 @@ namespace Gui
                 case ControlAction.VertexSnap:
                     vertexSnap(e.Location);
                     break;
+                case ControlAction.MiddleClick:
+                    // The depth that Stop snapping keeps comes from the points under the mouse.
+                    if (activeOperationMode == ActiveOperationMode.modify)
+                        snap = findPoint(e.Location, false);
+                    break;
                 case ControlAction.DropCursor:
                     cursorLift = 0;
                     if (mode == ControlMode.Static)
