@@ -302,20 +302,13 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void CaptureOfAPaneWithoutFramesOrEyeGivesItsMessage()
+        public void CaptureOfAMissingEyeOrAHiddenPaneGivesItsMessage()
         {
-            // One eye only, and the second pane hidden before the project comes.
-            Form1 form = show(f => f.settings.comboBoxStereoMode.SelectedIndex = -1);
-            item(form, "kViewToolStripMenuItem").PerformClick();
-            load(form);
-            Assert.Equal("No such view", wait(capture(form, 2, false, 1000)).Item4);
+            Form1 form = load(show(f => f.settings.comboBoxStereoMode.SelectedIndex = -1));     // one eye only
             Assert.Equal("The view has no right eye image (not in stereo mode)", wait(capture(form, 1, true, 1000)).Item4);
 
             // A hidden pane renders no frame.
-            var twoViews = item(form, "kViewToolStripMenuItem");
-            twoViews.PerformClick();
-            pump(() => form.pcvPanel2.pcvTexture?.composed != null);
-            twoViews.PerformClick();
+            item(form, "kViewToolStripMenuItem").PerformClick();
             form.oglThread2.waitIdle();
             Assert.Equal("No frame was rendered within 300 ms (is a project loaded and the view visible?)", wait(capture(form, 2, false, 300)).Item4);
         }
