@@ -209,9 +209,9 @@ namespace Gui
         }
 
         /// <summary>
-        /// Gives the engine the views of the visible panes, and each a texture for the stereo
-        /// display mode, then the render threads their layers (ThreadOpenGL.init), and renders the
-        /// panes. Without a project there is nothing to lay out.
+        /// Gives the engine the views of the visible panes and the near clip, and each pane a
+        /// texture for the stereo display mode, then the render threads their layers
+        /// (ThreadOpenGL.init), and renders the panes. Without a project there is nothing to lay out.
         /// </summary>
         public void initMultiWindowAndOGL()
         {
@@ -234,6 +234,7 @@ namespace Gui
             Module1.pcvSetMultiWindow(count, views);
             for (int k = 0; k < count; k++)
                 Module1.delete(views[k], (ulong)sizeof(ProjectionImageData));
+            applyNearClipSetting();
             ThreadOpenGL.init(oglThread, oglThread2, refDraw);
             renderAllViews();
         }
@@ -430,7 +431,7 @@ namespace Gui
 
         /// <summary>
         /// On the start path, once the window shows: the stereo display mode of the settings with
-        /// its interlacing, Form1's camera on the panes' cameras, and the frame loop
+        /// its interlacing, Form1's camera on the panes' cameras, the panes' sizes, and the frame loop
         /// (MyCustomCallback(0)) on a thread of its own. What the loop does on the window runs on
         /// the window's thread; the loop ends with the window, when Invoke throws.
         /// </summary>
@@ -438,7 +439,11 @@ namespace Gui
         {
             stereoDisplayMode = Math.Max(0, settings.comboBoxStereoMode.SelectedIndex + 1);
             initInterlace();
+            FormClosed += (sender, e) => interlaceTimer?.Dispose();
             camera.lockViews(pcvPanel.camera, pcvPanel2.camera);
+            // Mono may size a pane after its split panel, from the X server's late answer.
+            pcvPanel.Resize += panelView_Resize;
+            pcvPanel2.Resize += panelView_Resize;
             var loop = new System.Threading.Thread(() =>
             {
                 try
