@@ -292,7 +292,7 @@ namespace Gui
         /// <summary>
         /// Turns the active pane's camera to the orientation of the Fit view box, lets the engine
         /// place it so that the project fills the view, and renders. resetStandardView also resets
-        /// zoom and perspective, and makes this the engine's default view.
+        /// zoom and perspective, and makes this the default view of the engine and of both panes.
         /// </summary>
         public void fitView(bool resetStandardView)
         {
@@ -303,7 +303,12 @@ namespace Gui
                 resetZoomAndPerspective(view);
             Module1.pcvFitView(view);
             if (resetStandardView)
+            {
                 Module1.pcvSetDefaultView(view);
+                // The default view is where each pane starts, so that the pane that was not active
+                // at the load shows the project too.
+                setView(pcvPanelActive == pcvPanel ? pcvPanel2 : pcvPanel, view);
+            }
             setView(pcvPanelActive, view);
             Module1.delete(view, (ulong)sizeof(ProjectionImageData));
             renderPCV(true, false, true, true, true);
@@ -452,7 +457,7 @@ namespace Gui
                 }
                 catch (Exception x)
                 {
-                    if (!IsDisposed)
+                    if (!IsDisposed && IsHandleCreated)
                         x.Log("Frame loop");
                 }
             });
