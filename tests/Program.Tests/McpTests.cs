@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web.Script.Serialization;
 using Gui;
 using Xunit;
@@ -13,11 +17,8 @@ namespace Program.Tests
     {
         static readonly JavaScriptSerializer json = new JavaScriptSerializer { MaxJsonLength = int.MaxValue };
 
-        /// <summary>
-        /// Runs the program with --mcp, as the README starts it, writes the lines to its stdin and
-        /// closes it. The program must then end with 0, having written nothing but answers to stdout.
-        /// </summary>
-        static List<Dictionary<string, object>> session(params string[] lines)
+        /// <summary>Runs the program with --mcp, as the README starts it.</summary>
+        static Process start()
         {
             var start = new ProcessStartInfo("mono", "\"" + typeof(Form1).Assembly.Location + "\" --mcp")
             {
@@ -26,27 +27,46 @@ namespace Program.Tests
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
-            using (var program = Process.Start(start))
+            var program = Process.Start(start);
+            program.ErrorDataReceived += delegate { };
+            program.BeginErrorReadLine();
+            return program;
+        }
+
+        /// <summary>
+        /// Closes the program's stdin. The program must then end with 0, having written nothing but
+        /// answers to stdout: those that are left to read.
+        /// </summary>
+        static List<Dictionary<string, object>> end(Process program)
+        {
+            program.StandardInput.Close();
+            var output = program.StandardOutput.ReadToEndAsync();
+            bool exited = program.WaitForExit(30000);
+            if (!exited)
+                program.Kill();
+            Assert.True(exited, "The program did not end when its stdin closed");
+            Assert.Equal(0, program.ExitCode);
+            var answers = new List<Dictionary<string, object>>();
+            foreach (string line in output.Result.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                answers.Add(parse(line));
+            return answers;
+        }
+
+        static Dictionary<string, object> parse(string line)
+        {
+            var answer = (Dictionary<string, object>)json.DeserializeObject(line);
+            Assert.Equal("2.0", answer["jsonrpc"]);
+            return answer;
+        }
+
+        /// <summary>Writes the lines to the program's stdin and closes it; the answers.</summary>
+        static List<Dictionary<string, object>> session(params string[] lines)
+        {
+            using (var program = start())
             {
-                program.ErrorDataReceived += delegate { };
-                program.BeginErrorReadLine();
                 foreach (string line in lines)
                     program.StandardInput.WriteLine(line);
-                program.StandardInput.Close();
-                var output = program.StandardOutput.ReadToEndAsync();
-                bool exited = program.WaitForExit(30000);
-                if (!exited)
-                    program.Kill();
-                Assert.True(exited, "The program did not end when its stdin closed");
-                Assert.Equal(0, program.ExitCode);
-                var answers = new List<Dictionary<string, object>>();
-                foreach (string line in output.Result.Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries))
-                {
-                    var answer = (Dictionary<string, object>)json.DeserializeObject(line);
-                    Assert.Equal("2.0", answer["jsonrpc"]);
-                    answers.Add(answer);
-                }
-                return answers;
+                return end(program);
             }
         }
 
@@ -167,6 +187,66 @@ namespace Program.Tests
             Assert.Equal(-32700, ((Dictionary<string, object>)answers[5]["error"])["code"]);
             Assert.Equal(7, answers[6]["id"]);
             success(answers[6]);
+        }
+
+        /// <summary>
+        /// The main path over stdio, each answer read before the next request is written: a project
+        /// from a LAS file, loaded; a capture of the pane's size; a session saved and loaded; shapes
+        /// imported and listed; a key.
+        /// </summary>
+        [Fact]
+        public void AProjectIsCreatedCapturedSavedAndGetsShapesOverStdio()
+        {
+            using (var projects = new ProjectsTests())
+            using (var program = start())
+            {
+                string las = projects.las("a.las", new[] { 1.0, 2, 3 }, new[] { 5.0, 6, 7 }), folder = Path.GetDirectoryName(las);
+                int id = 0;
+                Func<string, string, Dictionary<string, object>> ask = (tool, arguments) =>
+                {
+                    program.StandardInput.WriteLine(call(++id, tool, arguments));
+                    var line = program.StandardOutput.ReadLineAsync();
+                    Assert.True(line.Wait(30000), tool + " got no answer");
+                    var answer = parse(line.Result);
+                    Assert.Equal(id, answer["id"]);
+                    return answer;
+                };
+                Action loaded = () =>
+                {
+                    var watch = Stopwatch.StartNew();
+                    Dictionary<string, object> progress;
+                    while ((bool)(progress = (Dictionary<string, object>)json.DeserializeObject(success(ask("get_load_progress", "{}"))))["loading"]
+                        && watch.ElapsedMilliseconds < 30000)
+                        Thread.Sleep(100);
+                    Assert.Equal(false, progress["loading"]);
+                    Assert.Equal(true, progress["projectLoaded"]);
+                    Assert.Equal("", progress["error"]);
+                };
+                string arguments = json.Serialize(new { files = new[] { las }, project = Path.Combine(folder, "site", "site.prj") });
+                Assert.Equal("OK", success(ask("create_project", arguments)));
+                loaded();
+
+                var image = (Dictionary<string, object>)((object[])((Dictionary<string, object>)ask("capture", "{}")["result"])["content"])[0];
+                Assert.Equal("image/png", image["mimeType"]);
+                var pane = Regex.Match(failure(ask("mouse_move", "{\"x\":100000,\"y\":0}")), @"of (\d+) x (\d+) pixels");
+                using (var png = new Bitmap(new MemoryStream(Convert.FromBase64String((string)image["data"]))))
+                    Assert.Equal(pane.Groups[1].Value + " x " + pane.Groups[2].Value, png.Width + " x " + png.Height);
+
+                string tss = Path.Combine(folder, "a.tss");
+                Assert.Equal("OK", success(ask("save_session", json.Serialize(new { file = tss }))));
+                Assert.True(File.Exists(tss));
+                Assert.Equal("OK", success(ask("load_session", json.Serialize(new { file = tss }))));
+                loaded();
+
+                string shapes = Path.Combine(folder, "shapes.txt");
+                File.WriteAllText(shapes, "Shapes 1\nLayer\t1\nShape\t1\t2\tROAD\n0\t0\t1\t-1\t0\n3\t4\t1\t-1\t0\n");
+                Assert.Equal("OK", success(ask("import_shapes", json.Serialize(new { file = shapes }))));
+                var road = (Dictionary<string, object>)((object[])json.DeserializeObject(success(ask("list_shapes", "{\"codes\":[\"ROAD\"]}"))))[0];
+                Assert.Equal(2, road["vertices"]);
+                Assert.Equal(5, road["length2d"]);
+                Assert.Equal("OK", success(ask("key", "{\"key\":\"T\"}")));
+                Assert.Empty(end(program));
+            }
         }
     }
 }

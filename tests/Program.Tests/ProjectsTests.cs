@@ -31,7 +31,7 @@ namespace Program.Tests
         }
 
         // A LAS 1.2 file: the public header, then records of point format 0 (x, y, z in centimetres).
-        string las(string name, params double[][] points)
+        internal string las(string name, params double[][] points)
         {
             string path = Path.Combine(folder, name);
             using (var w = new BinaryWriter(File.Create(path)))
