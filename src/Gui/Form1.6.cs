@@ -50,6 +50,7 @@ namespace Gui
             measurementsToolStripMenuItem.Enabled = loaded;
             projectInfoToolStripMenuItem.Enabled = loaded;
             reconvertProjectToolStripMenuItem.Enabled = loaded;
+            attachPTCfileToolStripMenuItem.Enabled = loaded;
         }
 
         /// <summary>The user's isolated store, which keeps what outlives a config folder.</summary>
@@ -831,6 +832,54 @@ namespace Gui
                 showLoadError("The point class file could not be read: " + x.Message);
             }
             mcpQuietErrors = false;
+        }
+
+        /// <summary>Create project from LAS files: the files, the new .prj, then the load as Open project loads.</summary>
+        private void toolStripMenuItemCreateProjectFromLAS_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog files = new OpenFileDialog();
+            files.Filter = "LAS files (*.las)|*.las";
+            files.Multiselect = true;
+            string prjFileName = askNewProjectFile(files);
+            if (prjFileName == null)
+                return;
+            string error = createProjectFromFiles(files.FileNames, prjFileName);
+            if (error != null)
+                showLoadError(error);
+            else if (channelSelection.ShowDialog(this) == DialogResult.OK)
+                ConvertTerraScanProjectStart(prjFileName, (uint)ImageryMapType.RGB, ActiveProcessingTaskId.convertProject);
+        }
+
+        /// <summary>Create project from 3D Tiles: the tileset, the new .prj, then the conversion in the background.</summary>
+        private void toolStripMenuItem3dTiles_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog tileset = new OpenFileDialog();
+            tileset.Filter = "3D Tiles tilesets (*.json)|*.json";
+            string prjFileName = askNewProjectFile(tileset);
+            if (prjFileName != null && !refuseIfBusy())
+            {
+                createTilesProject(tileset.FileName, prjFileName);
+                startTilesConversion();
+            }
+        }
+
+        // The input files from their dialog, then the new project file; null when either is cancelled.
+        string askNewProjectFile(OpenFileDialog input)
+        {
+            if (input.ShowDialog(this) != DialogResult.OK)
+                return null;
+            SaveFileDialog prj = new SaveFileDialog();
+            prj.Filter = "Project files (*.prj)|*.prj";
+            prj.InitialDirectory = Path.GetDirectoryName(input.FileName);
+            return prj.ShowDialog(this) == DialogResult.OK ? prj.FileName : null;
+        }
+
+        private void attachPTCfileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Point class files (*.ptc)|*.ptc";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                attachPtcFile(dialog.FileName);
         }
 
         const string sessionFilter = "Session files (*.tss)|*.tss";

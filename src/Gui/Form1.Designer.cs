@@ -569,12 +569,15 @@ namespace Gui
 			// toolStripMenuItemCreateProjectFromLAS
 			this.toolStripMenuItemCreateProjectFromLAS.Name = "toolStripMenuItemCreateProjectFromLAS";
 			this.toolStripMenuItemCreateProjectFromLAS.Text = "Create project from LAS files...";
+			this.toolStripMenuItemCreateProjectFromLAS.Click += new EventHandler(this.toolStripMenuItemCreateProjectFromLAS_Click);
 			// toolStripMenuItem3dTiles
 			this.toolStripMenuItem3dTiles.Name = "toolStripMenuItem3dTiles";
 			this.toolStripMenuItem3dTiles.Text = "Create project from 3D Tiles...";
+			this.toolStripMenuItem3dTiles.Click += new EventHandler(this.toolStripMenuItem3dTiles_Click);
 			// attachPTCfileToolStripMenuItem
 			this.attachPTCfileToolStripMenuItem.Name = "attachPTCfileToolStripMenuItem";
 			this.attachPTCfileToolStripMenuItem.Text = "Attach point class file...";
+			this.attachPTCfileToolStripMenuItem.Click += new EventHandler(this.attachPTCfileToolStripMenuItem_Click);
 			// projectInfoToolStripMenuItem
 			this.projectInfoToolStripMenuItem.Name = "projectInfoToolStripMenuItem";
 			this.projectInfoToolStripMenuItem.Text = "Project info";
