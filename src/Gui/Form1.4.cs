@@ -1085,6 +1085,8 @@ namespace Gui
                     }
                 }
             classificationWithGroups.validateSnappable();
+            // The engine draws the classes in the colours of the point class file just read.
+            applyHighlightHue();
             GC.KeepAlive(this);
         }
 

@@ -986,11 +986,13 @@ namespace Gui
         {
             string ptcFile = classificationMask.ptcFile;
             DialogResult result = classificationMask.ShowDialog(this);
-            // A point class file attached in the dialog renames the classes of the other dialogs.
+            // A point class file attached in the dialog renames the classes of the other dialogs
+            // and gives the engine its colours.
             if (classificationMask.ptcFile != ptcFile)
             {
                 channelSelection.setClassificationMask(classificationMask);
                 setClassificationForGui();
+                applyHighlightHue();
             }
             if (result != DialogResult.OK)
                 return;

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
@@ -68,13 +70,29 @@ namespace Program.Tests
             dialog.VisibleChanged += shown;
         }
 
-        static Form1 openForm()
+        // A project of two points: an ASCII .ply that its .prj lists.
+        static string writeProject()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "classification-test")).FullName;
+            File.WriteAllText(Path.Combine(folder, "cloud.ply"), "ply\nformat ascii 1.0\nelement vertex 2\nproperty float x\nproperty float y\nproperty float z\nend_header\n0 0 0\n100 80 20\n");
+            File.WriteAllText(Path.Combine(folder, "site.prj"), "Block=cloud.ply\n");
+            return Path.Combine(folder, "site.prj");
+        }
+
+        // The main window as the start command opens it; a project given is loaded and rendered first.
+        static Form1 openForm(string project = null)
         {
             Gui.Program.parseArguments(new string[0]);
+            Gui.Program.CommandLine.ProjectFile = project;
             Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
             var form = new Form1();
             form.Show();
-            Application.DoEvents();
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            } while (project != null && (form.activeProcessingTaskId != ActiveProcessingTaskId.none || form.pcvPanel.pcvTexture == null) && watch.ElapsedMilliseconds < 10000);
             return form;
         }
 
@@ -123,10 +141,13 @@ namespace Program.Tests
         [Fact]
         public void MaskDialogAppliesTheCheckedClassesAndAPointClassFileRenamesTheOtherLists()
         {
-            using (var form = openForm())
+            using (var form = openForm(writeProject()))
             {
                 var mask = form.classificationMask;
                 var item = menuItem(form, "toolStripMenuItemClassificationMask");
+                // At fine quality the frame loop renders no frame of its own.
+                ((RadioButton)form.Controls.Find("radioButtonRenderingFine", true)[0]).Checked = true;
+                int frames = form.pcvPanel.pcvTexture.renderTime.count;
                 whenShown(mask, () =>
                 {
                     ((Button)mask.Controls.Find("buttonInvert", true)[0]).PerformClick();
@@ -137,6 +158,7 @@ namespace Program.Tests
                 Assert.Equal(0x44u, engine->visible.bits[0]);
                 Assert.Equal(0x44u, engine->snappable.bits[0]);
                 Assert.Equal(0, engine->withGroups);
+                Assert.True(form.pcvPanel.pcvTexture.renderTime.count > frames);
 
                 whenShown(mask, () => ((Button)mask.Controls.Find("buttonAll", true)[0]).PerformClick(), "buttonOk");
                 item.PerformClick();
@@ -148,6 +170,7 @@ namespace Program.Tests
                 Assert.Equal(new object[] { "Ground", "High vegetation", "Building" }, new object[] { form.classificationSelect.comboBoxClassificationCode.Items[0], form.classificationSelect.comboBoxClassificationCode.Items[1], form.classificationSelect.comboBoxClassificationCode.Items[2] });
                 Assert.Equal(3, form.classificationWithGroups.checkedListBoxClassesVisible.Items.Count);
                 Assert.Equal(0x64u, engine->visible.bits[0]);
+                Assert.Equal(0xA05000u, engine->colors[0]);
                 form.Close();
             }
         }
