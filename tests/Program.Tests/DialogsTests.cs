@@ -35,16 +35,6 @@ namespace Program.Tests
             }
         }
 
-        static Form1 open()
-        {
-            Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            var form = new Form1();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         static void close(Form form)
         {
             form.Close();
@@ -90,7 +80,7 @@ namespace Program.Tests
         {
             using (new ConfigFiles("settings.ini"))
             {
-                Form1 form = open();
+                Form1 form = StartTests.openForm();
                 answer<Settings1>(DialogResult.Cancel, s => s.textBoxCSWidth.Text = "120");
                 click(form, "settingsToolStripMenuItem");
                 Assert.Equal("100", form.settings.textBoxCSWidth.Text);
@@ -124,7 +114,7 @@ namespace Program.Tests
                 close(form);
                 AfterDraw.angleType = AngleType.angleInRad;
 
-                form = open();
+                form = StartTests.openForm();
                 Assert.Equal(120, form.settings.csWidth);
                 Assert.Equal(8192, form.settings.cpuLimit);
                 Assert.Equal(1, form.settings.comboBoxAngleUnits.SelectedIndex);
@@ -153,7 +143,7 @@ namespace Program.Tests
         {
             using (new ConfigFiles("controls.ini"))
             {
-                Form1 form = open();
+                Form1 form = StartTests.openForm();
                 string conflicts = null, redoAfterSwitch = null;
                 answer<ControlsDialog>(DialogResult.OK, dialog =>
                 {
@@ -173,7 +163,7 @@ namespace Program.Tests
                 Assert.Equal("Ctrl+Z", form.controls.text("Any.Redo"));
                 close(form);
 
-                form = open();
+                form = StartTests.openForm();
                 Assert.Equal("Ctrl+Z", form.controls.text("Any.Redo"));
                 close(form);
             }
@@ -184,7 +174,7 @@ namespace Program.Tests
         {
             using (new ConfigFiles("controls.ini"))
             {
-                Form1 form = open();
+                Form1 form = StartTests.openForm();
                 Assert.Null(form.mcpSetControls(null, false, new Dictionary<string, string> { { "Any.Redo", "Ctrl+Y" } }));
                 answer<ControlsDialog>(DialogResult.Cancel, dialog => find<Button>(dialog, "buttonRestore").PerformClick());
                 click(form, "configureControlsToolStripMenuItem");
@@ -203,7 +193,7 @@ namespace Program.Tests
         {
             using (new ConfigFiles("controls.ini"))
             {
-                Form1 form = open();
+                Form1 form = StartTests.openForm();
                 Assert.Null(form.mcpSetControls("Blender", false, null));
                 Assert.StartsWith("{\"preset\":\"Blender\"", form.mcpGetControls());
                 Assert.Equal("Shift+Middle; Left", form.controls.text("Standard.Pan"));
@@ -219,7 +209,7 @@ namespace Program.Tests
         [Fact]
         public void AboutQuickHelpProjectInfoAndTelemetryShowWhatTheyAreGiven()
         {
-            Form1 form = open();
+            Form1 form = StartTests.openForm();
             string licence = null;
             answer<About>(DialogResult.OK, about => licence = find<Label>(about, "labelLicence").Text);
             click(form, "aboutToolStripMenuItem");
@@ -247,7 +237,7 @@ namespace Program.Tests
             string ply = Path.Combine(folder, "points.ply");
             File.WriteAllText(ply, "ply\nformat ascii 1.0\nelement vertex 3\nproperty double x\nproperty double y\nproperty double z\n" +
                 "end_header\n0 0 1.5\n100 50 2.25\n40 20 3\n");
-            Form1 form = open();
+            Form1 form = StartTests.openForm();
             Assert.Null(form.mcpCreateProject(new[] { ply }, null, Path.Combine(folder, "site.prj"), new Dictionary<string, object>()));
             for (int i = 0; i < 500 && form.activeProcessingTaskId != ActiveProcessingTaskId.none; i++)
             {
@@ -267,7 +257,7 @@ namespace Program.Tests
         public void HiresSnapshotHasTheSizeThatTheDialogGives()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Form1 form = open();
+            Form1 form = StartTests.openForm();
             form.highResImage.setRecordDir(folder);
             string width = null;
             answer<HiresSettings>(DialogResult.Cancel, hires => width = hires.textBoxWidth_pix.Text);
@@ -292,7 +282,7 @@ namespace Program.Tests
         {
             using (new ConfigFiles("camera0.txt", "camera1.txt"))
             {
-                Form1 form = open();
+                Form1 form = StartTests.openForm();
                 var heading = (TrackBar)member(form, "trackBarHeading");
                 var cam0 = (RadioButton)member(form, "radioButtonCam0");
                 var cam1 = (RadioButton)member(form, "radioButtonCam1");

@@ -159,6 +159,9 @@ namespace Program.Tests
             Assert.False(item(form, "classificationToolStripMenuItem").Enabled);
             Assert.False(item(form, "rGBChannelToolStripMenuItem").Enabled);
             Assert.True(item(form, "classificationChannelToolStripMenuItem").Enabled);
+            // The load's fit is where both panes start, whichever of them was active.
+            Assert.NotEqual(0, form.pcvPanel2.camera.camPos.z);
+            Assert.Equal(form.pcvPanel.camera.camPos, form.pcvPanel2.camera.camPos);
 
             // The channel selection asks for classification too, and its OK button starts the load.
             form.channelSelection.Shown += (sender, e) =>

@@ -11,16 +11,6 @@ namespace Program.Tests
 {
     public class ShapesTests
     {
-        static Form1 openForm()
-        {
-            Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            var form = new Form1();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         static ToolStripMenuItem find(ToolStripItemCollection items, string name)
         {
             foreach (ToolStripItem item in items)
@@ -107,7 +97,7 @@ namespace Program.Tests
         [Fact]
         public void ShapeMenuSetsTheTypeAndRefusesAPlanarTypeForANonPlanarShape()
         {
-            using (Form1 form = openForm())
+            using (Form1 form = StartTests.openForm())
             {
                 var items = new Dictionary<string, ShapeType>
                 {
@@ -190,7 +180,7 @@ namespace Program.Tests
         [Fact]
         public void TheMiddleOfTheLastTwoPointsReplacesThem()
         {
-            using (Form1 form = openForm())
+            using (Form1 form = StartTests.openForm())
             {
                 Form1.afterDraw.digiPoints = new[] { point(5, 5, 5), point(0, 0, 0), point(2, 4, 6) };
                 click(form, "betweenLastTwoPointsToolStripMenuItem");
@@ -203,7 +193,7 @@ namespace Program.Tests
         [Fact]
         public void SavedPointsLandInTheLayerOfTheirFeatureCode()
         {
-            using (Form1 form = openForm())
+            using (Form1 form = StartTests.openForm())
             {
                 PcvTexture texture = giveFrame(form);
                 Assert.Equal("code must be 1 to 15 characters", form.mcpSetFeatureCode(" "));
@@ -288,7 +278,7 @@ namespace Program.Tests
                         shape("EDGE", ShapeType.chain, point(10, 0, 1), point(10, 1, 1)) },
                 new[] { shape("SIGN", ShapeType.singlePoint, point(7, 8, 9)) }
             });
-            using (Form1 form = openForm())
+            using (Form1 form = StartTests.openForm())
             {
                 Assert.Null(form.mcpImportShapes(file));
                 Assert.Equal(folder, form.settings.defaultShapeFileDir);
@@ -320,7 +310,7 @@ namespace Program.Tests
             string text = Path.Combine(folder, "notes.txt"), empty = Path.Combine(folder, "empty.txt"), missing = Path.Combine(folder, "missing.txt");
             File.WriteAllText(text, "Layer\t1\nnot a shape\n");
             PointExport.writeAllShapes(empty, new[] { new AfterDraw[0] });
-            using (Form1 form = openForm())
+            using (Form1 form = StartTests.openForm())
             {
                 Assert.Equal("File not found: " + missing, form.mcpImportShapes(missing));
                 Assert.Equal("No shapes could be read from " + text, form.mcpImportShapes(text));
@@ -335,7 +325,7 @@ namespace Program.Tests
         [Fact]
         public void OffsetToolTakesItsParametersAndDerivesTheSlope()
         {
-            using (Form1 form = openForm())
+            using (Form1 form = StartTests.openForm())
             {
                 Assert.Null(form.mcpSetOffsetParams(250, -40, 2.5, true, false, false));
                 var parameters = form.mcpGetOffsetParams();

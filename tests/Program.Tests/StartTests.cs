@@ -6,17 +6,23 @@ namespace Program.Tests
 {
     public class StartTests
     {
-        [Fact]
-        public void MainWindowStartsShowsAndCloses()
+        /// <summary>The main window as the start opens it without a project, shown.</summary>
+        internal static Form1 openForm()
         {
             Gui.Program.parseArguments(new string[0]);
             Gui.Program.CommandLine.ProjectFile = null;
             Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            using (var form = new Form1())
-            {
-                form.Show();
-                Application.DoEvents();
+            var form = new Form1();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
 
+        [Fact]
+        public void MainWindowStartsShowsAndCloses()
+        {
+            using (var form = openForm())
+            {
                 Assert.True(form.Visible);
                 Assert.NotNull(form.MainMenuStrip);
                 Assert.True(form.MainMenuStrip.Items.Count > 3);
