@@ -7,6 +7,10 @@
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+#include <math.h>
+#include <stdio.h>
+#include <stdarg.h>
+#include <sys/stat.h>
 
 static struct {
     int initialized, debugLevel, cpuMode, directMode, stereo;
@@ -85,8 +89,6 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
 }
 
 /* ---- Views ---- */
-
-#include <math.h>
 
 /*
  * A view, as ProjectionImageData in src/NativeTypes.cs (840 bytes): the camera pose (the rows of
@@ -264,10 +266,6 @@ int pcvCalculateInverseProjectionF(const float *pixel, float *point, ProjectionI
  * The conversion, channels, progress, errors, sessions and image list. Work that the engine does
  * on its own threads is done at once here: progress reads 100 when a call returns.
  */
-#include <stdio.h>
-#include <stdarg.h>
-#include <sys/stat.h>
-
 static struct {
     char prjFile[1024];                 /* UTF-8 */
     uint64_t channels;                  /* the channels made, bit n for channel n */
@@ -878,8 +876,6 @@ int pcvGetSelectedFeature(FeatureRecord *fea, DrawRecord **draw)
 
 /* ---- Input ---- */
 
-#include <stdio.h>
-
 /*
  * Point finding on the loaded project: the points of its LAS files, read once for each project,
  * are seen through the view as pcvCalculateProjection sees them (project3 above).
@@ -1034,7 +1030,6 @@ void pcvClearFixedFrontClip(ProjectionImageData *v) { clips.front[v->viewId & 1]
 void pcvClearFixedRearClip(ProjectionImageData *v) { clips.rear[v->viewId & 1] = 0; }
 
 /* ---- Dialogs ---- */
-#include <stdio.h>
 
 /* The settings dialog's estimates: the frame buffer of a width x height image in MB (with its
    depth buffer when asked), and the GPU memory, which here is what the viewer allocated. */

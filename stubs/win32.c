@@ -1,10 +1,11 @@
 /*
- * Stand-in for the few Win32 calls (kernel32.dll, user32.dll) that the viewer makes outside the
- * engine, written on the C library.
+ * Stand-in for the few Win32 calls (kernel32.dll, user32.dll, gdi32.dll, and opengl32.dll's wgl
+ * calls) that the viewer makes outside the engine, written on the C library.
  */
 #include <stdint.h>
 #include <unistd.h>
 #include <sched.h>
+#include <time.h>
 
 /* Sleep(0) gives up the rest of the time slice; otherwise it waits the milliseconds given. */
 void Sleep(uint32_t ms)
@@ -104,8 +105,6 @@ int ShowCursor(int show) { return show ? ++cursorCount : --cursorCount; }
 
 /* ---- Input ---- */
 
-#include <time.h>
-
 /* Milliseconds of the monotonic clock, wrapping at 2^32 as Windows' count does. */
 uint32_t GetTickCount(void)
 {
@@ -113,5 +112,3 @@ uint32_t GetTickCount(void)
     clock_gettime(CLOCK_MONOTONIC, &t);
     return (uint32_t)(t.tv_sec * 1000 + t.tv_nsec / 1000000);
 }
-
-/* ---- Dialogs ---- */
