@@ -1117,8 +1117,8 @@ namespace Gui
                 ulong my_GPUMax = Module1.pcvGetGPUDetectedMemory();
 
                 this.labelDetectedMaxGPUMemory.Text = System.Convert.ToString(my_GPUMax);
-                // The Leave handlers parse the boxes first, so a box that held no number shows its
-                // number again before it is read here.
+                // A box that holds no number shows its number again before it is read here.
+                this.parseNumericFields();
                 imageHeight = System.Convert.ToInt32(this.textBoxImageHeight.Text);
                 imageWidth = System.Convert.ToInt32(this.textBoxImageWidth.Text);
 
@@ -1200,8 +1200,8 @@ namespace Gui
 
         private void textBoxGpuImageMem_Leave(object sender, System.EventArgs e)
         {
-            // The estimate reads textBoxGpuImageMem.Text directly, so it is parsed first.
-            parseNumericFields();
+            // The estimate reads textBoxGpuImageMem.Text directly, so it doesn't need
+            // parseNumericFields to run first.
             Settings1_Validated(this, EventArgs.Empty);
         }
 
