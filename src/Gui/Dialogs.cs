@@ -946,17 +946,12 @@ namespace Gui
         }
     }
 
-    /// <summary>A modeless window of text labels, made hidden and shown when there is something to show.</summary>
+    /// <summary>The main window's modeless label window (DForm), made hidden; nothing shows it.</summary>
     public class LabelForm : Form
     {
-        private Label labelText;
-        public int maxLength;
-
         public static LabelForm CreateNewModeless(int maxLength)
         {
-            LabelForm form = new LabelForm();
-            form.maxLength = maxLength;
-            return form;
+            return new LabelForm();
         }
 
         public LabelForm()
@@ -966,19 +961,11 @@ namespace Gui
 
         private void InitializeComponent()
         {
-            this.labelText = new System.Windows.Forms.Label();
             this.SuspendLayout();
-            //
-            // labelText
-            //
-            this.labelText.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.labelText.Name = "labelText";
-            this.labelText.TabIndex = 0;
             //
             // LabelForm
             //
             this.ClientSize = new System.Drawing.Size(320, 80);
-            this.Controls.Add(this.labelText);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "LabelForm";
             this.ShowInTaskbar = false;
