@@ -42,6 +42,23 @@ static void copyWide(uint16_t *to, const uint16_t *from, size_t n)
     to[i] = 0;
 }
 
+/* UTF-16 from the viewer to UTF-8; backslashes become slashes, as Mono's paths have them. */
+static void toUtf8(char *to, const uint16_t *from, size_t n)
+{
+    size_t k = 0;
+    for (; from && *from && k + 4 < n; from++) {
+        unsigned c = *from;
+        if (c >= 0xd800 && c < 0xdc00 && from[1] >= 0xdc00 && from[1] < 0xe000)
+            c = 0x10000 + ((c - 0xd800) << 10) + (*++from - 0xdc00);
+        if (c == '\\') c = '/';
+        if (c < 0x80) to[k++] = (char)c;
+        else if (c < 0x800) { to[k++] = 0xc0 | c >> 6; to[k++] = 0x80 | (c & 63); }
+        else if (c < 0x10000) { to[k++] = 0xe0 | c >> 12; to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
+        else { to[k++] = 0xf0 | c >> 18; to[k++] = 0x80 | (c >> 12 & 63); to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
+    }
+    to[k] = 0;
+}
+
 void pcvDllInit(void) { engine.initialized = 1; }
 
 void pcvInitDebug(int level) { engine.debugLevel = level; }
@@ -278,23 +295,6 @@ static struct {
     int imagesEnabled, imageListAttached;
     char mission[1024], imageList[1024];
 } projects = { .progress = 100, .imagesEnabled = 1 };
-
-/* UTF-16 from the viewer to UTF-8; backslashes become slashes, as Mono's paths have them. */
-static void toUtf8(char *to, const uint16_t *from, size_t n)
-{
-    size_t k = 0;
-    for (; from && *from && k + 4 < n; from++) {
-        unsigned c = *from;
-        if (c >= 0xd800 && c < 0xdc00 && from[1] >= 0xdc00 && from[1] < 0xe000)
-            c = 0x10000 + ((c - 0xd800) << 10) + (*++from - 0xdc00);
-        if (c == '\\') c = '/';
-        if (c < 0x80) to[k++] = (char)c;
-        else if (c < 0x800) { to[k++] = 0xc0 | c >> 6; to[k++] = 0x80 | (c & 63); }
-        else if (c < 0x10000) { to[k++] = 0xe0 | c >> 12; to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
-        else { to[k++] = 0xf0 | c >> 18; to[k++] = 0x80 | (c >> 12 & 63); to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
-    }
-    to[k] = 0;
-}
 
 static void toWide(uint16_t *to, const char *from, size_t n)
 {
@@ -1115,15 +1115,10 @@ int pcvGetCameraCorrections(float *attitude, double *principalPoint, double *lev
 int pcvSaveCamera(unsigned cam)
 {
     char path[1100];
-    size_t n = 0;
     if (cam >= 6)
         return 0;
-    /* The folder is UTF-16 with the viewer's backslashes; written out as UTF-8 with slashes. */
-    for (const uint16_t *c = engine.settingsFolder; *c && n + 4 < 1024; c++) {
-        if (*c < 0x80) path[n++] = *c == '\\' ? '/' : (char)*c;
-        else if (*c < 0x800) { path[n++] = (char)(0xC0 | *c >> 6); path[n++] = (char)(0x80 | (*c & 0x3F)); }
-        else { path[n++] = (char)(0xE0 | *c >> 12); path[n++] = (char)(0x80 | (*c >> 6 & 0x3F)); path[n++] = (char)(0x80 | (*c & 0x3F)); }
-    }
+    toUtf8(path, engine.settingsFolder, 1024);
+    size_t n = strlen(path);
     snprintf(path + n, sizeof path - n, "%scamera%u.txt", n && path[n - 1] != '/' ? "/" : "", cam);
     FILE *f = fopen(path, "w");
     if (!f)
