@@ -353,50 +353,67 @@ static void extendBounds(const double lo[3], const double hi[3])
 }
 
 /*
- * Adds a point cloud file to the project: a LAS file's public header gives its point count (the
- * 64-bit one from version 1.4 on) and bounds; an ASCII .ply is read vertex by vertex.
+ * A LAS file's public header: its point count (the 64-bit one from version 1.4 on), its bounds,
+ * and where its point records start and how long each is.
  */
+typedef struct {
+    int64_t count;
+    double lo[3], hi[3], scale[3], shift[3];
+    uint32_t offset;
+    uint16_t length;
+} LasHeader;
+
+/* Reads the header from the start of f; 1 when f is a LAS file. */
+static int readLasHeader(FILE *f, LasHeader *las)
+{
+    uint8_t h[255] = { 0 };
+    size_t got = fread(h, 1, sizeof h, f);
+    if (got < 227 || memcmp(h, "LASF", 4) != 0)
+        return 0;
+    las->offset = (uint32_t)readLittle(h + 96, 4);
+    las->length = (uint16_t)readLittle(h + 105, 2);
+    las->count = readLittle(h + 107, 4);
+    if (h[24] == 1 && h[25] >= 4 && got >= 255 && las->count == 0)
+        las->count = readLittle(h + 247, 8);
+    for (int i = 0; i < 3; i++) {
+        las->scale[i] = readDouble(h + 131 + 8 * i);
+        las->shift[i] = readDouble(h + 155 + 8 * i);
+        las->hi[i] = readDouble(h + 179 + 16 * i);
+        las->lo[i] = readDouble(h + 187 + 16 * i);
+    }
+    return 1;
+}
+
+/* Adds a point cloud file to the project: a LAS file by its header; an ASCII .ply is read vertex by vertex. */
 static int addPointCloudFile(const char *path)
 {
-    uint8_t h[375] = { 0 };
-    double lo[3], hi[3];
-    int64_t count = 0;
+    LasHeader las = { 0 };
+    char line[256];
     FILE *f = fopen(path, "rb");
     if (!f)
         return fail("Cannot open %s", path);
-    size_t got = fread(h, 1, sizeof h, f);
-    if (got >= 227 && memcmp(h, "LASF", 4) == 0) {
-        count = readLittle(h + 107, 4);
-        if (h[24] == 1 && h[25] >= 4 && got >= 255 && count == 0)
-            count = readLittle(h + 247, 8);
-        for (int i = 0; i < 3; i++) {
-            hi[i] = readDouble(h + 179 + 16 * i);
-            lo[i] = readDouble(h + 187 + 16 * i);
+    if (!readLasHeader(f, &las)) {
+        rewind(f);
+        if (!fgets(line, sizeof line, f) || strcmp(line, "ply\n") != 0) {
+            fclose(f);
+            return fail("%s is not a LAS or PLY point cloud file", path);
         }
-    } else if (got >= 4 && memcmp(h, "ply\n", 4) == 0) {
-        char line[256];
         int64_t vertices = 0;
-        fseek(f, 0, SEEK_SET);
         while (fgets(line, sizeof line, f) && strncmp(line, "end_header", 10) != 0)
             sscanf(line, "element vertex %lld", (long long *)&vertices);
-        for (; count < vertices; count++) {
+        for (; las.count < vertices; las.count++) {
             double p[3];
             if (!fgets(line, sizeof line, f) || sscanf(line, "%lf %lf %lf", &p[0], &p[1], &p[2]) != 3)
                 break;
             for (int i = 0; i < 3; i++) {
-                if (count == 0 || p[i] < lo[i]) lo[i] = p[i];
-                if (count == 0 || p[i] > hi[i]) hi[i] = p[i];
+                if (las.count == 0 || p[i] < las.lo[i]) las.lo[i] = p[i];
+                if (las.count == 0 || p[i] > las.hi[i]) las.hi[i] = p[i];
             }
         }
-        if (count == 0)
-            for (int i = 0; i < 3; i++) lo[i] = hi[i] = 0;
-    } else {
-        fclose(f);
-        return fail("%s is not a LAS or PLY point cloud file", path);
     }
     fclose(f);
-    extendBounds(lo, hi);
-    project.pointCount += count;
+    extendBounds(las.lo, las.hi);
+    project.pointCount += las.count;
     strncpy(project.files[project.fileCount++], path, 1023);
     return 1;
 }
@@ -899,32 +916,17 @@ static struct {
 /* The records of a LAS file: x, y and z lead each one, as integers scaled and offset by the header. */
 static void readLas(const char *path)
 {
-    uint8_t h[255];
+    LasHeader las;
     FILE *f = fopen(path, "rb");
     if (!f)
         return;
-    if (fread(h, 1, sizeof h, f) >= 227 && memcmp(h, "LASF", 4) == 0) {
-        uint32_t offset, count32;
-        uint16_t length;
-        uint64_t count64 = 0;
-        double scale[3], shift[3];
-        memcpy(&offset, h + 96, 4);
-        memcpy(&length, h + 105, 2);
-        memcpy(&count32, h + 107, 4);
-        if (h[24] == 1 && h[25] >= 4)
-            memcpy(&count64, h + 247, 8);
-        memcpy(scale, h + 131, 24);
-        memcpy(shift, h + 155, 24);
-        int64_t count = count32 ? count32 : (int64_t)count64;
-        uint8_t record[length >= 12 ? length : 12];
-        cloud.points = realloc(cloud.points, (cloud.count + count) * 3 * sizeof(double));
-        fseek(f, offset, SEEK_SET);
-        for (int64_t i = 0; length >= 12 && i < count && fread(record, 1, length, f) == length; i++, cloud.count++)
-            for (int k = 0; k < 3; k++) {
-                int32_t v;
-                memcpy(&v, record + 4 * k, 4);
-                cloud.points[3 * cloud.count + k] = v * scale[k] + shift[k];
-            }
+    if (readLasHeader(f, &las) && las.length >= 12) {
+        uint8_t record[las.length];
+        cloud.points = realloc(cloud.points, (cloud.count + las.count) * 3 * sizeof(double));
+        fseek(f, las.offset, SEEK_SET);
+        for (int64_t i = 0; i < las.count && fread(record, 1, las.length, f) == las.length; i++, cloud.count++)
+            for (int k = 0; k < 3; k++)
+                cloud.points[3 * cloud.count + k] = (int32_t)readLittle(record + 4 * k, 4) * las.scale[k] + las.shift[k];
     }
     fclose(f);
 }
