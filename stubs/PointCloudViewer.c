@@ -418,13 +418,19 @@ static int addPointCloudFile(const char *path)
     return 1;
 }
 
+/* A file that another one names: absolute, or relative to the other one's folder. */
+static void besideFile(char *to, size_t n, const char *file, const char *name)
+{
+    const char *slash = strrchr(file, '/');
+    int folder = name[0] == '/' || !slash ? 0 : (int)(slash + 1 - file);
+    snprintf(to, n, "%.*s%s", folder, file, name);
+}
+
 /* The converted project's channels, in the folder "octree" beside the .prj; write or read them. */
 static void octreeChannels(const char *mode)
 {
     char path[1100];
-    strcpy(path, projects.prjFile);
-    char *slash = strrchr(path, '/');
-    strcpy(slash ? slash + 1 : path, "octree/channels");
+    besideFile(path, sizeof path, projects.prjFile, "octree/channels");
     FILE *f = fopen(path, mode);
     if (!f) return;
     if (*mode == 'w') fprintf(f, "%llx\n", (unsigned long long)projects.channels);
@@ -452,14 +458,11 @@ static void startWork(const char *status)
 int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const void *mask,
                                unsigned initialChannel, uint8_t reconvert, uint8_t shadow)
 {
-    char line[1200], path[1024], folder[1024];
+    char line[1200], path[1024];
     startWork("Reading the project file");
     engine.projectLoaded = 0;
     memset(&project, 0, sizeof project);
     toUtf8(projects.prjFile, prjFile, sizeof projects.prjFile);
-    strcpy(folder, projects.prjFile);
-    char *slash = strrchr(folder, '/');
-    *(slash ? slash + 1 : folder) = 0;
 
     FILE *f = fopen(projects.prjFile, "r");
     if (!f)
@@ -469,8 +472,7 @@ int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const
         if (strncmp(line, "Block=", 6) == 0 && listed < 256) {
             line[strcspn(line, "\r\n")] = 0;
             for (char *c = line; *c; c++) if (*c == '\\') *c = '/';
-            snprintf(path, sizeof path, "%s%s", line[6] == '/' ? "" : folder, line + 6);
-            strcpy(project.files[listed++], path);
+            besideFile(project.files[listed++], sizeof project.files[0], projects.prjFile, line + 6);
         }
     fclose(f);
     if (listed == 0)
@@ -484,8 +486,8 @@ int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const
             return 0;
         projects.progress = (i + 1) * 100 / (listed + 1);
     }
-    strcat(folder, "octree");
-    mkdir(folder, 0777);
+    besideFile(path, sizeof path, projects.prjFile, "octree");
+    mkdir(path, 0777);
 
     projects.channels = channels;
     if (!reconvert)
@@ -599,16 +601,13 @@ static char *readWhole(const char *path, long *size)
 
 int gs_convert_ex(const uint16_t *jsonFile, const uint16_t *plyFile, const void *options)
 {
-    char json[1024], ply[1024], path[2048], folder[1024];
+    char json[1024], ply[1024], path[2048];
     long size, tileSize;
     toUtf8(json, jsonFile, sizeof json);
     toUtf8(ply, plyFile, sizeof ply);
     char *tileset = readWhole(json, &size);
     if (!tileset)
         return gsNoTileset;
-    strcpy(folder, json);
-    char *slash = strrchr(folder, '/');
-    *(slash ? slash + 1 : folder) = 0;
 
     char *points = NULL;
     size_t used = 0, room = 0;
@@ -616,7 +615,7 @@ int gs_convert_ex(const uint16_t *jsonFile, const uint16_t *plyFile, const void 
     for (char *uri = strstr(tileset, "\"uri\""); uri; uri = strstr(uri + 5, "\"uri\"")) {
         char name[1024];
         if (sscanf(uri + 5, " : \"%1023[^\"]\"", name) != 1) continue;
-        snprintf(path, sizeof path, "%s%s", name[0] == '/' ? "" : folder, name);
+        besideFile(path, sizeof path, json, name);
         uint8_t *tile = (uint8_t *)readWhole(path, &tileSize);
         if (!tile) continue;
         if (tileSize >= 28 && memcmp(tile, "pnts", 4) == 0) {
