@@ -193,15 +193,23 @@ void pcvSetRollingFrontClip(float distance) { views.rollingFrontClip = distance;
 
 float pcvGetRollingFrontClip(ProjectionImageData *v) { return views.rollingFrontClip; }
 
-/* The project's bounds fill the view, seen along its viewing direction. */
-void pcvFitView(ProjectionImageData *v)
+/* The middle of the project's bounds; returns the radius of the sphere around them. */
+static double boundingSphere(double centre[3])
 {
-    double centre[3], radius = 0, distance;
+    double radius = 0;
     for (int i = 0; i < 3; i++) {
         centre[i] = (project.min[i] + project.max[i]) / 2;
         radius += (project.max[i] - project.min[i]) * (project.max[i] - project.min[i]);
     }
-    radius = radius > 0 ? sqrt(radius) / 2 : 1;
+    return sqrt(radius) / 2;
+}
+
+/* The project's bounds fill the view, seen along its viewing direction. */
+void pcvFitView(ProjectionImageData *v)
+{
+    double centre[3], radius = boundingSphere(centre), distance;
+    if (radius <= 0)
+        radius = 1;
     if (v->fieldOfView > 0) {
         double halfAngle = atan(tan(v->fieldOfView * M_PI / 360) / (v->zoom > 0 ? v->zoom : 1));
         if (v->width < v->height)
@@ -989,12 +997,10 @@ uint8_t pcvFindPointBelow(ProjectionImageData *v, SnapMouse *s)
 /* The depth of the middle of the project's bounds along the view, or their radius behind the camera. */
 float pcvGetDepthEstimation(ProjectionImageData *v)
 {
-    double depth = 0, radius = 0;
-    for (int i = 0; i < 3; i++) {
-        depth += v->rot[6 + i] * ((project.min[i] + project.max[i]) / 2 - v->camPos[i]);
-        radius += (project.max[i] - project.min[i]) * (project.max[i] - project.min[i]) / 4;
-    }
-    return (float)(depth > 0 ? depth : sqrt(radius) + 1);
+    double centre[3], radius = boundingSphere(centre), depth = 0;
+    for (int i = 0; i < 3; i++)
+        depth += v->rot[6 + i] * (centre[i] - v->camPos[i]);
+    return (float)(depth > 0 ? depth : radius + 1);
 }
 
 /*
