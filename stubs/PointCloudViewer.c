@@ -302,6 +302,7 @@ static struct {
     unsigned shadowBlockSize;
     int imagesEnabled, imageListAttached;
     char mission[1024], imageList[1024];
+    unsigned conversions;               /* started, each with a new project */
 } projects = { .progress = 100, .imagesEnabled = 1 };
 
 static void toWide(uint16_t *to, const char *from, size_t n)
@@ -470,6 +471,7 @@ int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const
     startWork("Reading the project file");
     engine.projectLoaded = 0;
     memset(&project, 0, sizeof project);
+    projects.conversions++;
     toUtf8(projects.prjFile, prjFile, sizeof projects.prjFile);
 
     FILE *f = fopen(projects.prjFile, "r");
@@ -916,8 +918,8 @@ _Static_assert(sizeof(SnapMouse) == 456, "SnapMouse is 456 bytes");
 
 static struct {
     double *points;         /* x, y and z of each point */
-    int64_t count, projectCount;
-    char files[256][1024];  /* the files the points were read from */
+    int64_t count;
+    unsigned conversion;    /* the project's conversion that the points were read for */
 } cloud;
 
 /* The records of a LAS file: x, y and z lead each one, as integers scaled and offset by the header. */
@@ -940,13 +942,12 @@ static void readLas(const char *path)
 
 static void readCloud(void)
 {
-    if (cloud.projectCount == project.pointCount && memcmp(cloud.files, project.files, sizeof cloud.files) == 0)
+    if (cloud.conversion == projects.conversions)
         return;
     cloud.count = 0;
     for (int i = 0; i < project.fileCount; i++)
         readLas(project.files[i]);
-    cloud.projectCount = project.pointCount;
-    memcpy(cloud.files, project.files, sizeof cloud.files);
+    cloud.conversion = projects.conversions;
 }
 
 /* The point nearest to the camera within the radius around the pixel; 1 when there is one. */
