@@ -751,8 +751,6 @@ int pcvAttachImageList(const uint16_t *mission, const uint16_t *imageList)
 
 void pcvDetachImageList(void) { projects.imageListAttached = 0; }
 
-uint8_t pcvIsImageListAttached(void) { return (uint8_t)projects.imageListAttached; }
-
 /* The image indexes that were assigned go to the project; the stand-in assigns none, so 0 go. */
 int pcvCommitImageIndex(void) { return projects.imageListAttached ? 0 : -1; }
 

@@ -88,14 +88,6 @@ int wglMakeCurrent(void *dc, void *context)
     return !context || *(void **)context == dc;
 }
 
-int wglDeleteContext(void *context)
-{
-    if (currentContext == context)
-        currentContext = NULL;
-    free(context);
-    return context != NULL;
-}
-
 int SwapBuffers(void *dc) { return currentContext && *(void **)currentContext == dc; }
 
 /* The cursor shows while its display count is not negative; returns the new count. */
