@@ -3,6 +3,7 @@
  * calls) that the viewer makes outside the engine, written on the C library.
  */
 #include <stdint.h>
+#include <stdlib.h>
 #include <unistd.h>
 #include <sched.h>
 #include <time.h>
@@ -24,8 +25,6 @@ void Sleep(uint32_t ms)
  * given, and the screen's metrics are unknown (0). The OpenGL calls themselves go to Mesa, where
  * they do nothing without a current context.
  */
-#include <stdlib.h>
-
 static struct { void *window; int index; int64_t value; } windowLongs[16];
 
 void *GetDC(void *window) { return window; }
