@@ -42,6 +42,23 @@ static void copyWide(uint16_t *to, const uint16_t *from, size_t n)
     to[i] = 0;
 }
 
+/* UTF-16 from the viewer to UTF-8; backslashes become slashes, as Mono's paths have them. */
+static void toUtf8(char *to, const uint16_t *from, size_t n)
+{
+    size_t k = 0;
+    for (; from && *from && k + 4 < n; from++) {
+        unsigned c = *from;
+        if (c >= 0xd800 && c < 0xdc00 && from[1] >= 0xdc00 && from[1] < 0xe000)
+            c = 0x10000 + ((c - 0xd800) << 10) + (*++from - 0xdc00);
+        if (c == '\\') c = '/';
+        if (c < 0x80) to[k++] = (char)c;
+        else if (c < 0x800) { to[k++] = 0xc0 | c >> 6; to[k++] = 0x80 | (c & 63); }
+        else if (c < 0x10000) { to[k++] = 0xe0 | c >> 12; to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
+        else { to[k++] = 0xf0 | c >> 18; to[k++] = 0x80 | (c >> 12 & 63); to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
+    }
+    to[k] = 0;
+}
+
 void pcvDllInit(void) { engine.initialized = 1; }
 
 void pcvInitDebug(int level) { engine.debugLevel = level; }
@@ -176,15 +193,23 @@ void pcvSetRollingFrontClip(float distance) { views.rollingFrontClip = distance;
 
 float pcvGetRollingFrontClip(ProjectionImageData *v) { return views.rollingFrontClip; }
 
-/* The project's bounds fill the view, seen along its viewing direction. */
-void pcvFitView(ProjectionImageData *v)
+/* The middle of the project's bounds; returns the radius of the sphere around them. */
+static double boundingSphere(double centre[3])
 {
-    double centre[3], radius = 0, distance;
+    double radius = 0;
     for (int i = 0; i < 3; i++) {
         centre[i] = (project.min[i] + project.max[i]) / 2;
         radius += (project.max[i] - project.min[i]) * (project.max[i] - project.min[i]);
     }
-    radius = radius > 0 ? sqrt(radius) / 2 : 1;
+    return sqrt(radius) / 2;
+}
+
+/* The project's bounds fill the view, seen along its viewing direction. */
+void pcvFitView(ProjectionImageData *v)
+{
+    double centre[3], radius = boundingSphere(centre), distance;
+    if (radius <= 0)
+        radius = 1;
     if (v->fieldOfView > 0) {
         double halfAngle = atan(tan(v->fieldOfView * M_PI / 360) / (v->zoom > 0 ? v->zoom : 1));
         if (v->width < v->height)
@@ -277,24 +302,8 @@ static struct {
     unsigned shadowBlockSize;
     int imagesEnabled, imageListAttached;
     char mission[1024], imageList[1024];
+    unsigned conversions;               /* started, each with a new project */
 } projects = { .progress = 100, .imagesEnabled = 1 };
-
-/* UTF-16 from the viewer to UTF-8; backslashes become slashes, as Mono's paths have them. */
-static void toUtf8(char *to, const uint16_t *from, size_t n)
-{
-    size_t k = 0;
-    for (; from && *from && k + 4 < n; from++) {
-        unsigned c = *from;
-        if (c >= 0xd800 && c < 0xdc00 && from[1] >= 0xdc00 && from[1] < 0xe000)
-            c = 0x10000 + ((c - 0xd800) << 10) + (*++from - 0xdc00);
-        if (c == '\\') c = '/';
-        if (c < 0x80) to[k++] = (char)c;
-        else if (c < 0x800) { to[k++] = 0xc0 | c >> 6; to[k++] = 0x80 | (c & 63); }
-        else if (c < 0x10000) { to[k++] = 0xe0 | c >> 12; to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
-        else { to[k++] = 0xf0 | c >> 18; to[k++] = 0x80 | (c >> 12 & 63); to[k++] = 0x80 | (c >> 6 & 63); to[k++] = 0x80 | (c & 63); }
-    }
-    to[k] = 0;
-}
 
 static void toWide(uint16_t *to, const char *from, size_t n)
 {
@@ -353,61 +362,84 @@ static void extendBounds(const double lo[3], const double hi[3])
 }
 
 /*
- * Adds a point cloud file to the project: a LAS file's public header gives its point count (the
- * 64-bit one from version 1.4 on) and bounds; an ASCII .ply is read vertex by vertex.
+ * A LAS file's public header: its point count (the 64-bit one from version 1.4 on), its bounds,
+ * and where its point records start and how long each is.
  */
+typedef struct {
+    int64_t count;
+    double lo[3], hi[3], scale[3], shift[3];
+    uint32_t offset;
+    uint16_t length;
+} LasHeader;
+
+/* Reads the header from the start of f; 1 when f is a LAS file. */
+static int readLasHeader(FILE *f, LasHeader *las)
+{
+    uint8_t h[255] = { 0 };
+    size_t got = fread(h, 1, sizeof h, f);
+    if (got < 227 || memcmp(h, "LASF", 4) != 0)
+        return 0;
+    las->offset = (uint32_t)readLittle(h + 96, 4);
+    las->length = (uint16_t)readLittle(h + 105, 2);
+    las->count = readLittle(h + 107, 4);
+    if (h[24] == 1 && h[25] >= 4 && got >= 255 && las->count == 0)
+        las->count = readLittle(h + 247, 8);
+    for (int i = 0; i < 3; i++) {
+        las->scale[i] = readDouble(h + 131 + 8 * i);
+        las->shift[i] = readDouble(h + 155 + 8 * i);
+        las->hi[i] = readDouble(h + 179 + 16 * i);
+        las->lo[i] = readDouble(h + 187 + 16 * i);
+    }
+    return 1;
+}
+
+/* Adds a point cloud file to the project: a LAS file by its header; an ASCII .ply is read vertex by vertex. */
 static int addPointCloudFile(const char *path)
 {
-    uint8_t h[375] = { 0 };
-    double lo[3], hi[3];
-    int64_t count = 0;
+    LasHeader las = { 0 };
+    char line[256];
     FILE *f = fopen(path, "rb");
     if (!f)
         return fail("Cannot open %s", path);
-    size_t got = fread(h, 1, sizeof h, f);
-    if (got >= 227 && memcmp(h, "LASF", 4) == 0) {
-        count = readLittle(h + 107, 4);
-        if (h[24] == 1 && h[25] >= 4 && got >= 255 && count == 0)
-            count = readLittle(h + 247, 8);
-        for (int i = 0; i < 3; i++) {
-            hi[i] = readDouble(h + 179 + 16 * i);
-            lo[i] = readDouble(h + 187 + 16 * i);
+    if (!readLasHeader(f, &las)) {
+        rewind(f);
+        if (!fgets(line, sizeof line, f) || strcmp(line, "ply\n") != 0) {
+            fclose(f);
+            return fail("%s is not a LAS or PLY point cloud file", path);
         }
-    } else if (got >= 4 && memcmp(h, "ply\n", 4) == 0) {
-        char line[256];
         int64_t vertices = 0;
-        fseek(f, 0, SEEK_SET);
         while (fgets(line, sizeof line, f) && strncmp(line, "end_header", 10) != 0)
             sscanf(line, "element vertex %lld", (long long *)&vertices);
-        for (; count < vertices; count++) {
+        for (; las.count < vertices; las.count++) {
             double p[3];
             if (!fgets(line, sizeof line, f) || sscanf(line, "%lf %lf %lf", &p[0], &p[1], &p[2]) != 3)
                 break;
             for (int i = 0; i < 3; i++) {
-                if (count == 0 || p[i] < lo[i]) lo[i] = p[i];
-                if (count == 0 || p[i] > hi[i]) hi[i] = p[i];
+                if (las.count == 0 || p[i] < las.lo[i]) las.lo[i] = p[i];
+                if (las.count == 0 || p[i] > las.hi[i]) las.hi[i] = p[i];
             }
         }
-        if (count == 0)
-            for (int i = 0; i < 3; i++) lo[i] = hi[i] = 0;
-    } else {
-        fclose(f);
-        return fail("%s is not a LAS or PLY point cloud file", path);
     }
     fclose(f);
-    extendBounds(lo, hi);
-    project.pointCount += count;
+    extendBounds(las.lo, las.hi);
+    project.pointCount += las.count;
     strncpy(project.files[project.fileCount++], path, 1023);
     return 1;
+}
+
+/* A file that another one names: absolute, or relative to the other one's folder. */
+static void besideFile(char *to, size_t n, const char *file, const char *name)
+{
+    const char *slash = strrchr(file, '/');
+    int folder = name[0] == '/' || !slash ? 0 : (int)(slash + 1 - file);
+    snprintf(to, n, "%.*s%s", folder, file, name);
 }
 
 /* The converted project's channels, in the folder "octree" beside the .prj; write or read them. */
 static void octreeChannels(const char *mode)
 {
     char path[1100];
-    strcpy(path, projects.prjFile);
-    char *slash = strrchr(path, '/');
-    strcpy(slash ? slash + 1 : path, "octree/channels");
+    besideFile(path, sizeof path, projects.prjFile, "octree/channels");
     FILE *f = fopen(path, mode);
     if (!f) return;
     if (*mode == 'w') fprintf(f, "%llx\n", (unsigned long long)projects.channels);
@@ -435,14 +467,12 @@ static void startWork(const char *status)
 int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const void *mask,
                                unsigned initialChannel, uint8_t reconvert, uint8_t shadow)
 {
-    char line[1200], path[1024], folder[1024];
+    char line[1200], path[1024];
     startWork("Reading the project file");
     engine.projectLoaded = 0;
     memset(&project, 0, sizeof project);
+    projects.conversions++;
     toUtf8(projects.prjFile, prjFile, sizeof projects.prjFile);
-    strcpy(folder, projects.prjFile);
-    char *slash = strrchr(folder, '/');
-    *(slash ? slash + 1 : folder) = 0;
 
     FILE *f = fopen(projects.prjFile, "r");
     if (!f)
@@ -452,8 +482,7 @@ int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const
         if (strncmp(line, "Block=", 6) == 0 && listed < 256) {
             line[strcspn(line, "\r\n")] = 0;
             for (char *c = line; *c; c++) if (*c == '\\') *c = '/';
-            snprintf(path, sizeof path, "%s%s", line[6] == '/' ? "" : folder, line + 6);
-            strcpy(project.files[listed++], path);
+            besideFile(project.files[listed++], sizeof project.files[0], projects.prjFile, line + 6);
         }
     fclose(f);
     if (listed == 0)
@@ -467,8 +496,8 @@ int pcvConvertTerraScanProject(const uint16_t *prjFile, uint64_t channels, const
             return 0;
         projects.progress = (i + 1) * 100 / (listed + 1);
     }
-    strcat(folder, "octree");
-    mkdir(folder, 0777);
+    besideFile(path, sizeof path, projects.prjFile, "octree");
+    mkdir(path, 0777);
 
     projects.channels = channels;
     if (!reconvert)
@@ -582,16 +611,13 @@ static char *readWhole(const char *path, long *size)
 
 int gs_convert_ex(const uint16_t *jsonFile, const uint16_t *plyFile, const void *options)
 {
-    char json[1024], ply[1024], path[2048], folder[1024];
+    char json[1024], ply[1024], path[2048];
     long size, tileSize;
     toUtf8(json, jsonFile, sizeof json);
     toUtf8(ply, plyFile, sizeof ply);
     char *tileset = readWhole(json, &size);
     if (!tileset)
         return gsNoTileset;
-    strcpy(folder, json);
-    char *slash = strrchr(folder, '/');
-    *(slash ? slash + 1 : folder) = 0;
 
     char *points = NULL;
     size_t used = 0, room = 0;
@@ -599,7 +625,7 @@ int gs_convert_ex(const uint16_t *jsonFile, const uint16_t *plyFile, const void 
     for (char *uri = strstr(tileset, "\"uri\""); uri; uri = strstr(uri + 5, "\"uri\"")) {
         char name[1024];
         if (sscanf(uri + 5, " : \"%1023[^\"]\"", name) != 1) continue;
-        snprintf(path, sizeof path, "%s%s", name[0] == '/' ? "" : folder, name);
+        besideFile(path, sizeof path, json, name);
         uint8_t *tile = (uint8_t *)readWhole(path, &tileSize);
         if (!tile) continue;
         if (tileSize >= 28 && memcmp(tile, "pnts", 4) == 0) {
@@ -724,8 +750,6 @@ int pcvAttachImageList(const uint16_t *mission, const uint16_t *imageList)
 }
 
 void pcvDetachImageList(void) { projects.imageListAttached = 0; }
-
-uint8_t pcvIsImageListAttached(void) { return (uint8_t)projects.imageListAttached; }
 
 /* The image indexes that were assigned go to the project; the stand-in assigns none, so 0 go. */
 int pcvCommitImageIndex(void) { return projects.imageListAttached ? 0 : -1; }
@@ -892,52 +916,36 @@ _Static_assert(sizeof(SnapMouse) == 456, "SnapMouse is 456 bytes");
 
 static struct {
     double *points;         /* x, y and z of each point */
-    int64_t count, projectCount;
-    char files[256][1024];  /* the files the points were read from */
+    int64_t count;
+    unsigned conversion;    /* the project's conversion that the points were read for */
 } cloud;
 
 /* The records of a LAS file: x, y and z lead each one, as integers scaled and offset by the header. */
 static void readLas(const char *path)
 {
-    uint8_t h[255];
+    LasHeader las;
     FILE *f = fopen(path, "rb");
     if (!f)
         return;
-    if (fread(h, 1, sizeof h, f) >= 227 && memcmp(h, "LASF", 4) == 0) {
-        uint32_t offset, count32;
-        uint16_t length;
-        uint64_t count64 = 0;
-        double scale[3], shift[3];
-        memcpy(&offset, h + 96, 4);
-        memcpy(&length, h + 105, 2);
-        memcpy(&count32, h + 107, 4);
-        if (h[24] == 1 && h[25] >= 4)
-            memcpy(&count64, h + 247, 8);
-        memcpy(scale, h + 131, 24);
-        memcpy(shift, h + 155, 24);
-        int64_t count = count32 ? count32 : (int64_t)count64;
-        uint8_t record[length >= 12 ? length : 12];
-        cloud.points = realloc(cloud.points, (cloud.count + count) * 3 * sizeof(double));
-        fseek(f, offset, SEEK_SET);
-        for (int64_t i = 0; length >= 12 && i < count && fread(record, 1, length, f) == length; i++, cloud.count++)
-            for (int k = 0; k < 3; k++) {
-                int32_t v;
-                memcpy(&v, record + 4 * k, 4);
-                cloud.points[3 * cloud.count + k] = v * scale[k] + shift[k];
-            }
+    if (readLasHeader(f, &las) && las.length >= 12) {
+        uint8_t record[las.length];
+        cloud.points = realloc(cloud.points, (cloud.count + las.count) * 3 * sizeof(double));
+        fseek(f, las.offset, SEEK_SET);
+        for (int64_t i = 0; i < las.count && fread(record, 1, las.length, f) == las.length; i++, cloud.count++)
+            for (int k = 0; k < 3; k++)
+                cloud.points[3 * cloud.count + k] = (int32_t)readLittle(record + 4 * k, 4) * las.scale[k] + las.shift[k];
     }
     fclose(f);
 }
 
 static void readCloud(void)
 {
-    if (cloud.projectCount == project.pointCount && memcmp(cloud.files, project.files, sizeof cloud.files) == 0)
+    if (cloud.conversion == projects.conversions)
         return;
     cloud.count = 0;
     for (int i = 0; i < project.fileCount; i++)
         readLas(project.files[i]);
-    cloud.projectCount = project.pointCount;
-    memcpy(cloud.files, project.files, sizeof cloud.files);
+    cloud.conversion = projects.conversions;
 }
 
 /* The point nearest to the camera within the radius around the pixel; 1 when there is one. */
@@ -988,12 +996,10 @@ uint8_t pcvFindPointBelow(ProjectionImageData *v, SnapMouse *s)
 /* The depth of the middle of the project's bounds along the view, or their radius behind the camera. */
 float pcvGetDepthEstimation(ProjectionImageData *v)
 {
-    double depth = 0, radius = 0;
-    for (int i = 0; i < 3; i++) {
-        depth += v->rot[6 + i] * ((project.min[i] + project.max[i]) / 2 - v->camPos[i]);
-        radius += (project.max[i] - project.min[i]) * (project.max[i] - project.min[i]) / 4;
-    }
-    return (float)(depth > 0 ? depth : sqrt(radius) + 1);
+    double centre[3], radius = boundingSphere(centre), depth = 0;
+    for (int i = 0; i < 3; i++)
+        depth += v->rot[6 + i] * (centre[i] - v->camPos[i]);
+    return (float)(depth > 0 ? depth : radius + 1);
 }
 
 /*
@@ -1115,15 +1121,10 @@ int pcvGetCameraCorrections(float *attitude, double *principalPoint, double *lev
 int pcvSaveCamera(unsigned cam)
 {
     char path[1100];
-    size_t n = 0;
     if (cam >= 6)
         return 0;
-    /* The folder is UTF-16 with the viewer's backslashes; written out as UTF-8 with slashes. */
-    for (const uint16_t *c = engine.settingsFolder; *c && n + 4 < 1024; c++) {
-        if (*c < 0x80) path[n++] = *c == '\\' ? '/' : (char)*c;
-        else if (*c < 0x800) { path[n++] = (char)(0xC0 | *c >> 6); path[n++] = (char)(0x80 | (*c & 0x3F)); }
-        else { path[n++] = (char)(0xE0 | *c >> 12); path[n++] = (char)(0x80 | (*c >> 6 & 0x3F)); path[n++] = (char)(0x80 | (*c & 0x3F)); }
-    }
+    toUtf8(path, engine.settingsFolder, 1024);
+    size_t n = strlen(path);
     snprintf(path + n, sizeof path - n, "%scamera%u.txt", n && path[n - 1] != '/' ? "/" : "", cam);
     FILE *f = fopen(path, "w");
     if (!f)
