@@ -234,10 +234,16 @@ public unsafe class PcvTexture
         {
             Bitmap image = imageOf(eye, v->width, v->height);
             BitmapData data = image.LockBits(new Rectangle(0, 0, v->width, v->height), ImageLockMode.WriteOnly, PixelFormat.Format32bppPArgb);
-            for (int y = 0; y < v->height; y++)
-                Buffer.MemoryCopy((uint*)frame + y * v->width, (byte*)data.Scan0 + y * data.Stride, data.Stride, v->width * 4);
+            copyFrame(frame, data);
             image.UnlockBits(data);
         }
+    }
+
+    /// <summary>Copies an engine frame, rows of 32-bit pixels from the top, into the locked part of a bitmap.</summary>
+    public static void copyFrame(void* frame, BitmapData data)
+    {
+        for (int y = 0; y < data.Height; y++)
+            Buffer.MemoryCopy((uint*)frame + y * data.Width, (byte*)data.Scan0 + y * data.Stride, data.Width * 4, data.Width * 4);
     }
 
     /// <summary>
@@ -543,8 +549,7 @@ public unsafe class HighResolutionImage
                 if (Module1.pcvSetView(&tile) == 0 || Module1.pcvGetDeviceFrame(&tile, &frame, &resourceView) == 0)
                     continue;
                 BitmapData data = image.LockBits(new Rectangle(tile.tileX, tile.tileY, tile.width, tile.height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-                for (int y = 0; y < tile.height; y++)
-                    Buffer.MemoryCopy((uint*)frame + y * tile.width, (byte*)data.Scan0 + y * data.Stride, tile.width * 4, tile.width * 4);
+                PcvTexture.copyFrame(frame, data);
                 image.UnlockBits(data);
             }
         return image;
