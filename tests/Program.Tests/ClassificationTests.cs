@@ -1,11 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
+using static Program.Tests.StartTests;
 
 namespace Program.Tests
 {
@@ -47,11 +46,6 @@ namespace Program.Tests
             return (mask->bits[code >> 5] & (1u << (code & 31))) != 0;
         }
 
-        static ToolStripMenuItem menuItem(Form1 form, string name)
-        {
-            return (ToolStripMenuItem)typeof(Form1).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-        }
-
         // The next time the dialog shows: makes the change and clicks the button.
         static void whenShown(Form dialog, Action change, string button)
         {
@@ -77,23 +71,6 @@ namespace Program.Tests
             File.WriteAllText(Path.Combine(folder, "cloud.ply"), "ply\nformat ascii 1.0\nelement vertex 2\nproperty float x\nproperty float y\nproperty float z\nend_header\n0 0 0\n100 80 20\n");
             File.WriteAllText(Path.Combine(folder, "site.prj"), "Block=cloud.ply\n");
             return Path.Combine(folder, "site.prj");
-        }
-
-        // The main window as the start command opens it; a project given is loaded and rendered first.
-        static Form1 openForm(string project = null)
-        {
-            Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.ProjectFile = project;
-            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            var form = new Form1();
-            form.Show();
-            var watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            } while (project != null && (form.activeProcessingTaskId != ActiveProcessingTaskId.none || form.pcvPanel.pcvTexture == null) && watch.ElapsedMilliseconds < 10000);
-            return form;
         }
 
         [Fact]
@@ -143,8 +120,10 @@ namespace Program.Tests
         {
             using (var form = openForm(writeProject()))
             {
+                // The project is loaded and rendered first.
+                pump(() => form.activeProcessingTaskId == ActiveProcessingTaskId.none && form.pcvPanel.pcvTexture != null);
                 var mask = form.classificationMask;
-                var item = menuItem(form, "toolStripMenuItemClassificationMask");
+                var maskItem = item(form, "toolStripMenuItemClassificationMask");
                 // At fine quality the frame loop renders no frame of its own.
                 ((RadioButton)form.Controls.Find("radioButtonRenderingFine", true)[0]).Checked = true;
                 int frames = form.pcvPanel.pcvTexture.renderTime.count;
@@ -154,19 +133,19 @@ namespace Program.Tests
                     mask.checkedListBoxClasses.SetItemChecked(2, true);
                     mask.checkedListBoxClasses.SetItemChecked(6, true);
                 }, "buttonOk");
-                item.PerformClick();
+                maskItem.PerformClick();
                 Assert.Equal(0x44u, engine->visible.bits[0]);
                 Assert.Equal(0x44u, engine->snappable.bits[0]);
                 Assert.Equal(0, engine->withGroups);
                 Assert.True(form.pcvPanel.pcvTexture.renderTime.count > frames);
 
                 whenShown(mask, () => ((Button)mask.Controls.Find("buttonAll", true)[0]).PerformClick(), "buttonOk");
-                item.PerformClick();
+                maskItem.PerformClick();
                 Assert.Equal(0xffffffffu, engine->visible.bits[0]);
 
                 // What Attach PTC does once its file dialog closes.
                 whenShown(mask, () => mask.setPtcFile(writePtc()), "buttonOk");
-                item.PerformClick();
+                maskItem.PerformClick();
                 Assert.Equal(new object[] { "Ground", "High vegetation", "Building" }, new object[] { form.classificationSelect.comboBoxClassificationCode.Items[0], form.classificationSelect.comboBoxClassificationCode.Items[1], form.classificationSelect.comboBoxClassificationCode.Items[2] });
                 Assert.Equal(3, form.classificationWithGroups.checkedListBoxClassesVisible.Items.Count);
                 Assert.Equal(0x64u, engine->visible.bits[0]);
@@ -186,7 +165,7 @@ namespace Program.Tests
                     groups.checkedListBoxClassesVisible.SetItemChecked(2, false);
                     groups.checkedListBoxClassesSnappable.SetItemChecked(3, false);
                 }, "buttonOk");
-                menuItem(form, "classificationVisibilityUpdateToolStripMenuItem").PerformClick();
+                item(form, "classificationVisibilityUpdateToolStripMenuItem").PerformClick();
                 ClassificationMask256 visible = engine->visible, snappable = engine->snappable;
                 Assert.False(isSet(&visible, 2));
                 Assert.False(isSet(&snappable, 2));
@@ -204,17 +183,17 @@ namespace Program.Tests
             using (var form = openForm())
             {
                 var select = form.classificationSelect;
-                var item = menuItem(form, "classifySelectedToolStripMenuItem");
+                var classify = item(form, "classifySelectedToolStripMenuItem");
                 int committed = engine->committed + engine->uncommitted;
                 Assert.Equal(32, select.comboBoxClassificationCode.Items.Count);
                 whenShown(select, () => select.comboBoxClassificationCode.SelectedIndex = 6, "buttonOk");
-                item.PerformClick();
+                classify.PerformClick();
                 Assert.Equal(6u, engine->classifiedCode);
                 whenShown(select, () => select.comboBoxClassificationCode.SelectedIndex = 2, "button1");
-                item.PerformClick();
+                classify.PerformClick();
                 Assert.Equal(6u, engine->classifiedCode);
 
-                menuItem(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem").PerformClick();
+                item(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem").PerformClick();
                 Assert.Equal(0, engine->uncommitted);
                 Assert.Equal(committed + 1, engine->committed);
                 form.Close();
@@ -226,19 +205,19 @@ namespace Program.Tests
         {
             using (var form = openForm())
             {
-                var commit = menuItem(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem");
+                var commit = item(form, "commitClassificationChangesToTerraScanProjectToolStripMenuItem");
                 int merges = engine->merges, applied = engine->splitsApplied, reset = engine->splitsReset;
-                menuItem(form, "mergeSelectedGroupsToolStripMenuItem").PerformClick();
+                item(form, "mergeSelectedGroupsToolStripMenuItem").PerformClick();
                 form.setPointEditingActive(true);
                 Assert.False(commit.Enabled);
-                menuItem(form, "splitCurrentGroupToolStripMenuItem").PerformClick();
+                item(form, "splitCurrentGroupToolStripMenuItem").PerformClick();
                 Assert.True(commit.Enabled);
                 form.setPointEditingActive(true);
-                menuItem(form, "resetCurrentSplitToolStripMenuItem").PerformClick();
+                item(form, "resetCurrentSplitToolStripMenuItem").PerformClick();
                 Assert.True(commit.Enabled);
                 Assert.Equal(new[] { merges + 1, applied + 1, reset + 1 }, new[] { engine->merges, engine->splitsApplied, engine->splitsReset });
 
-                menuItem(form, "commitGroupChangesToTerraScanProjectToolStripMenuItem").PerformClick();
+                item(form, "commitGroupChangesToTerraScanProjectToolStripMenuItem").PerformClick();
                 Assert.Equal(0, engine->groupEdits);
                 form.Close();
             }

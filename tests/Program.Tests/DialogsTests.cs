@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
+using static Program.Tests.StartTests;
 
 namespace Program.Tests
 {
@@ -41,38 +42,9 @@ namespace Program.Tests
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// Once a dialog of type T is up (its modal loop runs the timer), hands it to act and closes
-        /// it with result. One that is closing already is not taken.
-        /// </summary>
-        static void answer<T>(DialogResult result, Action<T> act = null) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !(f is Form1) && f.DialogResult == DialogResult.None);
-                if (dialog == null)
-                    return;
-                timer.Dispose();
-                act?.Invoke(dialog);
-                dialog.DialogResult = result;
-            };
-            timer.Start();
-        }
-
         static T find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
-        }
-
-        static object member(Form1 form, string name)
-        {
-            return typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void click(Form1 form, string menuItem)
-        {
-            ((ToolStripMenuItem)member(form, menuItem)).PerformClick();
         }
 
         [Fact]
@@ -239,11 +211,7 @@ namespace Program.Tests
                 "end_header\n0 0 1.5\n100 50 2.25\n40 20 3\n");
             Form1 form = StartTests.openForm();
             Assert.Null(form.mcpCreateProject(new[] { ply }, null, Path.Combine(folder, "site.prj"), new Dictionary<string, object>()));
-            for (int i = 0; i < 500 && form.activeProcessingTaskId != ActiveProcessingTaskId.none; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
+            waitIdle(form);
             click(form, "projectInfoToolStripMenuItem");
             ProjectInfo info = Application.OpenForms.OfType<ProjectInfo>().Last();
             Assert.Equal("Points: 3\r\nElevation: 1.500 to 3.000\r\nArea: 100 x 50\r\nFiles: 1\r\n" + ply + "\r\n",
@@ -283,9 +251,9 @@ namespace Program.Tests
             using (new ConfigFiles("camera0.txt", "camera1.txt"))
             {
                 Form1 form = StartTests.openForm();
-                var heading = (TrackBar)member(form, "trackBarHeading");
-                var cam0 = (RadioButton)member(form, "radioButtonCam0");
-                var cam1 = (RadioButton)member(form, "radioButtonCam1");
+                var heading = field<TrackBar>(form, "trackBarHeading");
+                var cam0 = field<RadioButton>(form, "radioButtonCam0");
+                var cam1 = field<RadioButton>(form, "radioButtonCam1");
                 MethodInfo scroll = typeof(Form1).GetMethod("trackBarHeading_Scroll", BindingFlags.NonPublic | BindingFlags.Instance);
 
                 cam1.Checked = true;
@@ -299,9 +267,9 @@ namespace Program.Tests
                 cam0.Checked = true;
                 Assert.Equal(40, heading.Value);
                 // On a range of 0.05 the same correction is 20 of 100.
-                ((ComboBox)member(form, "comboBoxAdjustmentRange")).SelectedIndex = 3;
+                field<ComboBox>(form, "comboBoxAdjustmentRange").SelectedIndex = 3;
                 Assert.Equal(20, heading.Value);
-                ((ComboBox)member(form, "comboBoxAdjustmentRange")).SelectedIndex = 2;
+                field<ComboBox>(form, "comboBoxAdjustmentRange").SelectedIndex = 2;
 
                 answer<Form>(DialogResult.Yes);
                 click(form, "saveActiveCameraToolStripMenuItem");
@@ -317,7 +285,7 @@ namespace Program.Tests
                 Assert.True(File.Exists(Path.Combine(configFolder, "camera0.txt")));
                 Assert.False(File.Exists(Path.Combine(configFolder, "camera1.txt")));
 
-                ((Button)member(form, "buttonImageFlush")).PerformClick();
+                field<Button>(form, "buttonImageFlush").PerformClick();
                 close(form);
             }
         }

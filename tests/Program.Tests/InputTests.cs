@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
+using static Program.Tests.StartTests;
 
 namespace Program.Tests
 {
@@ -20,11 +19,7 @@ namespace Program.Tests
         public InputTests()
         {
             Directory.CreateDirectory(folder);
-            Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            form = new Form1();
-            form.Show();
-            Application.DoEvents();
+            form = openForm();
         }
 
         public void Dispose()
@@ -75,8 +70,7 @@ namespace Program.Tests
         void load()
         {
             Assert.Null(form.mcpCreateProject(new[] { las() }, null, Path.Combine(folder, "site.prj"), new Dictionary<string, object>()));
-            for (var watch = Stopwatch.StartNew(); form.activeProcessingTaskId != ActiveProcessingTaskId.none && watch.ElapsedMilliseconds < 10000; Thread.Sleep(10))
-                Application.DoEvents();
+            waitIdle(form);
             // The coordinates in the status bar, shown first, take their room from the views.
             mouse("MouseMove", MouseButtons.None, Point.Empty);
             Application.DoEvents();
@@ -124,11 +118,6 @@ namespace Program.Tests
             mouse("MouseDown", MouseButtons.Left, at);
             mouse("MouseUp", MouseButtons.Left, at);
             form.shiftPressed = false;
-        }
-
-        T field<T>(string name)
-        {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         static double[] xyz(Point3Dm p)
@@ -207,8 +196,8 @@ namespace Program.Tests
             tick();
             Assert.Equal(y + speed, camera.camPos.y, 4);
             Assert.Equal(60, camera.camPos.z, 6);
-            field<ToolStripMenuItem>("detachToolStripMenuItem").PerformClick();
-            Assert.False(field<ToolStripMenuItem>("automaticMovementToolStripMenuItem").Checked);
+            item(form, "detachToolStripMenuItem").PerformClick();
+            Assert.False(item(form, "automaticMovementToolStripMenuItem").Checked);
             tick();
             Assert.Equal(y + speed, camera.camPos.y, 4);
         }
@@ -253,13 +242,13 @@ namespace Program.Tests
             mouse("MouseMove", MouseButtons.None, pixel(105, 205));
             key(Keys.L);
             Assert.Equal(ShapeType.lengthXY, Form1.afterDraw.type);
-            Assert.True(field<ToolStripMenuItem>("xYToolStripMenuItem").Checked);
+            Assert.True(item(form, "xYToolStripMenuItem").Checked);
             form.settings.textBoxRecordDir.Text = folder;
             form.pcvPanel.setRecordDir(folder);
             key(Keys.S);
             Assert.True(File.Exists(Path.Combine(folder, "tstereoL00000.jpg")));
             key(Keys.R);
-            Assert.True(field<ToolStripMenuItem>("recordViewToolStripMenuItem").Checked);
+            Assert.True(item(form, "recordViewToolStripMenuItem").Checked);
 
             // Esc takes the view lock away, then the second view; Shift+Esc both at once.
             form.lockViewUpdate = true;
@@ -268,7 +257,7 @@ namespace Program.Tests
             Assert.True(form.pcvPanel2.Visible);
             key(Keys.Escape);
             Assert.False(form.pcvPanel2.Visible);
-            field<ToolStripMenuItem>("kViewToolStripMenuItem").PerformClick();
+            item(form, "kViewToolStripMenuItem").PerformClick();
             form.lockViewUpdate = true;
             key(Keys.Escape | Keys.Shift);
             Assert.False(form.lockViewUpdate);
@@ -277,7 +266,7 @@ namespace Program.Tests
             // A key without a binding, and one typed into a text box, do nothing.
             Point3Dd before = form.pcvPanel.camera.camPos;
             key(Keys.K);
-            form.ActiveControl = field<TextBox>("textBoxOffsetSlope");
+            form.ActiveControl = field<TextBox>(form, "textBoxOffsetSlope");
             key(Keys.Z);
             Assert.Equal(ShapeType.lengthXY, Form1.afterDraw.type);
             Assert.Equal(before, form.pcvPanel.camera.camPos);
@@ -290,7 +279,7 @@ namespace Program.Tests
             load();
             Assert.Equal("Unknown key: Shift (use a System.Windows.Forms.Keys name such as Z, Escape, Delete, Return, F1)", form.mcpKey("Shift", false, false));
             Assert.Equal("mode must be standard, locked or stealth", form.mcpSetMouseMode("fly", true));
-            Assert.False(field<ToolStripMenuItem>("centeredVMouseModeToolStripMenuItem").Checked);
+            Assert.False(item(form, "centeredVMouseModeToolStripMenuItem").Checked);
             Size size = form.pcvPanel.ClientSize;
             Assert.Equal("(-1, 5) is not in the view, of " + size.Width + " x " + size.Height + " pixels", form.mcpMouseMove(1, -1, 5, result));
 
@@ -304,7 +293,7 @@ namespace Program.Tests
             Assert.Equal(0, result["vertex"]);
 
             Assert.Null(form.mcpSetMouseMode("stealth", true));
-            Assert.True(field<ToolStripMenuItem>("centeredVMouseModeToolStripMenuItem").Checked);
+            Assert.True(item(form, "centeredVMouseModeToolStripMenuItem").Checked);
             Assert.Equal("Vertex dragging needs the standard mouse mode (set_mouse_mode standard)", form.mcpDrag(1, roof.X, roof.Y, 0, 0, 1, result));
             Assert.Null(form.mcpSetMouseMode("standard", null));
             Assert.Equal("No vertex of the active shape at (0, 0)", form.mcpDrag(1, 0, 0, 5, 5, 1, result));

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
+using static Program.Tests.StartTests;
 
 namespace Program.Tests
 {
@@ -67,42 +66,10 @@ namespace Program.Tests
 
         Form1 start(string project)
         {
-            Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.ProjectFile = project;
-            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            var form = new Form1();
+            var form = openForm(project);
             forms.Add(form);
-            form.Show();
             waitIdle(form);
             return form;
-        }
-
-        static void waitIdle(Form1 form)
-        {
-            var watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            } while (form.activeProcessingTaskId != ActiveProcessingTaskId.none && watch.ElapsedMilliseconds < 10000);
-            Application.DoEvents();
-        }
-
-        static ToolStripMenuItem item(Form1 form, string name)
-        {
-            return find(form.MainMenuStrip.Items, name);
-        }
-
-        static ToolStripMenuItem find(ToolStripItemCollection items, string name)
-        {
-            foreach (ToolStripItem i in items)
-            {
-                var menu = i as ToolStripMenuItem;
-                var found = menu == null ? null : menu.Name == name ? menu : find(menu.DropDownItems, name);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         Form1 loaded(out string prj)

@@ -6,53 +6,15 @@ using System.Reflection;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
+using static Program.Tests.StartTests;
 
 namespace Program.Tests
 {
     public class ShapesTests
     {
-        static ToolStripMenuItem find(ToolStripItemCollection items, string name)
+        static bool isChecked(Form1 form, string name)
         {
-            foreach (ToolStripItem item in items)
-            {
-                ToolStripMenuItem found = item.Name == name ? item as ToolStripMenuItem
-                    : item is ToolStripMenuItem menu ? find(menu.DropDownItems, name) : null;
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        static void click(Form1 form, string item)
-        {
-            find(form.MainMenuStrip.Items, item).PerformClick();
-        }
-
-        static bool isChecked(Form1 form, string item)
-        {
-            return find(form.MainMenuStrip.Items, item).Checked;
-        }
-
-        // Runs action and answers the message box that it shows; gives the box's text.
-        static string answerMessageBox(Action action)
-        {
-            string text = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms)
-                    if (box.Modal)
-                    {
-                        text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                        box.Close();
-                        timer.Stop();
-                        return;
-                    }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-            return text;
+            return item(form, name).Checked;
         }
 
         // Without a project, the left pane gets a frame of 200 by 100 pixels seen from above, 10
@@ -119,7 +81,9 @@ namespace Program.Tests
                 click(form, "chainToolStripMenuItem");
                 Assert.Equal(DigitizeMode.line, form.digitizeMode);
                 Form1.afterDraw.digiPoints = new[] { point(0, 0, 0), point(1, 0, 0) };
-                string message = answerMessageBox(() => click(form, "filledPolygonToolStripMenuItem"));
+                string message = null;
+                answer<Form>(DialogResult.OK, box => message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                click(form, "filledPolygonToolStripMenuItem");
                 Assert.Equal("Cannot change a non-planar shape to a planar shape type.\n", message);
                 Assert.Equal(ShapeType.chain, Form1.afterDraw.type);
 

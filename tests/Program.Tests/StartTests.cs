@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
@@ -6,16 +10,87 @@ namespace Program.Tests
 {
     public class StartTests
     {
-        /// <summary>The main window as the start opens it without a project, shown.</summary>
-        internal static Form1 openForm()
+        /// <summary>
+        /// The main window as the start opens it, shown: without a project, or with the one given
+        /// on the command line; beforeShow gets it before it is shown.
+        /// </summary>
+        internal static Form1 openForm(string project = null, Action<Form1> beforeShow = null)
         {
             Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.ProjectFile = null;
+            Gui.Program.CommandLine.ProjectFile = project;
             Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
             var form = new Form1();
+            beforeShow?.Invoke(form);
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>Runs the window's messages until done holds, for 10 seconds at the most.</summary>
+        internal static void pump(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            } while (!done() && watch.ElapsedMilliseconds < 10000);
+            Assert.True(done());
+        }
+
+        /// <summary>Waits until the window has no task running, and has shown what the task left.</summary>
+        internal static void waitIdle(Form1 form)
+        {
+            pump(() => form.activeProcessingTaskId == ActiveProcessingTaskId.none);
+            Application.DoEvents();
+        }
+
+        /// <summary>The item of the main menu, at any depth, that has the name.</summary>
+        internal static ToolStripMenuItem item(Form1 form, string name)
+        {
+            return find(form.MainMenuStrip.Items, name);
+        }
+
+        static ToolStripMenuItem find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                var menu = i as ToolStripMenuItem;
+                var found = menu == null ? null : menu.Name == name ? menu : find(menu.DropDownItems, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        internal static void click(Form1 form, string name)
+        {
+            item(form, name).PerformClick();
+        }
+
+        /// <summary>
+        /// Once a dialog of type T is up (its modal loop runs the timer), hands it to act and closes
+        /// it with result. One that is closing already is not taken.
+        /// </summary>
+        internal static void answer<T>(DialogResult result, Action<T> act = null) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !(f is Form1) && f.DialogResult == DialogResult.None);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                act?.Invoke(dialog);
+                dialog.DialogResult = result;
+            };
+            timer.Start();
+        }
+
+        /// <summary>A control of the window that is not public, by its field's name.</summary>
+        internal static T field<T>(Form1 form, string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         [Fact]

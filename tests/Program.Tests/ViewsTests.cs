@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Gui;
 using Xunit;
+using static Program.Tests.StartTests;
 
 namespace Program.Tests
 {
@@ -52,14 +51,8 @@ namespace Program.Tests
 
         Form1 show(Action<Form1> beforeShow = null)
         {
-            Gui.Program.parseArguments(new string[0]);
-            Gui.Program.CommandLine.ProjectFile = null;
-            Gui.Program.CommandLine.TerraStereoPath = typeof(Form1).Assembly.Location;
-            var form = new Form1();
+            var form = openForm(null, beforeShow);
             forms.Add(form);
-            beforeShow?.Invoke(form);
-            form.Show();
-            Application.DoEvents();
             return form;
         }
 
@@ -71,27 +64,6 @@ namespace Program.Tests
             Assert.Null(form.mcpCreateProject(new[] { cloud }, null, Path.Combine(folder, "site.prj"), new Dictionary<string, object>()));
             pump(() => form.activeProcessingTaskId == ActiveProcessingTaskId.none && form.pcvPanel.pcvTexture?.composed != null);
             return form;
-        }
-
-        static void pump(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(done());
-        }
-
-        static T field<T>(Form1 form, string name)
-        {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static ToolStripMenuItem item(Form1 form, string name)
-        {
-            return field<ToolStripMenuItem>(form, name);
         }
 
         static object module1(string name, params object[] args)
