@@ -61,6 +61,16 @@ public unsafe struct ClassificationMask256
 {
     public int classes;
     public fixed uint bits[8];
+
+    public bool has(uint code)
+    {
+        return (bits[code >> 5] & (1u << (int)(code & 31))) != 0;
+    }
+
+    public void set(uint code)
+    {
+        bits[code >> 5] |= 1u << (int)(code & 31);
+    }
 }
 
 /// <summary>How the engine draws a feature: colour (0xRRGGBB), line weight and style (264 bytes).</summary>

@@ -61,13 +61,13 @@ namespace Gui
             {
                 uint code = classificationLevels[i];
                 if (code < 256 && checkedListBoxClasses.GetItemChecked(i))
-                    cMask256->bits[code >> 5] |= 1u << (int)(code & 31);
+                    cMask256->set(code);
             }
         }
 
         public unsafe bool enabledByClassification(byte code)
         {
-            return (cMask256->bits[code >> 5] & (1u << (code & 31))) != 0;
+            return cMask256->has(code);
         }
 
         /// <summary>Logs the codes of the classes that the mask lets through.</summary>

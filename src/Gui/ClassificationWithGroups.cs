@@ -115,8 +115,8 @@ namespace Gui
             {
                 uint code = classificationLevels[i];
                 if (code >= 256) continue;
-                checkedListBoxClassesVisible.SetItemChecked(i, (visible->bits[code >> 5] & (1u << (int)(code & 31))) != 0);
-                checkedListBoxClassesSnappable.SetItemChecked(i, (snappable->bits[code >> 5] & (1u << (int)(code & 31))) != 0);
+                checkedListBoxClassesVisible.SetItemChecked(i, visible->has(code));
+                checkedListBoxClassesSnappable.SetItemChecked(i, snappable->has(code));
             }
         }
 
@@ -130,9 +130,9 @@ namespace Gui
                 uint code = classificationLevels[i];
                 if (code >= 256) continue;
                 if (checkedListBoxClassesVisible.GetItemChecked(i))
-                    visible->bits[code >> 5] |= 1u << (int)(code & 31);
+                    visible->set(code);
                 if (checkedListBoxClassesSnappable.GetItemChecked(i))
-                    snappable->bits[code >> 5] |= 1u << (int)(code & 31);
+                    snappable->set(code);
             }
         }
 

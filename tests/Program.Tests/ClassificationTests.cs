@@ -41,11 +41,6 @@ namespace Program.Tests
             return file;
         }
 
-        static bool isSet(ClassificationMask256* mask, int code)
-        {
-            return (mask->bits[code >> 5] & (1u << (code & 31))) != 0;
-        }
-
         // The next time the dialog shows: makes the change and clicks the button.
         static void whenShown(Form dialog, Action change, string button)
         {
@@ -167,11 +162,11 @@ namespace Program.Tests
                 }, "buttonOk");
                 item(form, "classificationVisibilityUpdateToolStripMenuItem").PerformClick();
                 ClassificationMask256 visible = engine->visible, snappable = engine->snappable;
-                Assert.False(isSet(&visible, 2));
-                Assert.False(isSet(&snappable, 2));
-                Assert.True(isSet(&visible, 3));
-                Assert.False(isSet(&snappable, 3));
-                Assert.True(isSet(&snappable, 4));
+                Assert.False(visible.has(2));
+                Assert.False(snappable.has(2));
+                Assert.True(visible.has(3));
+                Assert.False(snappable.has(3));
+                Assert.True(snappable.has(4));
                 Assert.Equal(1, engine->withGroups);
                 form.Close();
             }
