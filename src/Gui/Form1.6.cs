@@ -121,22 +121,17 @@ namespace Gui
         /// <summary>Shows the loaded settings in the controls of the main window.</summary>
         public void UpdateControls()
         {
-            setTrackBar(trackBarIPD, settings.pupillaryDistance_mm);
+            // A stored value outside a slider's range takes the nearest end.
+            clampRange(trackBarIPD, settings.pupillaryDistance_mm);
             labelIPD_mm.Text = trackBarIPD.Value + "mm";
-            setTrackBar(trackBarNearClip, settings.nearClip);
-            setTrackBar(trackBarLabelSize, settings.labelScaling);
+            clampRange(trackBarNearClip, settings.nearClip);
+            clampRange(trackBarLabelSize, settings.labelScaling);
             pcvPanel.setRecordDir(settings.textBoxRecordDir.Text);
             pcvPanel2.setRecordDir(settings.textBoxRecordDir.Text);
             highResImage?.setRecordDir(settings.textBoxRecordDir.Text);
             AfterDraw.unit = settings.textBoxUnits.Text;
             AfterDraw.angleType = (settings.comboBoxAngleUnits.SelectedIndex == 0) ? AngleType.angleInRad : AngleType.angleInGon;
             ModelArray.lineWidth = settings.lineWidth + 0.1f;
-        }
-
-        // A stored value outside the slider's range takes the nearest end.
-        static void setTrackBar(TrackBar trackBar, int value)
-        {
-            trackBar.Value = Math.Max(trackBar.Minimum, Math.Min(value, trackBar.Maximum));
         }
 
         /// <summary>Shows in the title whether an external synchronisation is attached.</summary>
