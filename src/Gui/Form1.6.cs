@@ -1536,6 +1536,9 @@ namespace Gui
         {
             PcvPanel panel = pcvPanelActive;
             ControlMode mode = controlMode();
+            // Without a drag, only the locked mode's centered cursor goes where the mouse goes.
+            if (action == ControlAction.None && mode != ControlMode.Locked)
+                return false;
             double metres = metresPerPixel(), angle = Math.PI / Math.Max(1, panel.ClientSize.Height);
             double[] up = { 0, 0, 1 };
             if (mode == ControlMode.Locked && controlHeld(ControlAction.HoldFineMovement))
@@ -1553,9 +1556,6 @@ namespace Gui
                     panel.camera.pan(dx * metres, -dy * metres, true);
                     break;
                 case ControlAction.None:
-                    // The locked mode's centered cursor goes where the mouse goes.
-                    if (mode != ControlMode.Locked)
-                        return false;
                     panel.camera.pan(dx * metres, -dy * metres, false);
                     break;
                 case ControlAction.Turn:
