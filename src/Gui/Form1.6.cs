@@ -16,7 +16,6 @@ namespace Gui
         public GLFW GLFW3;
         public LabelForm DForm;
         public IsolatedStorageFile isolatedStorage;
-        public uint* frameBuffer = null;
 
         public string rootConfig;
         public readonly int maxControlPoints = 64;
@@ -87,7 +86,7 @@ namespace Gui
             Module1.pcvSetCpuMode(settings.checkBoxCPU.Checked);
             Module1.pcvSetDirectMode(settings.checkBoxDirectMode.Checked);
             fixed (char* root = GetRootFolder())
-                frameBuffer = Module1.pcvInit(settings.maxWidth, settings.maxHeight, (ulong)settings.gpuAlloc << 20,
+                Module1.pcvInit(settings.maxWidth, settings.maxHeight, (ulong)settings.gpuAlloc << 20,
                     settings.comboBoxStereoMode.SelectedIndex > 0, root);
             Module1.pcvSetImageMem((uint)settings.gpuImageMem);
             Module1.pcvSetCpuMemoryUsageLimit((ulong)settings.cpuLimit);
