@@ -16,7 +16,6 @@ namespace Gui
         public GLFW GLFW3;
         public LabelForm DForm;
         public IsolatedStorageFile isolatedStorage;
-        public uint* frameBuffer = null;
 
         public string rootConfig;
         public readonly int maxControlPoints = 64;
@@ -87,7 +86,7 @@ namespace Gui
             Module1.pcvSetCpuMode(settings.checkBoxCPU.Checked);
             Module1.pcvSetDirectMode(settings.checkBoxDirectMode.Checked);
             fixed (char* root = GetRootFolder())
-                frameBuffer = Module1.pcvInit(settings.maxWidth, settings.maxHeight, (ulong)settings.gpuAlloc << 20,
+                Module1.pcvInit(settings.maxWidth, settings.maxHeight, (ulong)settings.gpuAlloc << 20,
                     settings.comboBoxStereoMode.SelectedIndex > 0, root);
             Module1.pcvSetImageMem((uint)settings.gpuImageMem);
             Module1.pcvSetCpuMemoryUsageLimit((ulong)settings.cpuLimit);
@@ -121,22 +120,17 @@ namespace Gui
         /// <summary>Shows the loaded settings in the controls of the main window.</summary>
         public void UpdateControls()
         {
-            setTrackBar(trackBarIPD, settings.pupillaryDistance_mm);
+            // A stored value outside a slider's range takes the nearest end.
+            clampRange(trackBarIPD, settings.pupillaryDistance_mm);
             labelIPD_mm.Text = trackBarIPD.Value + "mm";
-            setTrackBar(trackBarNearClip, settings.nearClip);
-            setTrackBar(trackBarLabelSize, settings.labelScaling);
+            clampRange(trackBarNearClip, settings.nearClip);
+            clampRange(trackBarLabelSize, settings.labelScaling);
             pcvPanel.setRecordDir(settings.textBoxRecordDir.Text);
             pcvPanel2.setRecordDir(settings.textBoxRecordDir.Text);
             highResImage?.setRecordDir(settings.textBoxRecordDir.Text);
             AfterDraw.unit = settings.textBoxUnits.Text;
             AfterDraw.angleType = (settings.comboBoxAngleUnits.SelectedIndex == 0) ? AngleType.angleInRad : AngleType.angleInGon;
             ModelArray.lineWidth = settings.lineWidth + 0.1f;
-        }
-
-        // A stored value outside the slider's range takes the nearest end.
-        static void setTrackBar(TrackBar trackBar, int value)
-        {
-            trackBar.Value = Math.Max(trackBar.Minimum, Math.Min(value, trackBar.Maximum));
         }
 
         /// <summary>Shows in the title whether an external synchronisation is attached.</summary>
@@ -1541,6 +1535,9 @@ namespace Gui
         {
             PcvPanel panel = pcvPanelActive;
             ControlMode mode = controlMode();
+            // Without a drag, only the locked mode's centered cursor goes where the mouse goes.
+            if (action == ControlAction.None && mode != ControlMode.Locked)
+                return false;
             double metres = metresPerPixel(), angle = Math.PI / Math.Max(1, panel.ClientSize.Height);
             double[] up = { 0, 0, 1 };
             if (mode == ControlMode.Locked && controlHeld(ControlAction.HoldFineMovement))
@@ -1558,9 +1555,6 @@ namespace Gui
                     panel.camera.pan(dx * metres, -dy * metres, true);
                     break;
                 case ControlAction.None:
-                    // The locked mode's centered cursor goes where the mouse goes.
-                    if (mode != ControlMode.Locked)
-                        return false;
                     panel.camera.pan(dx * metres, -dy * metres, false);
                     break;
                 case ControlAction.Turn:
