@@ -441,7 +441,8 @@ namespace Gui
             initInterlace();
             FormClosed += (sender, e) => interlaceTimer?.Dispose();
             camera.lockViews(pcvPanel.camera, pcvPanel2.camera);
-            // Mono may size a pane after its split panel, from the X server's late answer.
+            // The panes' own size changes lay them out: Mono sizes a pane after its split panel,
+            // from the X server's late answer.
             pcvPanel.Resize += panelView_Resize;
             pcvPanel2.Resize += panelView_Resize;
             var loop = new System.Threading.Thread(() =>
@@ -664,8 +665,9 @@ namespace Gui
             if (error != null)
                 showLoadError(error);
             mcpQuietErrors = false;
+            // Both panes show what the load ends with, a session's two views among it.
             if (loaded)
-                renderPCV(true, false, true, true, true);
+                renderAllViews();
         }
 
         public void startSetChannel(int channel, ActiveProcessingTaskId taskId)

@@ -3400,8 +3400,6 @@ namespace Gui
 			this.splitContainer1.Dock = DockStyle.Fill;
 			this.splitContainer1.Location = new Point(0, 229);
 			this.splitContainer1.Name = "splitContainer1";
-			this.splitContainer1.Panel1.Resize += new EventHandler(this.panelView_Resize);
-			this.splitContainer1.Panel2.Resize += new EventHandler(this.panelView_Resize);
 			this.splitContainer1.Size = new Size(1280, 549);
 			this.splitContainer1.SplitterDistance = 638;
 			this.splitContainer1.TabIndex = 2;
