@@ -1194,6 +1194,15 @@ namespace Gui
         AfterDraw undoOf;
         bool redoPossible;
 
+        // Whether the last key went to an action, or was a plain key over a pane: under Mono its
+        // character would still reach the menu bar as a mnemonic, even without Alt.
+        bool keyTaken;
+
+        protected override bool ProcessDialogChar(char charCode)
+        {
+            return keyTaken || base.ProcessDialogChar(charCode);
+        }
+
         /// <summary>
         /// A key runs the action that the controls bind it to: what its menu item, the camera or
         /// the active shape do. A key without a binding does nothing, and what is typed into a
@@ -1201,12 +1210,14 @@ namespace Gui
         /// </summary>
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
+            keyTaken = false;
             if (ActiveControl is TextBoxBase)
                 return;
             shiftPressed = e.Shift;
             ctrlPressed = e.Control;
             ControlAction action = controls.key(e.KeyCode, e.Shift, e.Control, e.Alt);
             e.Handled = action != ControlAction.None;
+            keyTaken = !e.Alt && (e.Handled || pcvPanelActive.ClientRectangle.Contains(pcvPanelActive.PointToClient(MousePosition)));
             int count = afterDraw.digiPoints.Length;
             switch (action)
             {
