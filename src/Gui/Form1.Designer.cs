@@ -958,6 +958,7 @@ namespace Gui
 			this.toolStripSeparator10.Name = "toolStripSeparator10";
 			// fullScreenToolStripMenuItem
 			this.fullScreenToolStripMenuItem.Name = "fullScreenToolStripMenuItem";
+			this.fullScreenToolStripMenuItem.ShortcutKeys = Keys.F11;
 			this.fullScreenToolStripMenuItem.Text = "Full screen";
 			this.fullScreenToolStripMenuItem.Click += new EventHandler(this.fullScreenToolStripMenuItem_Click);
 			// toolStripSeparator7
