@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing;
@@ -689,8 +690,8 @@ namespace Gui
 
         /// <summary>
         /// Playback always reads from this fixed folder and its subfolders, so left and right
-        /// images are found by file-name pattern only. The left and right lists start empty and are
-        /// refilled as frames are shown.
+        /// images are found by file-name pattern only, in the order of their names (the frame numbers).
+        /// The left and right lists start empty and are refilled as frames are shown.
         /// </summary>
         private void playbackARecordingToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -700,7 +701,7 @@ namespace Gui
             this.pbImageR = new Bitmap[0];
             try
             {
-                IEnumerable<string> filesLeft = Directory.EnumerateFiles(playbackFolder, "tstereoL*.jpg", SearchOption.AllDirectories);
+                IEnumerable<string> filesLeft = Directory.EnumerateFiles(playbackFolder, "tstereoL*.jpg", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal);
                 if (filesLeft != null)
                 {
                     this.playBackListL = filesLeft.GetEnumerator();
@@ -722,7 +723,7 @@ namespace Gui
             try
             {
                 // Right images are not counted. playBackCnt comes from the left images alone.
-                IEnumerable<string> filesRight = Directory.EnumerateFiles(playbackFolder, "tstereoR*.jpg", SearchOption.AllDirectories);
+                IEnumerable<string> filesRight = Directory.EnumerateFiles(playbackFolder, "tstereoR*.jpg", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal);
                 if (filesRight != null)
                 {
                     this.playBackListR = filesRight.GetEnumerator();
