@@ -1583,6 +1583,10 @@ namespace Gui
                     panel.camera.rotate(rotationCentre, up, -dx * angle);
                     break;
                 case ControlAction.Roll:
+                    // A locked horizon keeps the camera's right axis level: the other moves turn
+                    // it only about the vertical or about itself, and the view does not roll.
+                    if (lockHorizon)
+                        return false;
                     panel.camera.rotate(rotationCentre, axis(6), dx * angle);
                     break;
                 case ControlAction.DragZoom:
