@@ -163,6 +163,14 @@ namespace Program.Tests
             Assert.Equal(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, -1 }, camera.rotMatrix, new Close());
             double[] point = (double[])under["point"];
             Assert.Equal(new[] { point[0], point[1] }, new[] { camera.camPos.x, camera.camPos.y }, new Close(1e-6));
+
+            // A middle drag rolls a level view only once the horizon is not locked.
+            key(Keys.H);
+            drag(MouseButtons.Middle, middle, new Point(middle.X + 40, middle.Y));
+            Assert.Equal(0, camera.rotMatrix[2], 9);
+            item(form, "lockHorizonToolStripMenuItem").PerformClick();
+            drag(MouseButtons.Middle, middle, new Point(middle.X + 40, middle.Y));
+            Assert.NotEqual(0, camera.rotMatrix[2], 3);
         }
 
         [Fact]

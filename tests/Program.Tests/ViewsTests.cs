@@ -147,13 +147,13 @@ namespace Program.Tests
             fullScreen.PerformClick();
             Assert.False(form.MainMenuStrip.Visible || tabs.Visible || form.pcvPanel2.Visible);
             pump(() => form.pcvPanel.pcvTexture.composed.Size == form.pcvPanel.ClientSize);
-            fullScreen.PerformClick();
+            // F11, the item's shortcut, leaves it while the menu bar is hidden.
+            var f11 = Message.Create(form.Handle, 0x100, (IntPtr)Keys.F11, IntPtr.Zero);
+            Assert.True(form.PreProcessMessage(ref f11));
             Assert.True(form.MainMenuStrip.Visible && tabs.Visible && form.pcvPanel2.Visible);
 
             item(form, "toggleMenubarVisibilityToolStripMenuItem").PerformClick();
             Assert.False(form.MainMenuStrip.Visible);
-            item(form, "lockHorizonToolStripMenuItem").PerformClick();
-            Assert.False(form.lockHorizon);
         }
 
         [Fact]
