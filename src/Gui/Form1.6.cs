@@ -411,6 +411,13 @@ namespace Gui
             oglThread.PointReduction = oglThread2.PointReduction = reduction;
         }
 
+        /// <summary>What the sliders changed in the settings is written when the window closes.</summary>
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (settings.needSave)
+                settings.save();
+        }
+
         /// <summary>The near clip slider sets the engine's rolling front clip, and the selected view renders.</summary>
         private void trackBarNearClip_Scroll(object sender, EventArgs e)
         {

@@ -3430,6 +3430,7 @@ namespace Gui
 			this.Text = "Point Cloud Viewer";
 			this.Load += new EventHandler(this.Form1_Load);
 			this.Shown += new EventHandler(this.Form1_Shown);
+			this.FormClosed += new FormClosedEventHandler(this.Form1_FormClosed);
 			this.SizeChanged += new EventHandler(this.Form1_SizeChanged);
 			this.KeyDown += new KeyEventHandler(this.Form1_KeyDown);
 			this.KeyUp += new KeyEventHandler(this.Form1_KeyUp);

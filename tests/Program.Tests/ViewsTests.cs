@@ -169,6 +169,10 @@ namespace Program.Tests
             raise(nearClip, "OnScroll");
             Assert.Equal(7, form.settings.nearClip);
             Assert.Equal(module1("SliderToScale", 7), module1("pcvGetRollingFrontClip", new object[] { null }));
+            // The window writes it when it closes, and the next start shows it.
+            File.Delete(Path.Combine(form.rootConfig, "settings.ini"));
+            form.Close();
+            Assert.Equal(7, field<TrackBar>(show(), "trackBarNearClip").Value);
         }
 
         [Fact]
