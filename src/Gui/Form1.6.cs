@@ -350,12 +350,16 @@ namespace Gui
                 splitContainer1.SplitterDistance = splitContainer1.Width / 2;
         }
 
-        /// <summary>The tabs act on the selected pane; with two panes it is the framed one.</summary>
+        /// <summary>
+        /// The tabs act on the selected pane; with two panes it is the framed one. The frame is its
+        /// split panel's padding, which resizes the pane: a border style would make Mono make the
+        /// pane's window anew.
+        /// </summary>
         public void setTabsForSelectedView()
         {
             bool two = pcvPanel2.Visible;
-            pcvPanel.BorderStyle = two && pcvPanelSelected == pcvPanel ? BorderStyle.Fixed3D : BorderStyle.None;
-            pcvPanel2.BorderStyle = two && pcvPanelSelected == pcvPanel2 ? BorderStyle.Fixed3D : BorderStyle.None;
+            splitContainer1.Panel1.Padding = new Padding(two && pcvPanelSelected == pcvPanel ? 2 : 0);
+            splitContainer1.Panel2.Padding = new Padding(two && pcvPanelSelected == pcvPanel2 ? 2 : 0);
         }
 
         /// <summary>

@@ -102,6 +102,10 @@ namespace Program.Tests
             Assert.Equal(1, form.activeViewId);
             // The frame loop shows the frame times.
             pump(() => field<ToolStripStatusLabel>(form, "toolStripStatusLabelCoordinates").Text.StartsWith("Frame "));
+
+            // A click selects the second pane, which takes the frame: both render at their new sizes.
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.pcvPanel2, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            pump(() => Array.TrueForAll(new[] { form.pcvPanel, form.pcvPanel2 }, p => p.pcvTexture.composed.Size == p.ClientSize) && form.pcvPanel2.Width < form.pcvPanel2.Parent.Width);
         }
 
         [Fact]
