@@ -218,6 +218,7 @@ namespace Gui
 
         /// <summary>
         /// Shuts down the space-mouse input, and only when siData exists.
+        /// siData is null afterwards, so that a second dispose of the window frees nothing twice.
         /// </summary>
         protected unsafe void closeSpaceMouse()
         {
@@ -225,6 +226,7 @@ namespace Gui
             {
                 Module1.SiTerminate();
                 Module1.delete(siData, 284L);
+                siData = null;
             }
 
             GC.KeepAlive(this);

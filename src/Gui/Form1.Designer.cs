@@ -18,6 +18,16 @@ namespace Gui
 		private ToolStripMenuItem selectViewPointToolStripMenuItem;
 
 		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				ReleaseResources();
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
 		/// Required method for Designer support - do not modify
 		/// the contents of this method with the code editor.
 		/// </summary>
