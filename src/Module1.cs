@@ -1344,36 +1344,42 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe global::SpwRetVal SiGetEvent(void* p0, int p1, global::SiGetEventData* p2, global::SiSpwEvent* p3);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void SiGetEventWinInit(global::SiGetEventData* p0, uint p1, ulong p2, long p3);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void SiTerminate();
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void* SiOpen(sbyte* p0, int p1, global::SiTypeMask* p2, int p3, global::SiOpenData* p4);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void SiOpenWinInit(global::SiOpenData* p0, global::HWND__* p1);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern global::SpwRetVal SiInitialize();
 
     /// <summary>

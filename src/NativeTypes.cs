@@ -91,12 +91,18 @@ public unsafe struct FeatureRecord576
 [StructLayout(LayoutKind.Sequential, Size = 284)]
 public struct SiOpenData { }
 
-[StructLayout(LayoutKind.Sequential)]
+/// <summary>A message of the window, as SiGetEventWinInit puts it for SiGetEvent (24 bytes).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 public struct SiGetEventData { }
 
-public enum SpwRetVal { SPW_NO_ERROR = 0, SPW_ERROR = 1 }
+public enum SpwRetVal { SPW_NO_ERROR = 0, SPW_ERROR = 1, SI_IS_EVENT = 2, SI_NOT_EVENT = 3 }
 
-public struct SiSpwEvent { }
+/// <summary>An event of the SpaceMouse: its type and the button's number or the command's code.</summary>
+public struct SiSpwEvent
+{
+    public const int SI_BUTTON_EVENT = 1, SI_CMD_EVENT = 2;
+    public int type, code;
+}
 public struct SiTypeMask { }
 public struct GroupSearchResult { }
 public struct GsConvertOptions { }

@@ -22,6 +22,8 @@ namespace Gui
         public Point3Dd[] ctrlPts;
         public Point3Dd offset;
         public Point3Dd[] offsetStack;
+        // Whether the 3D mouse last turned the selected view to the top (handleSpaceMouseCmd).
+        public bool topDownMode;
 
         // The frame times of the last 64 frames, in a ring that frameTimeIndex walks.
         const int frameTimeCount = 64;
@@ -74,8 +76,9 @@ namespace Gui
         }
 
         /// <summary>
-        /// Starts the engine with the settings read by config, and puts the two view panes into
-        /// the split container; the first pane is the active and selected one.
+        /// Starts the engine with the settings read by config, opens the 3D mouse where there is
+        /// one, and puts the two view panes into the split container; the first pane is the
+        /// active and selected one.
         /// </summary>
         public void Run_Mode()
         {
@@ -92,6 +95,16 @@ namespace Gui
             Module1.pcvSetCpuMemoryUsageLimit((ulong)settings.cpuLimit);
             Module1.pcvSetRgbInputWidth((uint)settings.rgbBitWidth);
             Module1.pcvDlgSystemInit(Handle.ToPointer());
+            // Without a device siData stays null, and the window asks for no events.
+            if (Module1.SiInitialize() == SpwRetVal.SPW_NO_ERROR)
+            {
+                siData = (SiOpenData*)Module1.NewMemory((ulong)sizeof(SiOpenData));
+                Module1.SiOpenWinInit(siData, (HWND__*)Handle.ToPointer());
+                // Any device (-1), no name or mask, its events as messages to the window (1).
+                siHdl = Module1.SiOpen(null, -1, null, 1, siData);
+                if (siHdl == null)
+                    closeSpaceMouse();
+            }
 
             splitContainer1.Panel1.Controls.Add(pcvPanel);
             splitContainer1.Panel2.Controls.Add(pcvPanel2);
@@ -115,6 +128,25 @@ namespace Gui
             // The render threads' static calls (shapes imported or saved) need them before a project
             // is loaded; the layout of the panes hands them their layers again.
             ThreadOpenGL.init(oglThread, oglThread2, refDraw);
+        }
+
+        /// <summary>
+        /// The window's messages go through the 3D mouse's driver first: a button or a command of
+        /// the device runs handleSpaceMouseCmd. Its motion is not taken.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (siData != null)
+            {
+                SiGetEventData eventData;
+                SiSpwEvent siEvent;
+                Module1.SiGetEventWinInit(&eventData, (uint)m.Msg, (ulong)m.WParam.ToInt64(), m.LParam.ToInt64());
+                if (Module1.SiGetEvent(siHdl, 0, &eventData, &siEvent) == SpwRetVal.SI_IS_EVENT
+                    && (siEvent.type == SiSpwEvent.SI_BUTTON_EVENT || siEvent.type == SiSpwEvent.SI_CMD_EVENT))
+                    fixed (bool* topDown = &topDownMode)
+                        handleSpaceMouseCmd(topDown, siEvent.code);
+            }
+            base.WndProc(ref m);
         }
 
         /// <summary>Shows the loaded settings in the controls of the main window.</summary>

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Gui;
@@ -131,6 +132,25 @@ namespace Program.Tests
             item(form, "resetZoomAndPerspectiveToolStripMenuItem").PerformClick();
             Assert.Equal(1, form.pcvPanel.view.zoom);
             Assert.Equal(60, form.pcvPanel.view.fieldOfView);
+        }
+
+        [DllImport("libsiappdll.so")] static extern int siStandInEvent(int type, int code);
+
+        [Fact]
+        public void SpaceMouseCommandsTurnTheSelectedPaneToTheTopAndFitIt()
+        {
+            Form1 form = load(show());
+            LockableCamera camera = form.pcvPanelSelected.camera;
+            camera.look(new double[] { 0, 1, 0 }, new double[] { 0, 0, 1 });
+            camera.camPos = new Point3Dd(500, 500, 500);
+            var wndProc = typeof(Form1).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (int code in new[] { 3, 2 })
+            {
+                wndProc.Invoke(form, new object[] { Message.Create(form.Handle, siStandInEvent(SiSpwEvent.SI_CMD_EVENT, code), IntPtr.Zero, IntPtr.Zero) });
+                Assert.Equal(new double[] { 1, 0, 0, 0, 1, 0, 0, 0, -1 }, camera.rotMatrix);
+                Assert.Equal(code == 3 ? 500 : 50, camera.camPos.x, 6);
+            }
+            Assert.True(form.topDownMode);
         }
 
         [Fact]
