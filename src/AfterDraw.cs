@@ -399,7 +399,7 @@ public static class PointExport
                     layers.Add(shapes);
                 }
             }
-            catch (Exception x) when (x is FormatException || x is IndexOutOfRangeException || x is NullReferenceException)
+            catch (Exception x) when (x is FormatException || x is OverflowException || x is IndexOutOfRangeException || x is NullReferenceException)
             {
                 return null;
             }
