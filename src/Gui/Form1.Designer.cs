@@ -1601,6 +1601,8 @@ namespace Gui
 			this.toolStripProgressBar1.Size = new Size(100, 16);
 			this.toolStripProgressBar1.Visible = false;
 			this.toolStripProgressBar1.Click += new EventHandler(this.toolStripProgressBar1_Click);
+			// Under Mono a click raises the hosted bar's Click, not the item's.
+			this.toolStripProgressBar1.ProgressBar.Click += new EventHandler(this.toolStripProgressBar1_Click);
 			// pointCoordinatesLabel
 			this.pointCoordinatesLabel.Name = "pointCoordinatesLabel";
 			this.pointCoordinatesLabel.Size = new Size(0, 17);
