@@ -467,7 +467,10 @@ public string mcpSaveSession( string sessionFileName) {
     string sessionDir = Path.GetDirectoryName( sessionFileName);
     // Unlike mcpCreateProject, the folder is not created here.
     if ( ! Directory.Exists( sessionDir)) return "Folder not found: " + sessionDir;
-    if ( ! saveSession( sessionFileName)) return "Saving the session failed: " + sessionFileName;
+    mcpQuietErrors = true;               // A failure is this call's answer, not a message box
+    bool saved = saveSession( sessionFileName);
+    mcpQuietErrors = false;
+    if ( ! saved) return "Saving the session failed: " + sessionFileName;
     return null;
 }
 public string mcpSetChannel( string name) {

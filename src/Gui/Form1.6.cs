@@ -948,7 +948,9 @@ namespace Gui
                 saved = Module1.pcvSaveSession(session, mission, imageList, &toolConfig, ptc);
             if (!saved)
             {
-                showLoadError("Saving the session failed: " + sessionFileName);
+                // In quiet mode mcpSaveSession answers with this message itself.
+                if (!mcpQuietErrors)
+                    showLoadError("Saving the session failed: " + sessionFileName);
                 return false;
             }
             settings.defaultSessionFile = sessionFileName;
