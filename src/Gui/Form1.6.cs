@@ -1049,9 +1049,14 @@ namespace Gui
 
         private void classificationVisibilityUpdateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (classificationWithGroups.ShowDialog(this) != DialogResult.OK)
-                return;
+            // Cancel gives the lists back the checks that they had before.
             ClassificationMask256 visible, snappable;
+            classificationWithGroups.getMasks(&visible, &snappable);
+            if (classificationWithGroups.ShowDialog(this) != DialogResult.OK)
+            {
+                classificationWithGroups.setMasks(&visible, &snappable);
+                return;
+            }
             classificationWithGroups.getMasks(&visible, &snappable);
             Module1.pcvSetFlagsWithClassification(&visible, &snappable, true);
             renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
