@@ -335,6 +335,8 @@ public string mcpCreateProject( string[] files, string jsonFile,
             return error;
         }
     }
+    // All checks passed: overwrite deletes the converted files of the earlier project now.
+    if ( overwrite && Directory.Exists( octreeDir)) Directory.Delete( octreeDir, true);
     if ( files != null)
         error = createProjectFromFiles( files, prjFileName);   // Create new .prj from a point cloud file
     else

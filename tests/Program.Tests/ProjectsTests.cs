@@ -162,6 +162,12 @@ namespace Program.Tests
             waitIdle(form);
             Assert.True(item(form, "rGBToolStripMenuItem").Checked);
             Assert.Equal(new[] { "rgb", "intensity" }, form.mcpGetChannelSelection());
+
+            // overwrite deletes the converted files of the project before, its channels with them.
+            Assert.Null(form.mcpCreateProject(new[] { las("c.las", new[] { 1.0, 1, 1 }) }, null, Path.Combine(folder, "site", "new.prj"),
+                new Dictionary<string, object> { { "overwrite", true } }));
+            waitIdle(form);
+            Assert.Equal("The project has no classification channel", form.mcpSetChannel("classification"));
         }
 
         [Fact]
