@@ -781,6 +781,7 @@ int pcvSetFlagsWithClassification(const ClassificationMask256 *visible, const Cl
     classification.visible = *visible;
     classification.snappable = *snappable;
     classification.withGroups = withGroups;
+    memcpy(projects.mask, visible, sizeof projects.mask);   /* the mask in force, for a session */
     for (i = 0; i < 256; i++)
         n += visible->bits[i >> 5] >> (i & 31) & 1;
     return n;

@@ -179,6 +179,9 @@ namespace Program.Tests
             waitIdle(form);
             form.pcvPanel.camera.camPos = new Point3Dd(10, 20, 30);
             form.mcpRenderPanel(form.pcvPanel);
+            // The session keeps the class mask last applied: Ground hidden.
+            answer<ClassificationMask>(DialogResult.OK, mask => { mask.checkedListBoxClasses.SetItemChecked(2, false); mask.updateMask(); });
+            click(form, "toolStripMenuItemClassificationMask");
             string session = Path.Combine(folder, "work.tss");
             Assert.Equal("file must be a full path ending with .tss", form.mcpSaveSession(Path.Combine(folder, "work.txt")));
             Assert.Null(form.mcpSaveSession(session));
@@ -193,6 +196,7 @@ namespace Program.Tests
             Assert.Equal(prj, again.projectFileName);
             Assert.True(item(again, "classificationToolStripMenuItem").Enabled);
             Assert.Equal(30, again.pcvPanel.camera.camPos.z);
+            Assert.False(again.classificationMask.enabledByClassification(2));
         }
 
         [Fact]
