@@ -335,6 +335,8 @@ public string mcpCreateProject( string[] files, string jsonFile,
             return error;
         }
     }
+    // All checks passed: overwrite deletes the converted files of the earlier project now.
+    if ( overwrite && Directory.Exists( octreeDir)) Directory.Delete( octreeDir, true);
     if ( files != null)
         error = createProjectFromFiles( files, prjFileName);   // Create new .prj from a point cloud file
     else
@@ -467,7 +469,10 @@ public string mcpSaveSession( string sessionFileName) {
     string sessionDir = Path.GetDirectoryName( sessionFileName);
     // Unlike mcpCreateProject, the folder is not created here.
     if ( ! Directory.Exists( sessionDir)) return "Folder not found: " + sessionDir;
-    if ( ! saveSession( sessionFileName)) return "Saving the session failed: " + sessionFileName;
+    mcpQuietErrors = true;               // A failure is this call's answer, not a message box
+    bool saved = saveSession( sessionFileName);
+    mcpQuietErrors = false;
+    if ( ! saved) return "Saving the session failed: " + sessionFileName;
     return null;
 }
 public string mcpSetChannel( string name) {

@@ -991,7 +991,9 @@ namespace Gui
                 saved = Module1.pcvSaveSession(session, mission, imageList, &toolConfig, ptc);
             if (!saved)
             {
-                showLoadError("Saving the session failed: " + sessionFileName);
+                // In quiet mode mcpSaveSession answers with this message itself.
+                if (!mcpQuietErrors)
+                    showLoadError("Saving the session failed: " + sessionFileName);
                 return false;
             }
             settings.defaultSessionFile = sessionFileName;
@@ -1090,9 +1092,14 @@ namespace Gui
 
         private void classificationVisibilityUpdateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (classificationWithGroups.ShowDialog(this) != DialogResult.OK)
-                return;
+            // Cancel gives the lists back the checks that they had before.
             ClassificationMask256 visible, snappable;
+            classificationWithGroups.getMasks(&visible, &snappable);
+            if (classificationWithGroups.ShowDialog(this) != DialogResult.OK)
+            {
+                classificationWithGroups.setMasks(&visible, &snappable);
+                return;
+            }
             classificationWithGroups.getMasks(&visible, &snappable);
             Module1.pcvSetFlagsWithClassification(&visible, &snappable, true);
             renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);

@@ -162,6 +162,12 @@ namespace Program.Tests
             waitIdle(form);
             Assert.True(item(form, "rGBToolStripMenuItem").Checked);
             Assert.Equal(new[] { "rgb", "intensity" }, form.mcpGetChannelSelection());
+
+            // overwrite deletes the converted files of the project before, its channels with them.
+            Assert.Null(form.mcpCreateProject(new[] { las("c.las", new[] { 1.0, 1, 1 }) }, null, Path.Combine(folder, "site", "new.prj"),
+                new Dictionary<string, object> { { "overwrite", true } }));
+            waitIdle(form);
+            Assert.Equal("The project has no classification channel", form.mcpSetChannel("classification"));
         }
 
         [Fact]
@@ -173,6 +179,9 @@ namespace Program.Tests
             waitIdle(form);
             form.pcvPanel.camera.camPos = new Point3Dd(10, 20, 30);
             form.mcpRenderPanel(form.pcvPanel);
+            // The session keeps the class mask last applied: Ground hidden.
+            answer<ClassificationMask>(DialogResult.OK, mask => { mask.checkedListBoxClasses.SetItemChecked(2, false); mask.updateMask(); });
+            click(form, "toolStripMenuItemClassificationMask");
             string session = Path.Combine(folder, "work.tss");
             Assert.Equal("file must be a full path ending with .tss", form.mcpSaveSession(Path.Combine(folder, "work.txt")));
             Assert.Null(form.mcpSaveSession(session));
@@ -187,6 +196,7 @@ namespace Program.Tests
             Assert.Equal(prj, again.projectFileName);
             Assert.True(item(again, "classificationToolStripMenuItem").Enabled);
             Assert.Equal(30, again.pcvPanel.camera.camPos.z);
+            Assert.False(again.classificationMask.enabledByClassification(2));
         }
 
         [Fact]
