@@ -206,9 +206,9 @@ namespace Gui
         public void renderPCV(bool noBackgroundImageRedraw, bool drawClearedScreen, bool waitIdleState, bool haltOpenGL, bool newOpenGLRequest)
         {
             PcvPanel panel = pcvPanelActive;
-            if (panel == null || !panel.Visible || !Module1.pcvIsProjectLoaded())
+            if (panel == null || !panel.Visible)
                 return;
-            // The first frame of a project lays the panes out, which renders them.
+            // The first frame lays the panes out, which renders them.
             if (panel.pcvTexture == null)
             {
                 initMultiWindowAndOGL();
@@ -238,11 +238,12 @@ namespace Gui
         /// <summary>
         /// Gives the engine the views of the visible panes and the near clip, and each pane a
         /// texture for the stereo display mode, then the render threads their layers
-        /// (ThreadOpenGL.init), and renders the panes. Without a project there is nothing to lay out.
+        /// (ThreadOpenGL.init), and renders the panes; without a project the engine draws them empty,
+        /// in the background gray.
         /// </summary>
         public void initMultiWindowAndOGL()
         {
-            if (pcvPanel == null || !Module1.pcvIsProjectLoaded())
+            if (pcvPanel == null)
                 return;
             oglThread.waitIdle();
             oglThread2.waitIdle();
@@ -474,7 +475,8 @@ namespace Gui
 
         /// <summary>
         /// On the start path, once the window shows: the stereo display mode of the settings with
-        /// its interlacing, Form1's camera on the panes' cameras, the panes' sizes, and the frame loop
+        /// its interlacing, Form1's camera on the panes' cameras, the panes' sizes and first frames
+        /// (whatever becomes of a load that the start began), and the frame loop
         /// (MyCustomCallback(0)) on a thread of its own. What the loop does on the window runs on
         /// the window's thread; the loop ends with the window, when Invoke throws.
         /// </summary>
@@ -488,6 +490,7 @@ namespace Gui
             // from the X server's late answer.
             pcvPanel.Resize += panelView_Resize;
             pcvPanel2.Resize += panelView_Resize;
+            initMultiWindowAndOGL();
             var loop = new System.Threading.Thread(() =>
             {
                 try

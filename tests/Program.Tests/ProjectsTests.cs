@@ -245,6 +245,11 @@ namespace Program.Tests
         [Fact]
         public void AProjectGivenOnTheCommandLineOpens()
         {
+            // One that fails to load leaves both panes drawn, as a start without a project does.
+            File.WriteAllText(Path.Combine(folder, "m.prj"), "Block=missing.las\n");
+            answer<Form>(DialogResult.OK);
+            var failed = start(Path.Combine(folder, "m.prj"));
+            pump(() => failed.pcvPanel.pcvTexture?.composed != null && failed.pcvPanel2.pcvTexture?.composed != null);
             las("c.las", new[] { 1.0, 1, 1 }, new[] { 2.0, 2, 2 });
             string prj = Path.Combine(folder, "c.prj");
             File.WriteAllText(prj, "Block=c.las\n");
