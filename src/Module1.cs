@@ -610,6 +610,12 @@ internal class Module1
 
     [CompilerGenerated()]
     [SecurityCritical()]
+    [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ReleaseDC", SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity()]
+    internal static extern unsafe int ReleaseDC(global::HWND__* p0, global::HDC__* p1);
+
+    [CompilerGenerated()]
+    [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvFree@@YAXXZ", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     internal static extern void pcvFree();
@@ -1117,7 +1123,7 @@ internal class Module1
 
     [CompilerGenerated()]
     [SecurityCritical()]
-    [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ShowCursor", ExactSpelling = true, SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ShowCursor", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     internal static extern int ShowCursor(int p0);
 
@@ -1698,13 +1704,13 @@ internal class Module1
 
     [CompilerGenerated()]
     [SecurityCritical()]
-    [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glewGetErrorString", SetLastError = true)]
+    [DllImport("glew32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glewGetErrorString", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     internal static extern unsafe byte* glewGetErrorString(uint p0);
 
     [CompilerGenerated()]
     [SecurityCritical()]
-    [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glewInit", SetLastError = true)]
+    [DllImport("glew32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glewInit", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     internal static extern uint glewInit();
 

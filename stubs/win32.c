@@ -28,6 +28,7 @@ void Sleep(uint32_t ms)
 static struct { void *window; int index; int64_t value; } windowLongs[16];
 
 void *GetDC(void *window) { return window; }
+int ReleaseDC(void *window, void *dc) { return dc == window; }
 
 static int64_t *windowLong(void *window, int index)
 {

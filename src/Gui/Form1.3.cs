@@ -84,6 +84,7 @@ private void pcvPanel2_Paint(object sender, PaintEventArgs e) {
 }
 private void pcvPanel3_Paint(object sender, PaintEventArgs e) {
     PcvPanel savedActive = pcvPanelActive;
+    setActivePanel( (PcvPanel)sender);
     renderOpenGL( 14);
     setActivePanel( savedActive);
 }

@@ -406,8 +406,10 @@ namespace Gui
                     {
                     TextBox textBoxHeight = settingsForm.textBoxHeight_pix;
                     TextBox textBoxWidth = settingsForm.textBoxWidth_pix;
-                    // Height goes first, then width.
-                    highResImage.createHighResImage((uint)Convert.ToInt32(textBoxHeight.Text), (uint)Convert.ToInt32(textBoxWidth.Text), view);
+                    int height, width;
+                    // Height goes first, then width. A size that is no number makes no image.
+                    if (int.TryParse(textBoxHeight.Text, out height) && int.TryParse(textBoxWidth.Text, out width))
+                        highResImage.createHighResImage((uint)height, (uint)width, view);
                     }
                 // The view is released whether or not the dialog was confirmed.
                 Module1.delete(view, 840ul);

@@ -114,7 +114,7 @@ namespace Gui
             if (this.updateEnabled)
             {
                 PcvPanel t = this.pcvPanelActive;
-                if (pcvPanel != t)
+                if (this.pcvPanelSelected != t)
                 {
                     // The selected view is rendered as active, then the previously active panel is
                     // restored.
@@ -785,7 +785,7 @@ namespace Gui
 
                 IntPtr windowHandle_ = this.Handle;
                 HWND__* hwnd = (HWND__*)windowHandle_.ToPointer();
-                Module1.GetDC(hwnd);
+                HDC__* dc = Module1.GetDC(hwnd);
                 // vx must be read before SetWindowLongPtrW below, because the new style is derived
                 // from it by masking.
                 Module1.vx = (uint)Module1.GetWindowLongW(hwnd, -16);
@@ -795,6 +795,7 @@ namespace Gui
                 // The window is sized from the two system metrics read above, starting at the
                 // top-left corner.
                 Module1.SetWindowPos(hwnd, null, 0, 0, systemMetricX_, systemMetricY_, 32U);
+                Module1.ReleaseDC(hwnd, dc);
             }
             else
             {

@@ -155,6 +155,15 @@ namespace Program.Tests
                 Assert.Equal(code == 3 ? 500 : 50, camera.camPos.x, 6);
             }
             Assert.True(form.topDownMode);
+
+            // With the second pane selected and the mouse over the first, the top view renders the selected one.
+            raise(form.pcvPanel2, "OnMouseEnter");
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.pcvPanel2, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.pcvPanel, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) });
+            Assert.Same(form.pcvPanel, form.pcvPanelActive);
+            form.pcvPanel2.camera.camPos = new Point3Dd(500, 500, 500);
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, siStandInEvent(SiSpwEvent.SI_CMD_EVENT, 3), IntPtr.Zero, IntPtr.Zero) });
+            Assert.Equal(500, form.pcvPanel2.view.camPos.x, 6);
         }
 
         [Fact]
@@ -239,6 +248,10 @@ namespace Program.Tests
                 Assert.Equal(new Size(250, 170), image.Size);
                 Assert.Equal(Color.FromArgb(0x20, 0x40, 0x60), image.GetPixel(249, 169));
             }
+            // From the menu, a width that is no number makes no image.
+            answer<HiresSettings>(DialogResult.OK, d => d.textBoxWidth_pix.Text = "wide");
+            click(form, "createAHiresSnapshotiToolStripMenuItem");
+            Assert.Single(Directory.GetFiles(folder, "hires_*.png"));
         }
 
         [Fact]
