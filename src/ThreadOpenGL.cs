@@ -104,6 +104,8 @@ public class ThreadOpenGL : System.IDisposable
         ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_INIT_LAYER, params1);
         ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_REDRAW, params1);
 
+        // Layer 1 gets its own params: the workers may still be redrawing layer 0 with params1.
+        params1 = new ThreadOpenGLParams();
         params1.extraDraw = refDraw[1];
         params1.showFill = false;
         params1.layerId = 1;

@@ -108,7 +108,7 @@ public class ControlBindings {
 		if (!presetNames(presetFolder).Contains(selected)) selected = DefaultPreset;
 		ControlBindings c = fromPreset(selected, presetFolder, invertShift);
 		Dictionary<string, string> overrides = null;
-		if (user.TryGetValue(selected, out overrides)) c.applyOverrides(overrides, userFile);
+		if (user != null && user.TryGetValue(selected, out overrides)) c.applyOverrides(overrides, userFile);
 		return c;
 	}
 
@@ -120,7 +120,7 @@ public class ControlBindings {
 		// read and later saved under this name.
 		c.presetName = name;
 		Dictionary<string, string> overrides = null;
-		if (user.TryGetValue(name, out overrides)) c.applyOverrides(overrides, userFile);
+		if (user != null && user.TryGetValue(name, out overrides)) c.applyOverrides(overrides, userFile);
 		return c;
 	}
 
@@ -128,6 +128,7 @@ public class ControlBindings {
 		List<string> r = new List<string>();
 		string sel = null;
 		Dictionary<string, Dictionary<string, string>> user = readUserFile(userFile, ref sel);
+		if (user == null) return r;
 		// A flat user file counts as changes of its selected preset.
 		foreach (KeyValuePair<string, Dictionary<string, string>> kv in user)
 			if (kv.Value.Count > 0) r.Add(kv.Key);
@@ -147,8 +148,10 @@ public class ControlBindings {
 	/// </summary>
 	public static bool saveUserAll(string userFile, IEnumerable<ControlBindings> presets, string selected, string presetFolder, bool invertShift) {
 		string sel = null;
-		// The file is read first so that the changes of presets not passed in survive the rewrite.
+		// The file is read first so that the changes of presets not passed in survive the rewrite;
+		// a file that cannot be read is not rewritten.
 		Dictionary<string, Dictionary<string, string>> user = readUserFile(userFile, ref sel);
+		if (user == null) return false;
 		foreach (ControlBindings p in presets) {
 			ControlBindings preset = fromPreset(p.presetName, presetFolder, invertShift);
 			Dictionary<string, string> overrides = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -496,7 +499,7 @@ public class ControlBindings {
 	}
 
 	// the selected preset name and the user's overrides of every preset ([preset] sections);
-	// a flat override file is read as the overrides of the selected preset
+	// a flat override file is read as the overrides of the selected preset; null when it cannot be read
 	private static Dictionary<string, Dictionary<string, string>> readUserFile(string file, ref string selected) {
 		Dictionary<string, Dictionary<string, string>> all = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 		// The selection stays the default preset when the file is missing or has no Preset line in
@@ -531,8 +534,9 @@ public class ControlBindings {
 			// section of that name exists.
 			if (root.Count > 0 && !all.ContainsKey(selected)) all[selected] = root;
 		} catch (Exception x) {
-			// Read errors are logged, and whatever was read so far is returned.
+			// Read errors are logged, and null tells that the file's overrides are unknown.
 			Console.WriteLine("Controls: " + x.Message);
+			return null;
 		}
 		return all;
 	}

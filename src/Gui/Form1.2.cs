@@ -68,7 +68,7 @@ namespace Gui {
 		private void configureControlsToolStripMenuItem_Click(object sender, EventArgs e) {
 			string lastFolder = controlPresetFolder;
 			string savedFile = controlsFile;
-			var dlg = new Gui.ControlsDialog(controls, savedFile, lastFolder, settings.checkBoxInvertShift.Checked);
+			using (var dlg = new Gui.ControlsDialog(controls, savedFile, lastFolder, settings.checkBoxInvertShift.Checked))
 			if (dlg.ShowDialog(this) == DialogResult.OK) {
 				controls = dlg.bindings;
 				var check = settings.checkBoxInvertShift;

@@ -746,17 +746,17 @@ namespace Gui
                 }
                 if (CommandLine.Cam4TerraStereoPath != null) {
                 "Force T4".Log();
-                    sterePairCnt = 4;
+                    sterePairCnt = Math.Max(sterePairCnt, 4);
                     terraStereo4 = Path.Combine(CommandLine.Cam4TerraStereoPath, @"terrastereo.exe");
                 }
                 if (CommandLine.Cam3TerraStereoPath != null) {
                 "Force T3".Log();
-                    sterePairCnt = 3;
+                    sterePairCnt = Math.Max(sterePairCnt, 3);
                     terraStereo3 = Path.Combine(CommandLine.Cam3TerraStereoPath, @"terrastereo.exe");
                 }
                 if (CommandLine.Cam2TerraStereoPath != null) {
                 "Force T2".Log();
-                    sterePairCnt = 2;
+                    sterePairCnt = Math.Max(sterePairCnt, 2);
                     terraStereo2 = Path.Combine(CommandLine.Cam2TerraStereoPath, @"terrastereo.exe");
                 }
                 if (sterePairCnt > 1) {

@@ -1071,6 +1071,9 @@ namespace Gui
 
         void Settings1_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
+            // Only OK applies the line width; Cancel drops the edits.
+            if (this.DialogResult != System.Windows.Forms.DialogResult.OK)
+                return;
             // Must run before lineWidth is read, so ModelArray.lineWidth gets the value now in the
             // text box.
             this.parseNumericFields();
