@@ -72,9 +72,9 @@ namespace Program.Tests
             return typeof(Form1).Assembly.GetType("Module1").GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
         }
 
-        static void raise(Control control, string onEvent)
+        static void raise(Control control, string onEvent, EventArgs args = null)
         {
-            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args ?? EventArgs.Empty });
         }
 
         static Color pixel(PcvPanel panel, int x, int y)
@@ -105,7 +105,7 @@ namespace Program.Tests
             pump(() => field<ToolStripStatusLabel>(form, "toolStripStatusLabelCoordinates").Text.StartsWith("Frame "));
 
             // A click selects the second pane, which takes the frame: both render at their new sizes.
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.pcvPanel2, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            raise(form.pcvPanel2, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             pump(() => Array.TrueForAll(new[] { form.pcvPanel, form.pcvPanel2 }, p => p.pcvTexture.composed.Size == p.ClientSize) && form.pcvPanel2.Width < form.pcvPanel2.Parent.Width);
         }
 
@@ -158,8 +158,8 @@ namespace Program.Tests
 
             // With the second pane selected and the mouse over the first, the top view renders the selected one.
             raise(form.pcvPanel2, "OnMouseEnter");
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.pcvPanel2, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-            typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.pcvPanel, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) });
+            raise(form.pcvPanel2, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            raise(form.pcvPanel, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
             Assert.Same(form.pcvPanel, form.pcvPanelActive);
             form.pcvPanel2.camera.camPos = new Point3Dd(500, 500, 500);
             wndProc.Invoke(form, new object[] { Message.Create(form.Handle, siStandInEvent(SiSpwEvent.SI_CMD_EVENT, 3), IntPtr.Zero, IntPtr.Zero) });
