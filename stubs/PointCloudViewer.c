@@ -105,8 +105,6 @@ int pcvGetLisenseInformation(uint16_t *a, uint16_t *b, uint16_t *c, uint16_t *d,
     return 0;
 }
 
-/* ---- Views ---- */
-
 /*
  * A view, as ProjectionImageData in src/NativeTypes.cs (840 bytes): the camera pose (the rows of
  * rot are the camera's right, up and viewing direction in project coordinates), the projection,
@@ -284,8 +282,6 @@ int pcvCalculateInverseProjectionF(const float *pixel, float *point, ProjectionI
         point[i] = (float)(v->camPos[i] + v->rot[i] * c[0] + v->rot[3 + i] * c[1] + v->rot[6 + i] * c[2]);
     return 1;
 }
-
-/* ---- Projects ---- */
 
 /*
  * The conversion, channels, progress, errors, sessions and image list. Work that the engine does
@@ -755,8 +751,6 @@ void pcvDetachImageList(void) { projects.imageListAttached = 0; }
 int pcvCommitImageIndex(void) { return projects.imageListAttached ? 0 : -1; }
 
 
-/* ---- Classification ---- */
-
 typedef struct { int32_t classes; uint32_t bits[8]; } ClassificationMask256;
 
 /*
@@ -835,8 +829,6 @@ int pcvCommitGroup(void)
     return n;
 }
 
-/* ---- Shapes ---- */
-
 /*
  * The feature table: each code that the viewer asks for is kept with the drawing attributes
  * (colour, weight, style) that came with it the first time, and given back after that. The
@@ -898,8 +890,6 @@ int pcvGetSelectedFeature(FeatureRecord *fea, DrawRecord **draw)
     *draw = &features.draw[features.selected];
     return features.selected;
 }
-
-/* ---- Input ---- */
 
 /*
  * Point finding on the loaded project: the points of its LAS files, read once for each project,
@@ -1035,8 +1025,6 @@ uint8_t pcvIsFixedRearClipSet(ProjectionImageData *v) { return clips.rear[v->vie
 void pcvClearFixedFrontClip(ProjectionImageData *v) { clips.front[v->viewId & 1] = 0; }
 
 void pcvClearFixedRearClip(ProjectionImageData *v) { clips.rear[v->viewId & 1] = 0; }
-
-/* ---- Dialogs ---- */
 
 /* The settings dialog's estimates: the frame buffer of a width x height image in MB (with its
    depth buffer when asked), and the GPU memory, which here is what the viewer allocated. */

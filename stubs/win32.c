@@ -17,8 +17,6 @@ void Sleep(uint32_t ms)
         usleep(ms * 1000u);
 }
 
-/* ---- Views ---- */
-
 /*
  * user32, gdi32 and the wgl calls of opengl32 for the panes and full screen. There is no Win32
  * window here: a window's device context is the window itself, a window keeps the longs it is
@@ -94,8 +92,6 @@ int SwapBuffers(void *dc) { return currentContext && *(void **)currentContext ==
 static int cursorCount;
 
 int ShowCursor(int show) { return show ? ++cursorCount : --cursorCount; }
-
-/* ---- Input ---- */
 
 /* Milliseconds of the monotonic clock, wrapping at 2^32 as Windows' count does. */
 uint32_t GetTickCount(void)

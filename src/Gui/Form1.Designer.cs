@@ -9,7 +9,6 @@ namespace Gui
 {
 	public unsafe partial class Form1 : Form
 	{
-		// Menu items whose handlers exist in the other parts, but whose fields do not
 		private ToolStripMenuItem rGBIntensityChannelToolStripMenuItem;
 		private ToolStripMenuItem edgeToolStripMenuItem;
 		private ToolStripMenuItem connectivityToolStripMenuItem;

@@ -28,7 +28,6 @@ namespace Gui
         // The frame times of the last 64 frames, in a ring that frameTimeIndex walks.
         const int frameTimeCount = 64;
 
-        #region Start
         /// <summary>Empties the ring of frame times that the performance display averages.</summary>
         public void ResetFrameTimer()
         {
@@ -185,9 +184,7 @@ namespace Gui
             }
             ConvertTerraScanProjectStart(project, (uint)ImageryMapType.RGB, ActiveProcessingTaskId.loadProject);
         }
-        #endregion
 
-        #region Views
         /// <summary>Posts a request to the render thread of the active pane.</summary>
         public void renderOpenGL(int message)
         {
@@ -516,9 +513,7 @@ namespace Gui
             else
                 action();
         }
-        #endregion
 
-        #region Projects
         // A session's snap mask and views, which its load ends with.
         ClassificationMask256 sessionSnapMask;
         ProjectionImageData sessionView1, sessionView2;
@@ -1038,9 +1033,7 @@ namespace Gui
             if (dialog.ShowDialog(this) == DialogResult.OK)
                 saveSession(dialog.FileName);
         }
-        #endregion
 
-        #region Classification
         /// <summary>While points are edited, the file and classification commands wait.</summary>
         public void setPointEditingActive(bool active)
         {
@@ -1129,9 +1122,7 @@ namespace Gui
         {
             Module1.pcvCommitGroup();
         }
-        #endregion
 
-        #region Shapes and input
         /// <summary>Checks the digitize or measurement item of the shape type in use.</summary>
         private void reflectDigitizing2Menu()
         {
@@ -2091,9 +2082,7 @@ namespace Gui
             gridVolume = Module1.pcvGetVolume(0);
             speedScaler = 1;
         }
-        #endregion
 
-        #region Dialogs
         /// <summary>
         /// Hands the engine the camera's corrections that the sliders give (each slider spans plus
         /// and minus the range that its combo box chooses), and shows the view with them.
@@ -2139,6 +2128,5 @@ namespace Gui
             labelLeverY.Text = "Y: " + leverArm.y.ToString("F3");
             labelLeverZ.Text = "Z: " + leverArm.z.ToString("F3");
         }
-        #endregion
     }
 }
