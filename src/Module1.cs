@@ -103,7 +103,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvTransformEnu2EtrsGk@@YAXPEATPoint3Dd@@NNN@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvTransformEnu2EtrsGk(glm.detail.af* p0, double p1, double p2, double p3);
+    internal static extern unsafe void pcvTransformEnu2EtrsGk(Point3Df* p0, double p1, double p2, double p3);
 
     /// <summary>
     /// If one argument is NaN, the other one is returned.
@@ -116,7 +116,7 @@ internal class Module1
 
     /// <summary>
     /// Two overloads share this name. This one, taking SnapMouse, binds to
-    /// gs_convert_terrascan.dll. The one taking two glm.detail.af pointers binds to
+    /// gs_convert_terrascan.dll. The one taking two Point3Df pointers binds to
     /// PointCloudViewer.dll. The argument types decide which library is called.
     /// </summary>
     [CompilerGenerated()]
@@ -520,7 +520,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvAdjustCameraCorrection@@YAHIPEATPoint3Df@@PEATVec3d@glm@@1@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvAdjustCameraCorrection(uint p0, glm.detail.af* p1, global::glm.detail.av* p2, global::glm.detail.av* p3);
+    internal static extern unsafe int pcvAdjustCameraCorrection(uint p0, Point3Df* p1, global::glm.Vec3d* p2, global::glm.Vec3d* p3);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -532,13 +532,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetCameraCorrections@@YAHIPEATVec3d@glm@@11PEULensCorrection@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvSetCameraCorrections(uint p0, global::glm.detail.av* p1, global::glm.detail.av* p2, global::glm.detail.av* p3, global::glm.detail.av* p4, global::LensCorrection* p5);
+    internal static extern unsafe int pcvSetCameraCorrections(uint p0, global::glm.Vec3d* p1, global::glm.Vec3d* p2, global::glm.Vec3d* p3, global::glm.Vec3d* p4, global::LensCorrection* p5);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetCameraCorrections@@YAHPEATPoint3Df@@PEATVec3d@glm@@11PEULensCorrection@@H@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvGetCameraCorrections(glm.detail.af* p0, glm.detail.av* p1, glm.detail.av* p2, glm.detail.av* p3, glm.detail.av* p4, global::LensCorrection* p5, int p6);
+    internal static extern unsafe int pcvGetCameraCorrections(Point3Df* p0, glm.Vec3d* p1, glm.Vec3d* p2, glm.Vec3d* p3, glm.Vec3d* p4, global::LensCorrection* p5, int p6);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1396,7 +1396,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateInverseProjection@@YAHPEATPoint3Df@@0PEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCalculateInverseProjection(glm.detail.af* p0, glm.detail.af* p1, global::ProjectionImageData* p2);
+    internal static extern unsafe int pcvCalculateInverseProjection(Point3Df* p0, Point3Df* p1, global::ProjectionImageData* p2);
 
     /// <summary>
     /// The double overload, bound to PointCloudViewer.dll. The int/float variant of the same name
@@ -1406,7 +1406,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateProjection@@YAHPEAN000011PEATPoint3Df@@PEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCalculateProjection(double* p0, double* p1, double* p2, double* p3, double* p4, glm.detail.af* p5, global::ProjectionImageData* p6);
+    internal static extern unsafe int pcvCalculateProjection(double* p0, double* p1, double* p2, double* p3, double* p4, Point3Df* p5, global::ProjectionImageData* p6);
 
     /// <summary>
     /// 32-bit millisecond counter that wraps after 2^32 ms, about 49.7 days. Measure intervals with

@@ -138,11 +138,11 @@ public struct tagPIXELFORMATDESCRIPTOR
 public struct tagPOINT { public int x, y; }
 public struct tagRECT { public int left, top, right, bottom; }
 
-namespace glm.detail
-{
-    /// <summary>Three floats.</summary>
-    public struct af { public float x, y, z; }
+/// <summary>Three floats.</summary>
+public struct Point3Df { public float x, y, z; }
 
+namespace glm
+{
     /// <summary>Three doubles.</summary>
-    public struct av { public double x, y, z; }
+    public struct Vec3d { public double x, y, z; }
 }

@@ -1804,8 +1804,8 @@ namespace Gui
                 found.found = 0;
                 if (!keepDepth)
                     found.depth = Module1.pcvGetDepthEstimation(view);
-                var pixel = new glm.detail.af { x = at.X + 0.5f, y = at.Y + 0.5f, z = (float)found.depth };
-                glm.detail.af point;
+                var pixel = new Point3Df { x = at.X + 0.5f, y = at.Y + 0.5f, z = (float)found.depth };
+                Point3Df point;
                 if (Module1.pcvCalculateInverseProjection(&pixel, &point, view) != 0)
                     found.point = new Point3Dd(point.x, point.y, point.z);
             }
@@ -2089,8 +2089,8 @@ namespace Gui
         /// </summary>
         private void adjustCamera(int camId)
         {
-            glm.detail.af attitude;
-            glm.detail.av principalPoint, leverArm;
+            Point3Df attitude;
+            glm.Vec3d principalPoint, leverArm;
             double range = getAdjustmentRange() / 100, rangePP = getAdjustmentRangePP() / 100, rangeLA = getAdjustmentRangeLA() / 100;
             attitude.x = (float)(trackBarHeading.Value * range);
             attitude.y = (float)(trackBarRoll.Value * range);
@@ -2111,8 +2111,8 @@ namespace Gui
         /// </summary>
         private void setActiveCamGUI(int camId)
         {
-            glm.detail.af attitude = default;
-            glm.detail.av principalPoint = default, leverArm = default;
+            Point3Df attitude = default;
+            glm.Vec3d principalPoint = default, leverArm = default;
             Module1.pcvGetCameraCorrections(&attitude, &principalPoint, &leverArm, null, null, null, camId);
             double range = getAdjustmentRange() / 100, rangePP = getAdjustmentRangePP() / 100, rangeLA = getAdjustmentRangeLA() / 100;
             clampRange(trackBarHeading, (int)Math.Round(attitude.x / range));
