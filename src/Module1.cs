@@ -50,7 +50,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDrawArrays", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glDrawArrays(uint p0, int p1, int p2);
+    internal static extern void glDrawArrays(uint mode, int first, int count);
 
     /// <summary>
     /// A size of 0 or less raises GL_INVALID_VALUE. The effective size is also capped by the range
@@ -60,7 +60,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glPointSize", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glPointSize(float p0);
+    internal static extern void glPointSize(float size);
 
     /// <summary>
     /// An import that carries only MethodImpl binds to native code inside this same assembly and
@@ -72,26 +72,26 @@ internal class Module1
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
-    internal static extern unsafe void delete(void* p0, ulong p1);
+    internal static extern unsafe void delete(void* block, ulong size);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void FreeMemory(void* p0);
+    internal static extern unsafe void FreeMemory(void* block);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void* AllocateMemory(ulong p0);
+    internal static extern unsafe void* AllocateMemory(ulong size);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc")]
-    internal static extern unsafe void* NewMemory(ulong p0);
+    internal static extern unsafe void* NewMemory(ulong size);
 
     /// <summary>
     /// The entry point is the decorated C++ name, which encodes the native parameter list. If the
@@ -112,7 +112,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fmin", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern double fmin(double p0, double p1);
+    internal static extern double fmin(double x, double y);
 
     /// <summary>
     /// Two overloads share this name. This one, taking SnapMouse, binds to
@@ -123,7 +123,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateInverseProjection@@YAHPEAUProjectionImageData@@PEAUSnapMouse@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCalculateInverseProjection(global::ProjectionImageData* p0, global::SnapMouse* p1);
+    internal static extern unsafe int pcvCalculateInverseProjection(global::ProjectionImageData* view, global::SnapMouse* snap);
 
     /// <summary>
     /// The native bool is a single byte, hence U1 return marshalling. The default four-byte BOOL
@@ -134,14 +134,14 @@ internal class Module1
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvIsFixedRearClipSet@@YA_NPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvIsFixedRearClipSet(global::ProjectionImageData* p0);
+    internal static extern unsafe bool pcvIsFixedRearClipSet(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvIsFixedFrontClipSet@@YA_NPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvIsFixedFrontClipSet(global::ProjectionImageData* p0);
+    internal static extern unsafe bool pcvIsFixedFrontClipSet(global::ProjectionImageData* view);
 
     /// <summary>
     /// The int/float overload binds to gs_convert_terrascan.dll. The double overload of the same
@@ -151,7 +151,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateProjection@@YAHPEAH00PEAM1PEATPoint3Dd@@PEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCalculateProjection(int* p0, int* p1, int* p2, float* p3, float* p4, global::Point3Dd* p5, global::ProjectionImageData* p6);
+    internal static extern unsafe int pcvCalculateProjection(int* x, int* y, int* xRight, float* depth, float* scale, global::Point3Dd* point, global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -169,7 +169,7 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void FreeSizedMemory(void* p0, ulong p1);
+    internal static extern unsafe void FreeSizedMemory(void* block, ulong size);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -190,7 +190,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "sqrtf", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern float sqrtf(float p0);
+    internal static extern float sqrtf(float x);
 
     /// <summary>
     /// The stream is invalid afterwards even if a nonzero error is returned.
@@ -199,10 +199,10 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fclose", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int fclose(global::_iobuf* p0);
+    internal static extern unsafe int fclose(global::_iobuf* stream);
 
     /// <summary>
-    /// Reads at most p1 - 1 bytes and always terminates p0. A line longer than that arrives in
+    /// Reads at most numChars - 1 bytes and always terminates str. A line longer than that arrives in
     /// pieces, and the newline is kept when it fits. Returns null at end of file or on error; feof
     /// tells the two apart.
     /// </summary>
@@ -210,7 +210,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fgets", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe sbyte* fgets(sbyte* p0, int p1, global::_iobuf* p2);
+    internal static extern unsafe sbyte* fgets(sbyte* str, int numChars, global::_iobuf* stream);
 
     /// <summary>
     /// Becomes nonzero only after a read has reached the end, so it cannot predict whether the next
@@ -220,10 +220,10 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "feof", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int feof(global::_iobuf* p0);
+    internal static extern unsafe int feof(global::_iobuf* stream);
 
     /// <summary>
-    /// Returns 0 on success and stores the stream through p0. On failure p0 receives null and the
+    /// Returns 0 on success and stores the stream through pFile. On failure pFile receives null and the
     /// return value is an errno code. The path is a narrow string, so paths outside the ANSI code
     /// page need _wfopen_s.
     /// </summary>
@@ -231,7 +231,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fopen_s", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int fopen_s(global::_iobuf** p0, sbyte* p1, sbyte* p2);
+    internal static extern unsafe int fopen_s(global::_iobuf** pFile, sbyte* filename, sbyte* mode);
 
     /// <summary>
     /// Returns 0 for text that is not a number, so a result of 0 cannot tell "0" apart from bad
@@ -241,7 +241,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "atoi", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int atoi(sbyte* p0);
+    internal static extern unsafe int atoi(sbyte* str);
 
     /// <summary>
     /// Imported under another name so that the managed strstr wrapper can keep the C name.
@@ -250,27 +250,28 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strstr", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe sbyte* StrStrNative(sbyte* p0, sbyte* p1);
+    internal static extern unsafe sbyte* StrStrNative(sbyte* str, sbyte* strSearch);
 
     /// <summary>
-    /// Never reads past p1 bytes, and returns p1 when no terminator is found within them.
+    /// Never reads past numberOfElements bytes, and returns numberOfElements when no terminator is
+    /// found within them.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strnlen", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe ulong strnlen(sbyte* p0, ulong p1);
+    internal static extern unsafe ulong strnlen(sbyte* str, ulong numberOfElements);
 
     /// <summary>
-    /// p1 is the size of the whole destination in UTF-16 characters, including the terminator. It
-    /// is not the remaining space and not a byte count. If the result does not fit, the
+    /// numberOfElements is the size of the whole destination in UTF-16 characters, including the
+    /// terminator. It is not the remaining space and not a byte count. If the result does not fit, the
     /// invalid-parameter handler runs, and by default that ends the process.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcscat_s", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int wcscat_s(char* p0, ulong p1, char* p2);
+    internal static extern unsafe int wcscat_s(char* strDestination, ulong numberOfElements, char* strSource);
 
     /// <summary>
     /// U1 keeps the bool argument at the one-byte width of the native bool.
@@ -279,20 +280,20 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvTelemetryWindow@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvTelemetryWindow([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvTelemetryWindow([MarshalAs(UnmanagedType.U1)] bool show);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvChannelUsesGeometry@@YA_NI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool pcvChannelUsesGeometry(uint p0);
+    internal static extern bool pcvChannelUsesGeometry(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvExportProjectPoints@@YAHPEAUProjectionImageData@@HPEADZ", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvExportProjectPoints(global::ProjectionImageData* p0, int p1, char* p2);
+    internal static extern unsafe int pcvExportProjectPoints(global::ProjectionImageData* view, int p1, char* p2);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -321,7 +322,7 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetTrajectoryOverideFolder@@YA_NPEAD@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvGetTrajectoryOverideFolder(char* p0);
+    internal static extern unsafe bool pcvGetTrajectoryOverideFolder(char* folder);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -352,13 +353,13 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetProjectInfo@@YA_NPEAPEADPEA_J00PEAH11@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvGetProjectInfo(char** p0, long* p1, long* p2, long* p3, int* p4, int* p5, int* p6);
+    internal static extern unsafe bool pcvGetProjectInfo(char** files, long* points, long* minZ_mm, long* maxZ_mm, int* fileCount, int* width, int* depth);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalcFrameBufMemory@@YA_KH_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern ulong pcvCalcFrameBufMemory(int p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern ulong pcvCalcFrameBufMemory(int height, int width, [MarshalAs(UnmanagedType.U1)] bool withDepth);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -373,7 +374,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wtoi", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int _wtoi(char* p0);
+    internal static extern unsafe int _wtoi(char* str);
 
     /// <summary>
     /// The argument must be EOF or a value in 0..255. Passing a negative sbyte straight through, as
@@ -383,17 +384,17 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "isspace", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int isspace(int p0);
+    internal static extern int isspace(int c);
 
     /// <summary>
-    /// Compares at most p2 UTF-16 characters and stops early at a terminator. 0 means the strings
+    /// Compares at most count UTF-16 characters and stops early at a terminator. 0 means the strings
     /// are equal over that span.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcsncmp", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int wcsncmp(char* p0, char* p1, ulong p2);
+    internal static extern unsafe int wcsncmp(char* string1, char* string2, ulong count);
 
     /// <summary>
     /// Same rules as fgets, with lengths counted in UTF-16 characters.
@@ -402,7 +403,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "fgetws", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe char* fgetws(char* p0, int p1, global::_iobuf* p2);
+    internal static extern unsafe char* fgetws(char* str, int numChars, global::_iobuf* stream);
 
     /// <summary>
     /// Wide counterpart of fopen_s: the path and the mode are both UTF-16.
@@ -411,7 +412,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wfopen_s", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int _wfopen_s(global::_iobuf** p0, char* p1, char* p2);
+    internal static extern unsafe int _wfopen_s(global::_iobuf** pFile, char* filename, char* mode);
 
     /// <summary>
     /// Success is a return value greater than 32; smaller values are error codes. Compare the
@@ -421,7 +422,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("shell32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ShellExecuteW", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::HINSTANCE__* ShellExecuteW(global::HWND__* p0, char* p1, char* p2, char* p3, char* p4, int p5);
+    internal static extern unsafe global::HINSTANCE__* ShellExecuteW(global::HWND__* hwnd, char* lpOperation, char* lpFile, char* lpParameters, char* lpDirectory, int nShowCmd);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -430,14 +431,14 @@ internal class Module1
     internal static extern unsafe int pcvGetLisenseInformation(char* p0, char* p1, char* p2, char* p3, char* p4, char* p5);
 
     /// <summary>
-    /// p1 counts the destination in UTF-16 characters, including the terminator. On overflow the
+    /// destSize counts the destination in UTF-16 characters, including the terminator. On overflow the
     /// invalid-parameter handler runs instead of truncating.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcscpy_s", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int wcscpy_s(char* p0, ulong p1, char* p2);
+    internal static extern unsafe int wcscpy_s(char* dest, ulong destSize, char* src);
 
     /// <summary>
     /// A width of 0 or less raises GL_INVALID_VALUE. The effective width is also capped by the
@@ -447,7 +448,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glLineWidth", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glLineWidth(float p0);
+    internal static extern void glLineWidth(float width);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -459,7 +460,7 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void SetNativeMessage(sbyte* p0);
+    internal static extern unsafe void SetNativeMessage(sbyte* message);
 
     /// <summary>
     /// Reports an invalid-parameter failure and ends the process; it does not return.
@@ -468,7 +469,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_invoke_watson", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void _invoke_watson(char* p0, char* p1, char* p2, uint p3, ulong p4);
+    internal static extern unsafe void _invoke_watson(char* expression, char* functionName, char* fileName, uint lineNo, ulong reserved);
 
     /// <summary>
     /// Raises a native C++ exception and does not return. In managed code it surfaces as
@@ -478,7 +479,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("vcruntime140.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_CxxThrowException", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void _CxxThrowException(void* p0, global::_s__ThrowInfo* p1);
+    internal static extern unsafe void _CxxThrowException(void* pExceptionObject, global::_s__ThrowInfo* pThrowInfo);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -490,7 +491,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvFitView@@YAXPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvFitView(global::ProjectionImageData* p0);
+    internal static extern unsafe void pcvFitView(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -502,7 +503,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCreateProjectChannel@@YAHPEA_WIPEAVClassificationMask256@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCreateProjectChannel(char* p0, uint p1, global::ClassificationMask256* p2);
+    internal static extern unsafe int pcvCreateProjectChannel(char* prjFile, uint channel, global::ClassificationMask256* mask);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -514,13 +515,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSaveCamera@@YAHI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int pcvSaveCamera(uint p0);
+    internal static extern int pcvSaveCamera(uint cam);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvAdjustCameraCorrection@@YAHIPEATPoint3Df@@PEATVec3d@glm@@1@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvAdjustCameraCorrection(uint p0, Point3Df* p1, global::glm.Vec3d* p2, global::glm.Vec3d* p3);
+    internal static extern unsafe int pcvAdjustCameraCorrection(uint cam, Point3Df* attitude, global::glm.Vec3d* principalPoint, global::glm.Vec3d* leverArm);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -538,19 +539,19 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetCameraCorrections@@YAHPEATPoint3Df@@PEATVec3d@glm@@11PEULensCorrection@@H@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvGetCameraCorrections(Point3Df* p0, glm.Vec3d* p1, glm.Vec3d* p2, glm.Vec3d* p3, glm.Vec3d* p4, global::LensCorrection* p5, int p6);
+    internal static extern unsafe int pcvGetCameraCorrections(Point3Df* attitude, glm.Vec3d* principalPoint, glm.Vec3d* leverArm, glm.Vec3d* calibration1, glm.Vec3d* calibration2, global::LensCorrection* lens, int cam);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvFlushImageMemory@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvFlushImageMemory([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvFlushImageMemory([MarshalAs(UnmanagedType.U1)] bool all);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetCameraEnable@@YAXI_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetCameraEnable(uint p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+    internal static extern void pcvSetCameraEnable(uint cam, [MarshalAs(UnmanagedType.U1)] bool on);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -565,14 +566,14 @@ internal class Module1
     internal static extern int pcvAssignImageIdSelected(uint p0);
 
     /// <summary>
-    /// p1 is the window to insert after in the z-order. It is ignored when p6 includes
+    /// hWndInsertAfter is the window to insert after in the z-order. It is ignored when uFlags includes
     /// SWP_NOZORDER.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "SetWindowPos", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int SetWindowPos(global::HWND__* p0, global::HWND__* p1, int p2, int p3, int p4, int p5, uint p6);
+    internal static extern unsafe int SetWindowPos(global::HWND__* hWnd, global::HWND__* hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
 
     /// <summary>
     /// Exported only by 64-bit user32, so this import ties the process to x64. Returns the previous
@@ -582,7 +583,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "SetWindowLongPtrW", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe long SetWindowLongPtrW(global::HWND__* p0, int p1, long p2);
+    internal static extern unsafe long SetWindowLongPtrW(global::HWND__* hWnd, int nIndex, long dwNewLong);
 
     /// <summary>
     /// Returns 0 for an unknown index as well as for metrics whose value is 0.
@@ -591,7 +592,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetSystemMetrics", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int GetSystemMetrics(int p0);
+    internal static extern int GetSystemMetrics(int nIndex);
 
     /// <summary>
     /// Reads a 32-bit window field. Pointer-sized fields are truncated when read this way on x64.
@@ -600,19 +601,19 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetWindowLongW", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int GetWindowLongW(global::HWND__* p0, int p1);
+    internal static extern unsafe int GetWindowLongW(global::HWND__* hWnd, int nIndex);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetDC", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::HDC__* GetDC(global::HWND__* p0);
+    internal static extern unsafe global::HDC__* GetDC(global::HWND__* hWnd);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ReleaseDC", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int ReleaseDC(global::HWND__* p0, global::HDC__* p1);
+    internal static extern unsafe int ReleaseDC(global::HWND__* hWnd, global::HDC__* hDC);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -621,14 +622,14 @@ internal class Module1
     internal static extern void pcvFree();
 
     /// <summary>
-    /// Blocks the calling thread for at least p0 milliseconds; on the UI thread no messages are
+    /// Blocks the calling thread for at least dwMilliseconds; on the UI thread no messages are
     /// processed meanwhile. Sleep(0) only gives up the rest of the time slice.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "Sleep", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void Sleep(uint p0);
+    internal static extern void Sleep(uint dwMilliseconds);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -640,7 +641,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSplitEnd@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSplitEnd([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvSplitEnd([MarshalAs(UnmanagedType.U1)] bool doPartition);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -664,7 +665,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetVolume@@YANH@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern double pcvGetVolume(int p0);
+    internal static extern double pcvGetVolume(int level);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -684,7 +685,7 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvChannelUsesGroups@@YA_NI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool pcvChannelUsesGroups(uint p0);
+    internal static extern bool pcvChannelUsesGroups(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -698,7 +699,7 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetCreatebleChannels@@YA_NPEA_K@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvGetCreatebleChannels(ulong* p0);
+    internal static extern unsafe bool pcvGetCreatebleChannels(ulong* channels);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -711,17 +712,17 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetMultiWindow@@YAXHPEAPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetMultiWindow(int p0, global::ProjectionImageData** p1);
+    internal static extern unsafe void pcvSetMultiWindow(int count, global::ProjectionImageData** views);
 
     /// <summary>
-    /// Does not block. p4 decides whether the message is removed (PM_REMOVE) or left in the queue
-    /// (PM_NOREMOVE). A message left in the queue is seen again by the next peek.
+    /// Does not block. wRemoveMsg decides whether the message is removed (PM_REMOVE) or left in the
+    /// queue (PM_NOREMOVE). A message left in the queue is seen again by the next peek.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "PeekMessageW", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int PeekMessageW(global::tagMSG* p0, global::HWND__* p1, uint p2, uint p3, uint p4);
+    internal static extern unsafe int PeekMessageW(global::tagMSG* lpMsg, global::HWND__* hWnd, uint wMsgFilterMin, uint wMsgFilterMax, uint wRemoveMsg);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -735,14 +736,14 @@ internal class Module1
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gs_error_string")]
-    internal static extern unsafe sbyte* gs_error_string(int p0);
+    internal static extern unsafe sbyte* gs_error_string(int code);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gs_convert_ex")]
-    internal static extern unsafe int gs_convert_ex(char* p0, char* p1, global::GsConvertOptions* p2);
+    internal static extern unsafe int gs_convert_ex(char* jsonFile, char* plyFile, global::GsConvertOptions* options);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -754,7 +755,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvEnableImageList@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvEnableImageList([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvEnableImageList([MarshalAs(UnmanagedType.U1)] bool on);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -773,14 +774,14 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvAttachImageList@@YAHPEA_W0@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvAttachImageList(char* p0, char* p1);
+    internal static extern unsafe int pcvAttachImageList(char* mission, char* imageList);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvReadPointCloudFileHdr@@YA_NPEAUPointCloudSummary@@PEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvReadPointCloudFileHdr(global::PointCloudSummary* p0, char* p1);
+    internal static extern unsafe bool pcvReadPointCloudFileHdr(global::PointCloudSummary* summary, char* fileName);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -799,19 +800,19 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetAvailableChannels@@YAXPEA_K_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvGetAvailableChannels(ulong* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+    internal static extern unsafe void pcvGetAvailableChannels(ulong* channels, [MarshalAs(UnmanagedType.U1)] bool refresh);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetProjectChannel@@YAXIPEAVClassificationMask256@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetProjectChannel(uint p0, global::ClassificationMask256* p1);
+    internal static extern unsafe void pcvSetProjectChannel(uint channel, global::ClassificationMask256* mask);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetFlagsWithClassification@@YAHPEAVClassificationMask256@@0_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvSetFlagsWithClassification(global::ClassificationMask256* p0, global::ClassificationMask256* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern unsafe int pcvSetFlagsWithClassification(global::ClassificationMask256* visible, global::ClassificationMask256* snappable, [MarshalAs(UnmanagedType.U1)] bool withGroups);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -824,33 +825,33 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetCpuMemoryUsageLimit@@YAX_K@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetCpuMemoryUsageLimit(ulong p0);
+    internal static extern void pcvSetCpuMemoryUsageLimit(ulong megabytes);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetRgbInputWidth@@YAXI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetRgbInputWidth(uint p0);
+    internal static extern void pcvSetRgbInputWidth(uint bits);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSaveSession@@YA_NPEA_W00PEAUSessionToolConfig@@0@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvSaveSession(char* p0, char* p1, char* p2, global::SessionToolConfig* p3, char* p4);
+    internal static extern unsafe bool pcvSaveSession(char* sessionFile, char* mission, char* imageList, global::SessionToolConfig* toolConfig, char* ptcFile);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvLoadSession@@YA_NPEA_W000PEAUSessionToolConfig@@PEAUProjectionImageData@@2PEAVClassificationMask256@@3PEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvLoadSession(char* p0, char* p1, char* p2, char* p3, global::SessionToolConfig* p4, global::ProjectionImageData* p5, global::ProjectionImageData* p6, global::ClassificationMask256* p7, global::ClassificationMask256* p8, char* p9);
+    internal static extern unsafe bool pcvLoadSession(char* sessionFile, char* prjFile, char* mission, char* imageList, global::SessionToolConfig* toolConfig, global::ProjectionImageData* view1, global::ProjectionImageData* view2, global::ClassificationMask256* mask, global::ClassificationMask256* snapMask, char* ptcFile);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvUpdateChannel@@YAXI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvUpdateChannel(uint p0);
+    internal static extern void pcvUpdateChannel(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -868,23 +869,23 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvClassifySelected@@YAHI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int pcvClassifySelected(uint p0);
+    internal static extern int pcvClassifySelected(uint code);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetBlockLoaderEnable@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetBlockLoaderEnable([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvSetBlockLoaderEnable([MarshalAs(UnmanagedType.U1)] bool enable);
 
     /// <summary>
-    /// Takes a 64-bit offset, which files past 2 GB need. p2 is the origin: SEEK_SET, SEEK_CUR or
+    /// Takes a 64-bit offset, which files past 2 GB need. origin is SEEK_SET, SEEK_CUR or
     /// SEEK_END. Returns 0 on success.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_fseeki64", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int _fseeki64(global::_iobuf* p0, long p1, int p2);
+    internal static extern unsafe int _fseeki64(global::_iobuf* stream, long offset, int origin);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -926,7 +927,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvConvertTerraScanProject@@YAHPEA_K0PEAVClassificationMask256@@I_N2@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvConvertTerraScanProject(char* p0, ulong p1, global::ClassificationMask256* p2, uint p3, [MarshalAs(UnmanagedType.U1)] bool p4, [MarshalAs(UnmanagedType.U1)] bool p5);
+    internal static extern unsafe int pcvConvertTerraScanProject(char* prjFile, ulong channels, global::ClassificationMask256* mask, uint initialChannel, [MarshalAs(UnmanagedType.U1)] bool reconvert, [MarshalAs(UnmanagedType.U1)] bool shadow);
 
     /// <summary>
     /// Both pcvSetColorTable overloads bind to PointCloudViewer.dll under different decorated
@@ -936,19 +937,19 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetColorTable@@YAXPEAI0@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetColorTable(uint* p0, uint* p1);
+    internal static extern unsafe void pcvSetColorTable(uint* colors, uint* highlight);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetMaxChannelWidth@@YAXH@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetMaxChannelWidth(int p0);
+    internal static extern void pcvSetMaxChannelWidth(int width);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetChannelWidth@@YAHI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int pcvGetChannelWidth(uint p0);
+    internal static extern int pcvGetChannelWidth(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -960,13 +961,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetTrajectoryOverideFolder@@YAXPEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetTrajectoryOverideFolder(char* p0);
+    internal static extern unsafe void pcvSetTrajectoryOverideFolder(char* folder);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetShadowBlockSize@@YAXI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetShadowBlockSize(uint p0);
+    internal static extern void pcvSetShadowBlockSize(uint mpoints);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -978,7 +979,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvIsProjectConverted@@YAHPEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvIsProjectConverted(char* p0);
+    internal static extern unsafe int pcvIsProjectConverted(char* prjFile);
 
     /// <summary>
     /// Case-insensitive comparison that follows the CRT's current locale. 0 means equal.
@@ -987,40 +988,40 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wcsicmp", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int _wcsicmp(char* p0, char* p1);
+    internal static extern unsafe int _wcsicmp(char* string1, char* string2);
 
     /// <summary>
-    /// Returns a pointer into p0 at the first match, or null if there is none.
+    /// Returns a pointer into str at the first match, or null if there is none.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wcsstr", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe char* wcsstr(char* p0, char* p1);
+    internal static extern unsafe char* wcsstr(char* str, char* strSearch);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetActiveViewId@@YAXH@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetActiveViewId(int p0);
+    internal static extern void pcvSetActiveViewId(int id);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetDefaultView@@YAXPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetDefaultView(global::ProjectionImageData* p0);
+    internal static extern unsafe void pcvSetDefaultView(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetImageMem@@YAXI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetImageMem(uint p0);
+    internal static extern void pcvSetImageMem(uint megabytes);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvDlgSystemInit@@YAXPEAX@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvDlgSystemInit(void* p0);
+    internal static extern unsafe void pcvDlgSystemInit(void* owner);
 
     /// <summary>
     /// Milliseconds since boot. Unlike GetTickCount, it does not wrap within any realistic uptime.
@@ -1035,25 +1036,25 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvInit@@YAPEAIHH_K_NPEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint* pcvInit(int p0, int p1, ulong p2, [MarshalAs(UnmanagedType.U1)] bool p3, char* p4);
+    internal static extern unsafe uint* pcvInit(int width, int height, ulong gpuMemory, [MarshalAs(UnmanagedType.U1)] bool stereo, char* root);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetDirectMode@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetDirectMode([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvSetDirectMode([MarshalAs(UnmanagedType.U1)] bool on);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetCpuMode@@YAX_N@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetCpuMode([MarshalAs(UnmanagedType.U1)] bool p0);
+    internal static extern void pcvSetCpuMode([MarshalAs(UnmanagedType.U1)] bool on);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvInitUserSettings@@YAHPEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvInitUserSettings(char* p0);
+    internal static extern unsafe int pcvInitUserSettings(char* folder);
 
     /// <summary>
     /// Ends the whole process, not only the calling thread, after running the CRT's atexit handlers
@@ -1063,7 +1064,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "exit", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void exit(int p0);
+    internal static extern void exit(int status);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1081,7 +1082,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvInitDebug@@YAXH@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvInitDebug(int p0);
+    internal static extern void pcvInitDebug(int level);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1100,32 +1101,32 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvClearFixedRearClip@@YAXPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvClearFixedRearClip(global::ProjectionImageData* p0);
+    internal static extern unsafe void pcvClearFixedRearClip(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvClearFixedFrontClip@@YAXPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvClearFixedFrontClip(global::ProjectionImageData* p0);
+    internal static extern unsafe void pcvClearFixedFrontClip(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetRollingFrontClip@@YAMPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe float pcvGetRollingFrontClip(global::ProjectionImageData* p0);
+    internal static extern unsafe float pcvGetRollingFrontClip(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvFindPoint@@YA_NPEAUProjectionImageData@@PEAUSnapMouse@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvFindPoint(global::ProjectionImageData* p0, global::SnapMouse* p1);
+    internal static extern unsafe bool pcvFindPoint(global::ProjectionImageData* view, global::SnapMouse* snap);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ShowCursor", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int ShowCursor(int p0);
+    internal static extern int ShowCursor(int bShow);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1134,23 +1135,23 @@ internal class Module1
     internal static extern int pcvSplitStart(uint p0, uint p1);
 
     /// <summary>
-    /// cbSize in p1 must be set to the structure size before the call, otherwise the call fails.
+    /// cbSize in lpmi must be set to the structure size before the call, otherwise the call fails.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetMonitorInfoW", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int GetMonitorInfoW(global::HMONITOR__* p0, global::tagMONITORINFO* p1);
+    internal static extern unsafe int GetMonitorInfoW(global::HMONITOR__* hMonitor, global::tagMONITORINFO* lpmi);
 
     /// <summary>
-    /// p1 decides what happens when the window lies on no monitor: MONITOR_DEFAULTTONULL returns
+    /// dwFlags decides what happens when the window lies on no monitor: MONITOR_DEFAULTTONULL returns
     /// null, and MONITOR_DEFAULTTONEAREST returns the closest monitor.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "MonitorFromWindow", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::HMONITOR__* MonitorFromWindow(global::HWND__* p0, uint p1);
+    internal static extern unsafe global::HMONITOR__* MonitorFromWindow(global::HWND__* hwnd, uint dwFlags);
 
     /// <summary>
     /// Converts the point in place.
@@ -1159,13 +1160,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ClientToScreen", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int ClientToScreen(global::HWND__* p0, global::tagPOINT* p1);
+    internal static extern unsafe int ClientToScreen(global::HWND__* hWnd, global::tagPOINT* lpPoint);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glBindTexture", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glBindTexture(uint p0, uint p1);
+    internal static extern void glBindTexture(uint target, uint texture);
 
     /// <summary>
     /// Each argument is a GLboolean byte, 0 or 1. A masked channel is not written by clears either.
@@ -1174,13 +1175,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glColorMask", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glColorMask(byte p0, byte p1, byte p2, byte p3);
+    internal static extern void glColorMask(byte red, byte green, byte blue, byte alpha);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDisable", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glDisable(uint p0);
+    internal static extern void glDisable(uint cap);
 
     /// <summary>
     /// A negative width or height raises GL_INVALID_VALUE and leaves the viewport unchanged.
@@ -1189,17 +1190,17 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glViewport", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glViewport(int p0, int p1, int p2, int p3);
+    internal static extern void glViewport(int x, int y, int width, int height);
 
     /// <summary>
-    /// p1 must have room for every value the query returns; GL_VIEWPORT, for example, writes four
+    /// data must have room for every value the query returns; GL_VIEWPORT, for example, writes four
     /// ints.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glGetIntegerv", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glGetIntegerv(uint p0, int* p1);
+    internal static extern unsafe void glGetIntegerv(uint pname, int* data);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1235,7 +1236,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetMatrixAndPLD@@YAXPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetMatrixAndPLD(global::ProjectionImageData* p0);
+    internal static extern unsafe void pcvSetMatrixAndPLD(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1248,13 +1249,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?debugPrintf@@YAXPEBDZZ", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvDebug(void* p0);
+    internal static extern unsafe void pcvDebug(void* format);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("gs_convert_terrascan.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetRollingFrontClip@@YAXM@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void pcvSetRollingFrontClip(float p0);
+    internal static extern void pcvSetRollingFrontClip(float distance);
 
     /// <summary>
     /// Returns 0.0 for text that is not a number as well. The CRT's current locale decides the
@@ -1264,7 +1265,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_wtof", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe double _wtof(char* p0);
+    internal static extern unsafe double _wtof(char* str);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1279,13 +1280,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cbrt", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern double cbrt(double p0);
+    internal static extern double cbrt(double x);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cbrtf", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern float cbrtf(float p0);
+    internal static extern float cbrtf(float x);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1297,13 +1298,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetViewAsync@@YAHPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvSetViewAsync(global::ProjectionImageData* p0);
+    internal static extern unsafe int pcvSetViewAsync(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetView@@YAHPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvSetView(global::ProjectionImageData* p0);
+    internal static extern unsafe int pcvSetView(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1327,14 +1328,14 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetDepthEstimation@@YAMPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe float pcvGetDepthEstimation(global::ProjectionImageData* p0);
+    internal static extern unsafe float pcvGetDepthEstimation(global::ProjectionImageData* view);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvFindPointBelow@@YA_NPEAUProjectionImageData@@PEAUSnapMouse@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvFindPointBelow(global::ProjectionImageData* p0, global::SnapMouse* p1);
+    internal static extern unsafe bool pcvFindPointBelow(global::ProjectionImageData* view, global::SnapMouse* snap);
 
     /// <summary>
     /// Rounds halves away from zero (2.5 becomes 3, -2.5 becomes -3). Math.Round by default rounds
@@ -1344,21 +1345,21 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "round", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern double round(double p0);
+    internal static extern double round(double x);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe global::SpwRetVal SiGetEvent(void* p0, int p1, global::SiGetEventData* p2, global::SiSpwEvent* p3);
+    internal static extern unsafe global::SpwRetVal SiGetEvent(void* handle, int flags, global::SiGetEventData* data, global::SiSpwEvent* siEvent);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe void SiGetEventWinInit(global::SiGetEventData* p0, uint p1, ulong p2, long p3);
+    internal static extern unsafe void SiGetEventWinInit(global::SiGetEventData* data, uint msg, ulong wParam, long lParam);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1372,14 +1373,14 @@ internal class Module1
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe void* SiOpen(sbyte* p0, int p1, global::SiTypeMask* p2, int p3, global::SiOpenData* p4);
+    internal static extern unsafe void* SiOpen(sbyte* name, int deviceId, global::SiTypeMask* mask, int mode, global::SiOpenData* data);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [DllImport("siappdll.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe void SiOpenWinInit(global::SiOpenData* p0, global::HWND__* p1);
+    internal static extern unsafe void SiOpenWinInit(global::SiOpenData* data, global::HWND__* window);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1396,7 +1397,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateInverseProjection@@YAHPEATPoint3Df@@0PEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCalculateInverseProjection(Point3Df* p0, Point3Df* p1, global::ProjectionImageData* p2);
+    internal static extern unsafe int pcvCalculateInverseProjection(Point3Df* pixel, Point3Df* point, global::ProjectionImageData* view);
 
     /// <summary>
     /// The double overload, bound to PointCloudViewer.dll. The int/float variant of the same name
@@ -1406,7 +1407,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateProjection@@YAHPEAN000011PEATPoint3Df@@PEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvCalculateProjection(double* p0, double* p1, double* p2, double* p3, double* p4, Point3Df* p5, global::ProjectionImageData* p6);
+    internal static extern unsafe int pcvCalculateProjection(double* x, double* y, double* xRight, double* depth, double* scale, Point3Df* point, global::ProjectionImageData* view);
 
     /// <summary>
     /// 32-bit millisecond counter that wraps after 2^32 ms, about 49.7 days. Measure intervals with
@@ -1422,7 +1423,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "powf", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern float powf(float p0, float p1);
+    internal static extern float powf(float x, float y);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1435,19 +1436,19 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetFeature@@YA_NPEAW4FeaRak@@PEAPEAW4DrwRak@@1PEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvGetFeature(global::FeatureRecord576* p0, global::DrawRecord264** p1, int* p2, char* p3);
+    internal static extern unsafe bool pcvGetFeature(global::FeatureRecord576* feature, global::DrawRecord264** draw, int* index, char* code);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetSelectedFeature@@YAHPEAW4FeaRak@@PEAPEAW4DrwRak@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvGetSelectedFeature(global::FeatureRecord576* p0, global::DrawRecord264** p1);
+    internal static extern unsafe int pcvGetSelectedFeature(global::FeatureRecord576* feature, global::DrawRecord264** draw);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetColorTable@@YAXPEAI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvSetColorTable(uint* p0);
+    internal static extern unsafe void pcvSetColorTable(uint* colors);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1460,14 +1461,14 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvChannelHasDensityEmbedded@@YA_NI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool pcvChannelHasDensityEmbedded(uint p0);
+    internal static extern bool pcvChannelHasDensityEmbedded(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvChannelUsesGaussian@@YA_NI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool pcvChannelUsesGaussian(uint p0);
+    internal static extern bool pcvChannelUsesGaussian(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1480,7 +1481,7 @@ internal class Module1
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvChannelUsesClassification@@YA_NI@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool pcvChannelUsesClassification(uint p0);
+    internal static extern bool pcvChannelUsesClassification(uint channel);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1493,14 +1494,14 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvCalculateGetProgressStatusDescription@@YAXPEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void pcvCalculateGetProgressStatusDescription(char* p0);
+    internal static extern unsafe void pcvCalculateGetProgressStatusDescription(char* text);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetError@@YA_NPEA_W@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool pcvGetError(char* p0);
+    internal static extern unsafe bool pcvGetError(char* text);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1515,13 +1516,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "sinf", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern float sinf(float p0);
+    internal static extern float sinf(float x);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "cosf", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern float cosf(float p0);
+    internal static extern float cosf(float x);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1542,7 +1543,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glVertex2f", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glVertex2f(float p0, float p1);
+    internal static extern void glVertex2f(float x, float y);
 
     /// <summary>
     /// Must be matched by glEnd. Between the two, only vertex-attribute calls such as glVertex and
@@ -1552,10 +1553,10 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glBegin", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glBegin(uint p0);
+    internal static extern void glBegin(uint mode);
 
     /// <summary>
-    /// p6 must hold height rows of width pixels, with each row padded to GL_PACK_ALIGNMENT (4 by
+    /// pixels must hold height rows of width pixels, with each row padded to GL_PACK_ALIGNMENT (4 by
     /// default). Example: 5 pixels of GL_RGB bytes take 15 bytes per row, padded to 16, so 10 rows
     /// need 160 bytes, not 150.
     /// </summary>
@@ -1563,7 +1564,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glReadPixels", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glReadPixels(int p0, int p1, int p2, int p3, uint p4, uint p5, void* p6);
+    internal static extern unsafe void glReadPixels(int x, int y, int width, int height, uint format, uint type, void* pixels);
 
     /// <summary>
     /// Selects the source for glReadPixels, independently of glDrawBuffer.
@@ -1572,13 +1573,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glReadBuffer", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glReadBuffer(uint p0);
+    internal static extern void glReadBuffer(uint mode);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDrawPixels", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glDrawPixels(int p0, int p1, uint p2, uint p3, void* p4);
+    internal static extern unsafe void glDrawPixels(int width, int height, uint format, uint type, void* pixels);
 
     /// <summary>
     /// Has an effect only with a double-buffered pixel format. It also flushes the commands queued
@@ -1588,7 +1589,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gdi32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "SwapBuffers", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int SwapBuffers(global::HDC__* p0);
+    internal static extern unsafe int SwapBuffers(global::HDC__* hdc);
 
     /// <summary>
     /// Starts execution of queued commands but does not wait for them to finish.
@@ -1600,14 +1601,14 @@ internal class Module1
     internal static extern void glFlush();
 
     /// <summary>
-    /// Returns 0 on success, or a GLU error code that gluErrorString can turn into text. p8 must be
-    /// sized for p5 by p6 pixels of type p7, with the pixel-store alignment applied.
+    /// Returns 0 on success, or a GLU error code that gluErrorString can turn into text. dataOut must
+    /// be sized for wOut by hOut pixels of type typeOut, with the pixel-store alignment applied.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluScaleImage", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int gluScaleImage(uint p0, int p1, int p2, uint p3, void* p4, int p5, int p6, uint p7, void* p8);
+    internal static extern unsafe int gluScaleImage(uint format, int wIn, int hIn, uint typeIn, void* dataIn, int wOut, int hOut, uint typeOut, void* dataOut);
 
     /// <summary>
     /// left and top are always 0; right and bottom are the client width and height.
@@ -1616,7 +1617,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetClientRect", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int GetClientRect(global::HWND__* p0, global::tagRECT* p1);
+    internal static extern unsafe int GetClientRect(global::HWND__* hWnd, global::tagRECT* lpRect);
 
     /// <summary>
     /// Takes effect only while GL_BLEND is enabled.
@@ -1625,7 +1626,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glBlendFunc", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glBlendFunc(uint p0, uint p1);
+    internal static extern void glBlendFunc(uint sfactor, uint dfactor);
 
     /// <summary>
     /// Takes effect only while GL_DEPTH_TEST is enabled.
@@ -1634,19 +1635,19 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDepthFunc", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glDepthFunc(uint p0);
+    internal static extern void glDepthFunc(uint func);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glEnable", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glEnable(uint p0);
+    internal static extern void glEnable(uint cap);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glColor3ub", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glColor3ub(byte p0, byte p1, byte p2);
+    internal static extern void glColor3ub(byte red, byte green, byte blue);
 
     /// <summary>
     /// Close each handle once. After closing, the same value may be reused for an unrelated object.
@@ -1655,7 +1656,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("api-ms-win-core-handle-l1-1-0.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CloseHandle", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int CloseHandle(void* p0);
+    internal static extern unsafe int CloseHandle(void* hObject);
 
     /// <summary>
     /// Name 0 and names that were never generated are ignored. A deleted texture that is still
@@ -1665,32 +1666,32 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDeleteTextures", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glDeleteTextures(int p0, uint* p1);
+    internal static extern unsafe void glDeleteTextures(int n, uint* textures);
 
     /// <summary>
-    /// p8 is read with rows padded to GL_UNPACK_ALIGNMENT. A null p8 allocates the texture without
-    /// initialising it, for later glTexSubImage2D calls.
+    /// pixels is read with rows padded to GL_UNPACK_ALIGNMENT. Null pixels allocate the texture
+    /// without initialising it, for later glTexSubImage2D calls.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glTexImage2D", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glTexImage2D(uint p0, int p1, int p2, int p3, int p4, int p5, uint p6, uint p7, void* p8);
+    internal static extern unsafe void glTexImage2D(uint target, int level, int internalFormat, int width, int height, int border, uint format, uint type, void* pixels);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glTexParameteri", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glTexParameteri(uint p0, uint p1, int p2);
+    internal static extern void glTexParameteri(uint target, uint pname, int param);
 
     /// <summary>
-    /// p1 must have room for p0 names.
+    /// textures must have room for n names.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glGenTextures", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glGenTextures(int p0, uint* p1);
+    internal static extern unsafe void glGenTextures(int n, uint* textures);
 
     /// <summary>
     /// Selects the colour buffer that later draws go to, such as the back-left or back-right buffer
@@ -1700,13 +1701,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDrawBuffer", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glDrawBuffer(uint p0);
+    internal static extern void glDrawBuffer(uint mode);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glew32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glewGetErrorString", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe byte* glewGetErrorString(uint p0);
+    internal static extern unsafe byte* glewGetErrorString(uint error);
 
     [CompilerGenerated()]
     [SecurityCritical()]
@@ -1721,18 +1722,18 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wglCreateContext", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::HGLRC__* wglCreateContext(global::HDC__* p0);
+    internal static extern unsafe global::HGLRC__* wglCreateContext(global::HDC__* hdc);
 
     /// <summary>
     /// Makes the context current for the calling thread only. Every gl* call here acts on that
-    /// thread's current context and has no useful effect without one. Passing null for p1 releases
+    /// thread's current context and has no useful effect without one. Passing null for hglrc releases
     /// the current context.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wglMakeCurrent", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int wglMakeCurrent(global::HDC__* p0, global::HGLRC__* p1);
+    internal static extern unsafe int wglMakeCurrent(global::HDC__* hdc, global::HGLRC__* hglrc);
 
     /// <summary>
     /// If the context is current on the calling thread, it is made not current first.
@@ -1741,7 +1742,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "wglDeleteContext", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int wglDeleteContext(global::HGLRC__* p0);
+    internal static extern unsafe int wglDeleteContext(global::HGLRC__* hglrc);
 
     /// <summary>
     /// Returns and clears one error flag per call. Call it in a loop until it returns 0
@@ -1761,7 +1762,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gdi32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "SetPixelFormat", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int SetPixelFormat(global::HDC__* p0, int p1, global::tagPIXELFORMATDESCRIPTOR* p2);
+    internal static extern unsafe int SetPixelFormat(global::HDC__* hdc, int format, global::tagPIXELFORMATDESCRIPTOR* ppfd);
 
     /// <summary>
     /// Returns the index of the closest matching format (1-based), or 0 on failure. The match may
@@ -1772,17 +1773,17 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("gdi32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ChoosePixelFormat", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int ChoosePixelFormat(global::HDC__* p0, global::tagPIXELFORMATDESCRIPTOR* p1);
+    internal static extern unsafe int ChoosePixelFormat(global::HDC__* hdc, global::tagPIXELFORMATDESCRIPTOR* ppfd);
 
     /// <summary>
-    /// With a name in p2, opening an existing mutex also succeeds. GetLastError then returns
+    /// With a name in lpName, opening an existing mutex also succeeds. GetLastError then returns
     /// ERROR_ALREADY_EXISTS, which Marshal.GetLastWin32Error can read because SetLastError is set.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "CreateMutexW", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void* CreateMutexW(global::_SECURITY_ATTRIBUTES* p0, int p1, char* p2);
+    internal static extern unsafe void* CreateMutexW(global::_SECURITY_ATTRIBUTES* lpMutexAttributes, int bInitialOwner, char* lpName);
 
     /// <summary>
     /// Only the owning thread can release the mutex. Every successful wait needs its own release,
@@ -1792,10 +1793,10 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "ReleaseMutex", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int ReleaseMutex(void* p0);
+    internal static extern unsafe int ReleaseMutex(void* hMutex);
 
     /// <summary>
-    /// Returns WAIT_OBJECT_0 on acquisition, WAIT_TIMEOUT after p1 milliseconds, or WAIT_ABANDONED
+    /// Returns WAIT_OBJECT_0 on acquisition, WAIT_TIMEOUT after dwMilliseconds, or WAIT_ABANDONED
     /// when the previous owner exited without releasing. In the abandoned case the caller owns the
     /// mutex anyway and must release it.
     /// </summary>
@@ -1803,7 +1804,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "WaitForSingleObject", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
+    internal static extern unsafe uint WaitForSingleObject(void* hHandle, uint dwMilliseconds);
 
     /// <summary>
     /// Arguments outside -1..1 give NaN. A dot product of unit vectors can drift just past 1
@@ -1813,48 +1814,48 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "acosf", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern float acosf(float p0);
+    internal static extern float acosf(float x);
 
     /// <summary>
-    /// p4 must hold the whole level, with rows padded per GL_PACK_ALIGNMENT as for glReadPixels.
+    /// pixels must hold the whole level, with rows padded per GL_PACK_ALIGNMENT as for glReadPixels.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glGetTexImage", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glGetTexImage(uint p0, int p1, uint p2, uint p3, void* p4);
+    internal static extern unsafe void glGetTexImage(uint target, int level, uint format, uint type, void* pixels);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvGetDeviceFrame@@YAHPEAUProjectionImageData@@PEAPEAXPEAPEAUID3D11ShaderResourceView@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvGetDeviceFrame(global::ProjectionImageData* p0, void** p1, void** p2);
+    internal static extern unsafe int pcvGetDeviceFrame(global::ProjectionImageData* view, void** frame, void** shaderResourceView);
 
     /// <summary>
-    /// The region p2..p2+p4 by p3..p3+p5 must lie inside the level allocated by glTexImage2D.
-    /// Otherwise GL_INVALID_VALUE is raised and nothing is written.
+    /// The region xoffset..xoffset+width by yoffset..yoffset+height must lie inside the level
+    /// allocated by glTexImage2D. Otherwise GL_INVALID_VALUE is raised and nothing is written.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glTexSubImage2D", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glTexSubImage2D(uint p0, int p1, int p2, int p3, int p4, int p5, uint p6, uint p7, void* p8);
+    internal static extern unsafe void glTexSubImage2D(uint target, int level, int xoffset, int yoffset, int width, int height, uint format, uint type, void* pixels);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "LoadLibraryA", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::HINSTANCE__* LoadLibraryA(sbyte* p0);
+    internal static extern unsafe global::HINSTANCE__* LoadLibraryA(sbyte* lpLibFileName);
 
     /// <summary>
-    /// p1 counts the destination in bytes, including the terminator. On overflow the
+    /// destSize counts the destination in bytes, including the terminator. On overflow the
     /// invalid-parameter handler runs instead of truncating.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strcpy_s", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int strcpy_s(sbyte* p0, ulong p1, sbyte* p2);
+    internal static extern unsafe int strcpy_s(sbyte* dest, ulong destSize, sbyte* src);
 
     /// <summary>
     /// Ticks per second, fixed at boot. Elapsed seconds = (counter2 - counter1) / frequency. With a
@@ -1864,31 +1865,32 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "QueryPerformanceFrequency", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int QueryPerformanceFrequency(global::_LARGE_INTEGER* p0);
+    internal static extern unsafe int QueryPerformanceFrequency(global::_LARGE_INTEGER* lpFrequency);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "QueryPerformanceCounter", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int QueryPerformanceCounter(global::_LARGE_INTEGER* p0);
+    internal static extern unsafe int QueryPerformanceCounter(global::_LARGE_INTEGER* lpPerformanceCount);
 
     /// <summary>
-    /// The text goes only to an attached debugger. p0 is a narrow string.
+    /// The text goes only to an attached debugger. lpOutputString is a narrow string.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "OutputDebugStringA", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void OutputDebugStringA(sbyte* p0);
+    internal static extern unsafe void OutputDebugStringA(sbyte* lpOutputString);
 
     /// <summary>
-    /// p3 receives the number of bytes actually written, which can be fewer than p2.
+    /// lpNumberOfBytesWritten receives the number of bytes actually written, which can be fewer than
+    /// nNumberOfBytesToWrite.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "WriteFile", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, global::_OVERLAPPED* p4);
+    internal static extern unsafe int WriteFile(void* hFile, void* lpBuffer, uint nNumberOfBytesToWrite, uint* lpNumberOfBytesWritten, global::_OVERLAPPED* lpOverlapped);
 
     /// <summary>
     /// Can return null when the process has no associated standard stream, and INVALID_HANDLE_VALUE
@@ -1898,7 +1900,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GetStdHandle", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void* GetStdHandle(uint p0);
+    internal static extern unsafe void* GetStdHandle(uint nStdHandle);
 
     /// <summary>
     /// The handle must not be used after this call.
@@ -1907,7 +1909,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_Close", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_Close(void* p0);
+    internal static extern unsafe uint FT_Close(void* ftHandle);
 
     /// <summary>
     /// Read and write timeouts in milliseconds. With a read timeout set, FT_Read may return FT_OK
@@ -1917,16 +1919,16 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_SetTimeouts", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_SetTimeouts(void* p0, uint p1, uint p2);
+    internal static extern unsafe uint FT_SetTimeouts(void* ftHandle, uint dwReadTimeout, uint dwWriteTimeout);
 
     /// <summary>
-    /// p2 and p3 are the XON and XOFF characters; they are used only with XON/XOFF flow control.
+    /// uXon and uXoff are the XON and XOFF characters; they are used only with XON/XOFF flow control.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_SetFlowControl", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_SetFlowControl(void* p0, ushort p1, byte p2, byte p3);
+    internal static extern unsafe uint FT_SetFlowControl(void* ftHandle, ushort usFlowControl, byte uXon, byte uXoff);
 
     /// <summary>
     /// The three bytes are word length, stop bits and parity.
@@ -1935,7 +1937,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_SetDataCharacteristics", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_SetDataCharacteristics(void* p0, byte p1, byte p2, byte p3);
+    internal static extern unsafe uint FT_SetDataCharacteristics(void* ftHandle, byte uWordLength, byte uStopBits, byte uParity);
 
     /// <summary>
     /// Rate in bits per second.
@@ -1944,37 +1946,37 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_SetBaudRate", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_SetBaudRate(void* p0, uint p1);
+    internal static extern unsafe uint FT_SetBaudRate(void* ftHandle, uint dwBaudRate);
 
     /// <summary>
-    /// Every FT_ call here returns FT_STATUS, where 0 means FT_OK. p1 says how p0 is to be read
-    /// (serial number, description or location), and the handle comes back through p2.
+    /// Every FT_ call here returns FT_STATUS, where 0 means FT_OK. dwFlags says how pvArg1 is to be
+    /// read (serial number, description or location), and the handle comes back through pHandle.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_OpenEx", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_OpenEx(void* p0, uint p1, void** p2);
+    internal static extern unsafe uint FT_OpenEx(void* pvArg1, uint dwFlags, void** pHandle);
 
     /// <summary>
-    /// Check p3 for the number of bytes actually read. After a timeout it can be less than p2 even
-    /// though the status is 0.
+    /// Check lpdwBytesReturned for the number of bytes actually read. After a timeout it can be less
+    /// than dwBytesToRead even though the status is 0.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_Read", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_Read(void* p0, void* p1, uint p2, uint* p3);
+    internal static extern unsafe uint FT_Read(void* ftHandle, void* lpBuffer, uint dwBytesToRead, uint* lpdwBytesReturned);
 
     /// <summary>
-    /// Reports the bytes waiting in the receive queue (p1), the bytes in the transmit queue (p2)
-    /// and the event status (p3).
+    /// Reports the bytes waiting in the receive queue (lpdwAmountInRxQueue), the bytes in the transmit
+    /// queue (lpdwAmountInTxQueue) and the event status (lpdwEventStatus).
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("ftd2xxv20_64.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "FT_GetStatus", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe uint FT_GetStatus(void* p0, uint* p1, uint* p2, uint* p3);
+    internal static extern unsafe uint FT_GetStatus(void* ftHandle, uint* lpdwAmountInRxQueue, uint* lpdwAmountInTxQueue, uint* lpdwEventStatus);
 
     /// <summary>
     /// Imported under another name so that the managed strchr wrapper can keep the C name.
@@ -1983,19 +1985,19 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strchr", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe sbyte* StrChrNative(sbyte* p0, int p1);
+    internal static extern unsafe sbyte* StrChrNative(sbyte* str, int c);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glPolygonMode", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glPolygonMode(uint p0, uint p1);
+    internal static extern void glPolygonMode(uint face, uint mode);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluDeleteTess", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluDeleteTess(global::GLUtesselator* p0);
+    internal static extern unsafe void gluDeleteTess(global::GLUtesselator* tess);
 
     /// <summary>
     /// Tessellation happens here: the begin, vertex and end callbacks run during this call, not
@@ -2005,55 +2007,55 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessEndPolygon", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluTessEndPolygon(global::GLUtesselator* p0);
+    internal static extern unsafe void gluTessEndPolygon(global::GLUtesselator* tess);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessEndContour", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluTessEndContour(global::GLUtesselator* p0);
+    internal static extern unsafe void gluTessEndContour(global::GLUtesselator* tess);
 
     /// <summary>
-    /// p1 holds three doubles, and GLU keeps the pointer, so it must stay valid until
-    /// gluTessEndPolygon. p2 is what the vertex callback receives; tessVertexCB reads it as a
+    /// location holds three doubles, and GLU keeps the pointer, so it must stay valid until
+    /// gluTessEndPolygon. data is what the vertex callback receives; tessVertexCB reads it as a
     /// TesselationVertex.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessVertex", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluTessVertex(global::GLUtesselator* p0, double* p1, void* p2);
+    internal static extern unsafe void gluTessVertex(global::GLUtesselator* tess, double* location, void* data);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessBeginContour", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluTessBeginContour(global::GLUtesselator* p0);
+    internal static extern unsafe void gluTessBeginContour(global::GLUtesselator* tess);
 
     /// <summary>
     /// Calls nest in this order: BeginPolygon, then BeginContour, the vertices and EndContour for
-    /// each contour, then EndPolygon. p1 is passed to callbacks registered through the _DATA
+    /// each contour, then EndPolygon. data is passed to callbacks registered through the _DATA
     /// variants.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessBeginPolygon", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluTessBeginPolygon(global::GLUtesselator* p0, void* p1);
+    internal static extern unsafe void gluTessBeginPolygon(global::GLUtesselator* tess, void* data);
 
     /// <summary>
-    /// Registers callback p1 (GLU_TESS_BEGIN, GLU_TESS_VERTEX, GLU_TESS_END, ...) of the
-    /// tessellator; p2 is the function pointer, kept alive by the caller.
+    /// Registers callback which (GLU_TESS_BEGIN, GLU_TESS_VERTEX, GLU_TESS_END, ...) of the
+    /// tessellator; callBackFunc is the function pointer, kept alive by the caller.
     /// </summary>
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluTessCallback", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void gluTessCallback(global::GLUtesselator* p0, uint p1, System.IntPtr p2);
+    internal static extern unsafe void gluTessCallback(global::GLUtesselator* tess, uint which, System.IntPtr callBackFunc);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glColor3f", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glColor3f(float p0, float p1, float p2);
+    internal static extern void glColor3f(float red, float green, float blue);
 
     /// <summary>
     /// Returns null when memory runs out. Free each tessellator once with gluDeleteTess.
@@ -2071,7 +2073,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("glu32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "gluErrorString", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe byte* gluErrorString(uint p0);
+    internal static extern unsafe byte* gluErrorString(uint error);
 
     /// <summary>
     /// Memory from malloc must be released with free from this same ucrtbase, not with
@@ -2081,13 +2083,13 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "malloc", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void* malloc(ulong p0);
+    internal static extern unsafe void* malloc(ulong size);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glVertex3dv", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glVertex3dv(double* p0);
+    internal static extern unsafe void glVertex3dv(double* v);
 
     /// <summary>
     /// A null pointer is accepted and does nothing.
@@ -2096,17 +2098,17 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void free(void* p0);
+    internal static extern unsafe void free(void* memblock);
 
     /// <summary>
-    /// p2 must be GL_UNSIGNED_BYTE, GL_UNSIGNED_SHORT or GL_UNSIGNED_INT. When an element buffer is
-    /// bound, p3 is a byte offset into it, not an address.
+    /// type must be GL_UNSIGNED_BYTE, GL_UNSIGNED_SHORT or GL_UNSIGNED_INT. When an element buffer is
+    /// bound, indices is a byte offset into it, not an address.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glDrawElements", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe void glDrawElements(uint p0, int p1, uint p2, void* p3);
+    internal static extern unsafe void glDrawElements(uint mode, int count, uint type, void* indices);
 
     /// <summary>
     /// Setting GL_PACK_ALIGNMENT or GL_UNPACK_ALIGNMENT to 1 removes row padding. The setting stays
@@ -2116,7 +2118,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("opengl32.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "glPixelStorei", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern void glPixelStorei(uint p0, int p1);
+    internal static extern void glPixelStorei(uint pname, int param);
 
     /// <summary>
     /// Also destroys any faces still open on the library, so handles to them must not be used
@@ -2126,7 +2128,7 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe int FT_Done_FreeType(global::FT_LibraryRec_* p0);
+    internal static extern unsafe int FT_Done_FreeType(global::FT_LibraryRec_* library);
 
     /// <summary>
     /// Must come before FT_Done_FreeType on the owning library. The face's glyph slot becomes
@@ -2136,23 +2138,23 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe int FT_Done_Face(global::FT_FaceRec_* p0);
+    internal static extern unsafe int FT_Done_Face(global::FT_FaceRec_* face);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void FT_Library_Version(global::FT_LibraryRec_* p0, int* p1, int* p2, int* p3);
+    internal static extern unsafe void FT_Library_Version(global::FT_LibraryRec_* library, int* amajor, int* aminor, int* apatch);
 
     /// <summary>
-    /// p1 is a character code in the face's selected charmap. Every load overwrites the glyph slot,
-    /// so copy the bitmap before the next call.
+    /// charCode is a character code in the face's selected charmap. Every load overwrites the glyph
+    /// slot, so copy the bitmap before the next call.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe int FT_Load_Char(global::FT_FaceRec_* p0, uint p1, int p2);
+    internal static extern unsafe int FT_Load_Char(global::FT_FaceRec_* face, uint charCode, int loadFlags);
 
     /// <summary>
     /// A 0 in either dimension makes it equal to the other.
@@ -2161,33 +2163,33 @@ internal class Module1
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe int FT_Set_Pixel_Sizes(global::FT_FaceRec_* p0, uint p1, uint p2);
+    internal static extern unsafe int FT_Set_Pixel_Sizes(global::FT_FaceRec_* face, uint pixelWidth, uint pixelHeight);
 
     /// <summary>
-    /// p1 is a narrow file path and p2 is the face index within the file, 0 for the first face.
-    /// Returns 0 on success.
+    /// filepathname is a narrow file path and faceIndex is the face index within the file, 0 for the
+    /// first face. Returns 0 on success.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe int FT_New_Face(global::FT_LibraryRec_* p0, sbyte* p1, int p2, global::FT_FaceRec_** p3);
+    internal static extern unsafe int FT_New_Face(global::FT_LibraryRec_* library, sbyte* filepathname, int faceIndex, global::FT_FaceRec_** aface);
 
     /// <summary>
-    /// Returns 0 on success and stores the library handle through p0. Everything created from the
+    /// Returns 0 on success and stores the library handle through alibrary. Everything created from the
     /// library must be released before FT_Done_FreeType.
     /// </summary>
     [CompilerGenerated()]
     [SecurityCritical()]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe int FT_Init_FreeType(global::FT_LibraryRec_** p0);
+    internal static extern unsafe int FT_Init_FreeType(global::FT_LibraryRec_** alibrary);
 
     [CompilerGenerated()]
     [SecurityCritical()]
     [DllImport("PointCloudViewer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?pcvSetViewWaitIdle@@YAHPEAUProjectionImageData@@@Z", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe int pcvSetViewWaitIdle(global::ProjectionImageData* p0);
+    internal static extern unsafe int pcvSetViewWaitIdle(global::ProjectionImageData* view);
 
     /// <summary>
     /// Index 0, 1 and 2 give the CRT's stdin, stdout and stderr streams.
@@ -2196,7 +2198,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "__acrt_iob_func", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::_iobuf* __acrt_iob_func(uint p0);
+    internal static extern unsafe global::_iobuf* __acrt_iob_func(uint index);
 
     /// <summary>
     /// Creates a stream over a descriptor; closing the stream closes the descriptor too.
@@ -2205,7 +2207,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_fdopen", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern unsafe global::_iobuf* _fdopen(int p0, sbyte* p1);
+    internal static extern unsafe global::_iobuf* _fdopen(int fd, sbyte* mode);
 
     /// <summary>
     /// Wraps an OS handle in a CRT file descriptor. The descriptor then owns the handle, and
@@ -2215,7 +2217,7 @@ internal class Module1
     [SecurityCritical()]
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_open_osfhandle", ExactSpelling = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity()]
-    internal static extern int _open_osfhandle(long p0, int p1);
+    internal static extern int _open_osfhandle(long osfhandle, int flags);
 
     /// <summary>
     /// Fails when the process already has a console. The C runtime's streams are not attached to

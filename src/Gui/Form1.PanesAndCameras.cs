@@ -291,7 +291,7 @@ namespace Gui
         {
             // true applies the split, false discards it. Either way, point editing ends before the
             // redraw.
-            Module1.pcvSplitEnd(p0: true);
+            Module1.pcvSplitEnd(doPartition: true);
             this.setPointEditingActive(false);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
         }
@@ -304,7 +304,7 @@ namespace Gui
 
         private void resetCurrentSplitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.pcvSplitEnd(p0: false);
+            Module1.pcvSplitEnd(doPartition: false);
             this.setPointEditingActive(false);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
         }
