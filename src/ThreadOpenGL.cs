@@ -161,7 +161,7 @@ public class ThreadOpenGL : System.IDisposable
             t2.mutex.WaitOne();
 
             anyBusy = t1.busy || t2.busy;
-            anyPending = t1.request != 0 || t2.request != 0;
+            anyPending = t1.request != ThreadOpenGLMessage.NULL || t2.request != ThreadOpenGLMessage.NULL;
             if (!anyBusy && !anyPending)
             {
                 t1.request = request;
@@ -201,7 +201,7 @@ public class ThreadOpenGL : System.IDisposable
             t2.mutex.WaitOne();
 
             anyBusy = t1.busy || t2.busy;
-            anyPending = t1.request != 0 || t2.request != 0;
+            anyPending = t1.request != ThreadOpenGLMessage.NULL || t2.request != ThreadOpenGLMessage.NULL;
 
             t1.mutex.ReleaseMutex();
             t2.mutex.ReleaseMutex();
@@ -294,7 +294,7 @@ public class ThreadOpenGL : System.IDisposable
         {
             waitIdle();
             mutex.WaitOne();
-            if (!busy && this.request == 0)
+            if (!busy && this.request == ThreadOpenGLMessage.NULL)
                 break;
             mutex.ReleaseMutex();
         }
@@ -316,7 +316,7 @@ public class ThreadOpenGL : System.IDisposable
     {
         bool b = false;
         mutex.WaitOne();
-        if (!busy && this.request == 0)
+        if (!busy && this.request == ThreadOpenGLMessage.NULL)
         {
             this.request = request;
             this.actionParams = null;
@@ -410,7 +410,7 @@ public class ThreadOpenGL : System.IDisposable
 }
 
 /// <summary>
-/// The requests a render thread takes. NULL means none is pending; 14 shows a pane's frame again.
+/// The requests a render thread takes. NULL means none is pending; swapBuffers shows a pane's frame again.
 /// </summary>
 public enum ThreadOpenGLMessage
 {

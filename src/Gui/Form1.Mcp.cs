@@ -65,7 +65,7 @@ private void pcvPanel_MouseLeave(object sender, EventArgs e) {
         // Button states are cleared so a drag does not continue when the mouse returns.
         leftButtonPressed = middleButtonPressed = rightButtonPressed = mouseOnTop = false;
         pcvPanelActive.isActive = false;
-        renderOpenGL( 14);
+        renderOpenGL((int)ThreadOpenGLMessage.swapBuffers);
     }
 }    
 private void pcvPanel_Paint(object sender, PaintEventArgs e) {
@@ -73,19 +73,19 @@ private void pcvPanel_Paint(object sender, PaintEventArgs e) {
     // panel takes input.
     PcvPanel savedActive = pcvPanelActive;
     setActivePanel( pcvPanel);
-    renderOpenGL( 14); // Switch the drawing to this panel
+    renderOpenGL((int)ThreadOpenGLMessage.swapBuffers); // Switch the drawing to this panel
     setActivePanel( savedActive);
 }
 private void pcvPanel2_Paint(object sender, PaintEventArgs e) {
     PcvPanel savedActive = pcvPanelActive;
     setActivePanel( pcvPanel2);
-    renderOpenGL( 14); // Switch the drawing to this panel
+    renderOpenGL((int)ThreadOpenGLMessage.swapBuffers); // Switch the drawing to this panel
     setActivePanel( savedActive);
 }
 private void pcvPanel3_Paint(object sender, PaintEventArgs e) {
     PcvPanel savedActive = pcvPanelActive;
     setActivePanel( (PcvPanel)sender);
-    renderOpenGL( 14);
+    renderOpenGL((int)ThreadOpenGLMessage.swapBuffers);
     setActivePanel( savedActive);
 }
 private void toggeHorizonLock() {
@@ -481,7 +481,8 @@ public string mcpSetChannel( string name) {
     string[] names = { "rgb", "intensity", "classification", "surface" };
     ToolStripMenuItem[] items = { rGBToolStripMenuItem, intensityAdjustedToolStripMenuItem,
                                   classificationToolStripMenuItem, surfaceToolStripMenuItem };
-    int[] channels = { 1, 5, 7, 16};
+    int[] channels = { ImageryMapType.RGB, ImageryMapType.intensityAdjusted, ImageryMapType.classification,
+                       ImageryMapType.surface };
     string error;
     if ( (error = Module1.FindBusyDialogMessage(this, activeProcessingTaskId)) != null) return error;
     if ( ! Module1.pcvIsProjectLoaded()) return "No project is loaded";
@@ -518,7 +519,7 @@ public string mcpImportShapes( string fileName) {
         settings.defaultShapeFileDir = fileInfo.DirectoryName;
         settings.save();
     }
-    renderOpenGL( 15);
+    renderOpenGL((int)ThreadOpenGLMessage.drawExtra);
     return null;
 }
 public string mcpExportShapes( string fileName, string[] codes, bool overwrite) {

@@ -403,21 +403,21 @@ namespace Gui
 
         private void zToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            afterDraw.setShapeType((ShapeType) 7);
+            afterDraw.setShapeType(ShapeType.zDifference);
             digitizeMode = afterDraw.getMode();
             reflectDigitizing2Menu();
         }
 
         private void xYToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            afterDraw.setShapeType((ShapeType) 6);
+            afterDraw.setShapeType(ShapeType.lengthXY);
             digitizeMode = afterDraw.getMode();
             reflectDigitizing2Menu();
         }
 
         private void dToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            afterDraw.setShapeType((ShapeType) 5);
+            afterDraw.setShapeType(ShapeType.length3D);
             digitizeMode = afterDraw.getMode();
             reflectDigitizing2Menu();
         }
@@ -428,7 +428,7 @@ namespace Gui
             // current shape is already planar.
             if ((afterDraw.digiPoints.Length == 0) || (afterDraw.isPlanarType()))
             {
-                afterDraw.setShapeType((ShapeType) 9);
+                afterDraw.setShapeType(ShapeType.xyProjectedArea);
                 digitizeMode = afterDraw.getMode();
                 reflectDigitizing2Menu();
             }
@@ -444,7 +444,7 @@ namespace Gui
         {
             if ((afterDraw.digiPoints.Length == 0) || (afterDraw.isPlanarType()))
             {
-                afterDraw.setShapeType((ShapeType) 8);
+                afterDraw.setShapeType(ShapeType.surfaceArea);
                 digitizeMode = afterDraw.getMode();
                 reflectDigitizing2Menu();
             }
@@ -472,7 +472,7 @@ namespace Gui
 
         private void singlePointToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            afterDraw.setShapeType((ShapeType) 0);
+            afterDraw.setShapeType(ShapeType.singlePoint);
             digitizeMode = afterDraw.getMode();
 
             reflectDigitizing2Menu();
@@ -480,7 +480,7 @@ namespace Gui
 
         private void chainToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            afterDraw.setShapeType((ShapeType) 1);
+            afterDraw.setShapeType(ShapeType.chain);
             digitizeMode = afterDraw.getMode();
             reflectDigitizing2Menu();
         }
@@ -489,7 +489,7 @@ namespace Gui
         {
             if ((afterDraw.digiPoints.Length == 0) || (afterDraw.isPlanarType()))
             {
-                afterDraw.setShapeType((ShapeType) 4);
+                afterDraw.setShapeType(ShapeType.openPolygon);
                 digitizeMode = afterDraw.getMode();
                 reflectDigitizing2Menu();
             }
@@ -505,7 +505,7 @@ namespace Gui
         {
             if ((afterDraw.digiPoints.Length == 0) || (afterDraw.isPlanarType()))
             {
-                afterDraw.setShapeType((ShapeType) 2);
+                afterDraw.setShapeType(ShapeType.filledPolygon);
                 digitizeMode = afterDraw.getMode();
                 reflectDigitizing2Menu();
             }
@@ -519,7 +519,7 @@ namespace Gui
 
         private void angleToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            afterDraw.setShapeType((ShapeType) 10);
+            afterDraw.setShapeType(ShapeType.angle);
             digitizeMode = afterDraw.getMode();
 
             reflectDigitizing2Menu();
@@ -566,8 +566,8 @@ namespace Gui
             parms.layerId = f;
             // Both requests receive the combined list, so the render thread redraws the whole
             // layer and not only the new shapes.
-            ThreadOpenGL.fireRequests((ThreadOpenGLMessage) 11, parms);
-            ThreadOpenGL.fireRequests((ThreadOpenGLMessage) 13, parms);
+            ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_INIT_LAYER, parms);
+            ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_REDRAW, parms);
             // The layer is stored only here. Until then it is empty, and getLayerForCode would not
             // match it.
             refDraw[f] = shapes;
@@ -751,9 +751,9 @@ namespace Gui
                 this.initMultiWindowAndOGL();
             }
             // timer2 drives the playback steps from here on.
-            this.activeProcessingTaskId = (ActiveProcessingTaskId)16;
+            this.activeProcessingTaskId = ActiveProcessingTaskId.playback;
             this.timer2.Start();
-            this.renderOpenGL(14);
+            this.renderOpenGL((int)ThreadOpenGLMessage.swapBuffers);
         }
 
         private void toggleMenubarVisibilityToolStripMenuItem_Click(object sender, EventArgs e)
@@ -794,7 +794,8 @@ namespace Gui
                 Module1.SetWindowLongPtrW(hwnd, -16, Module1.vx & 4281401343L);
                 // The window is sized from the two system metrics read above, starting at the
                 // top-left corner.
-                Module1.SetWindowPos(hwnd, null, 0, 0, systemMetricX_, systemMetricY_, 32U);
+                Module1.SetWindowPos(hwnd, null, 0, 0, systemMetricX_, systemMetricY_,
+                    (uint)Win32.SetWindowPosFlags.FrameChanged);
                 Module1.ReleaseDC(hwnd, dc);
             }
             else
