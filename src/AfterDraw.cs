@@ -17,7 +17,7 @@ public enum ShapeType
 public enum DigitizeMode { none, point, line, polygon, measure }
 
 /// <summary>The unit in which angles are labelled.</summary>
-public enum AngleType { angleInRad, angleInGon }
+public enum AngleType { angleInDegree, angleInGon }
 
 /// <summary>How a vertex of a linear offset shape was placed.</summary>
 public enum LinearOffsetPointType { snap, standard, cornerFirst, cornerInsert, cornerLast }
@@ -41,7 +41,7 @@ public class Point3Dm
 public class AfterDraw
 {
     public static string unit = "m";
-    public static AngleType angleType = AngleType.angleInRad;
+    public static AngleType angleType = AngleType.angleInDegree;
     // The Cursor box's choices: the form of the cursor, shapes drawn as wireframe (0), filled (1)
     // or filled with outline (2), and a factor on the width of their lines.
     public static int cursorType;
@@ -249,7 +249,6 @@ public class AfterDraw
                     double cx = uy * vz - uz * vy, cy = uz * vx - ux * vz, cz = ux * vy - uy * vx;
                     value = Math.Atan2(Math.Sqrt(cx * cx + cy * cy + cz * cz), ux * vx + uy * vy + uz * vz);
                 }
-                // angleInRad is the settings' first choice, which shows degrees.
                 return angleType == AngleType.angleInGon ? (value * 200 / Math.PI).ToString("0.0000 gon")
                                                          : (value * 180 / Math.PI).ToString("0.0000\u00b0");
         }

@@ -2312,7 +2312,7 @@ internal class Module1
     /// <summary>
     /// The window style word that full screen replaces, kept to be restored when it ends.
     /// </summary>
-    internal static uint vx;
+    internal static uint savedWindowStyle;
 
     /// <summary>
     /// Returns a new array with the same length and order, with every element passed through

@@ -160,7 +160,7 @@ namespace Gui
             pcvPanel2.setRecordDir(settings.textBoxRecordDir.Text);
             highResImage?.setRecordDir(settings.textBoxRecordDir.Text);
             AfterDraw.unit = settings.textBoxUnits.Text;
-            AfterDraw.angleType = (settings.comboBoxAngleUnits.SelectedIndex == 0) ? AngleType.angleInRad : AngleType.angleInGon;
+            AfterDraw.angleType = (settings.comboBoxAngleUnits.SelectedIndex == 0) ? AngleType.angleInDegree : AngleType.angleInGon;
             ModelArray.lineWidth = settings.lineWidth + 0.1f;
         }
 

@@ -88,13 +88,13 @@ private void pcvPanel3_Paint(object sender, PaintEventArgs e) {
     renderOpenGL((int)ThreadOpenGLMessage.swapBuffers);
     setActivePanel( savedActive);
 }
-private void toggeHorizonLock() {
+private void toggleHorizonLock() {
     lockHorizonToolStripMenuItem.Checked = ! lockHorizonToolStripMenuItem.Checked;
     lockHorizon = lockHorizonToolStripMenuItem.Checked;
     GC.KeepAlive(this);
 }
 private void lockHorizonToolStripMenuItem_Click(object sender, EventArgs e) {
-    toggeHorizonLock();
+    toggleHorizonLock();
 }
 private void settingsToolStripMenuItem_Click(object sender, EventArgs e) {
     bool rebootNeeded;
@@ -142,7 +142,7 @@ private void settingsToolStripMenuItem_Click(object sender, EventArgs e) {
             pcvPanel2.setRecordDir(settings.textBoxRecordDir.Text);
             highResImage.setRecordDir(settings.textBoxRecordDir.Text);
             AfterDraw.unit = settings.textBoxUnits.Text;
-            AfterDraw.angleType = (settings.comboBoxAngleUnits.SelectedIndex == 0) ? AngleType.angleInRad : AngleType.angleInGon ;
+            AfterDraw.angleType = (settings.comboBoxAngleUnits.SelectedIndex == 0) ? AngleType.angleInDegree : AngleType.angleInGon ;
             GC.KeepAlive(this);
         }
     }

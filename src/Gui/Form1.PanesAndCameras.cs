@@ -763,9 +763,9 @@ namespace Gui
         }
 
         /// <summary>
-        /// Entering full screen saves the window style word in the static Module1.vx before
+        /// Entering full screen saves the window style word in Module1.savedWindowStyle before
         /// changing it, and leaving restores exactly that word. Leaving without having entered
-        /// would apply whatever vx currently holds.
+        /// would apply whatever savedWindowStyle currently holds.
         /// </summary>
         private unsafe void fullScreenToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -786,12 +786,12 @@ namespace Gui
                 IntPtr windowHandle_ = this.Handle;
                 HWND__* hwnd = (HWND__*)windowHandle_.ToPointer();
                 HDC__* dc = Module1.GetDC(hwnd);
-                // vx must be read before SetWindowLongPtrW below, because the new style is derived
-                // from it by masking.
-                Module1.vx = (uint)Module1.GetWindowLongW(hwnd, -16);
+                // savedWindowStyle must be read before SetWindowLongPtrW below, because the new style
+                // is derived from it by masking.
+                Module1.savedWindowStyle = (uint)Module1.GetWindowLongW(hwnd, -16);
                 int systemMetricX_ = Module1.GetSystemMetrics(0);
                 int systemMetricY_ = Module1.GetSystemMetrics(1);
-                Module1.SetWindowLongPtrW(hwnd, -16, Module1.vx & 4281401343L);
+                Module1.SetWindowLongPtrW(hwnd, -16, Module1.savedWindowStyle & 4281401343L);
                 // The window is sized from the two system metrics read above, starting at the
                 // top-left corner.
                 Module1.SetWindowPos(hwnd, null, 0, 0, systemMetricX_, systemMetricY_,
@@ -820,7 +820,7 @@ namespace Gui
                 Module1.GetSystemMetrics(0);
                 Module1.GetSystemMetrics(1);
                 this.updateEnabled = true;
-                Module1.SetWindowLongPtrW((HWND__*)void_, -16, Module1.vx);
+                Module1.SetWindowLongPtrW((HWND__*)void_, -16, Module1.savedWindowStyle);
             }
             GC.KeepAlive(this);
         }

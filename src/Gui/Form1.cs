@@ -78,7 +78,7 @@ namespace Gui
         #endregion
         public readonly LockableCamera camera;
 
-        public int sterePairCnt = 0;
+        public int stereoPairCnt = 0;
 
         public int selectedStereoPairIndex = 0;
 
@@ -722,47 +722,47 @@ namespace Gui
                 terraStereo3 = el.Attributes["Directory3"].Value + @"\terrastereo.exe";
                 terraStereo4 = el.Attributes["Directory4"].Value + @"\terrastereo.exe";
                 terraStereo5 = el.Attributes["Directory5"].Value + @"\terrastereo.exe";
-                sterePairCnt =  1;
+                stereoPairCnt =  1;
                 if (File.Exists(terraStereo2))
                 {
-                    sterePairCnt++;
+                    stereoPairCnt++;
                     if (File.Exists(terraStereo3))
                     {
-                        sterePairCnt++;
+                        stereoPairCnt++;
                         if (File.Exists(terraStereo4))
                         {
-                            sterePairCnt++;
+                            stereoPairCnt++;
                             if (File.Exists(terraStereo5))
                             {
-                                sterePairCnt++;
+                                stereoPairCnt++;
                             }
                         }
                     }
                 }
                 if (CommandLine.Cam5TerraStereoPath != null) {
                 "Force T5".Log();
-                    sterePairCnt = 5;
+                    stereoPairCnt = 5;
                     terraStereo5 = Path.Combine(CommandLine.Cam5TerraStereoPath, @"terrastereo.exe");
                 }
                 if (CommandLine.Cam4TerraStereoPath != null) {
                 "Force T4".Log();
-                    sterePairCnt = Math.Max(sterePairCnt, 4);
+                    stereoPairCnt = Math.Max(stereoPairCnt, 4);
                     terraStereo4 = Path.Combine(CommandLine.Cam4TerraStereoPath, @"terrastereo.exe");
                 }
                 if (CommandLine.Cam3TerraStereoPath != null) {
                 "Force T3".Log();
-                    sterePairCnt = Math.Max(sterePairCnt, 3);
+                    stereoPairCnt = Math.Max(stereoPairCnt, 3);
                     terraStereo3 = Path.Combine(CommandLine.Cam3TerraStereoPath, @"terrastereo.exe");
                 }
                 if (CommandLine.Cam2TerraStereoPath != null) {
                 "Force T2".Log();
-                    sterePairCnt = Math.Max(sterePairCnt, 2);
+                    stereoPairCnt = Math.Max(stereoPairCnt, 2);
                     terraStereo2 = Path.Combine(CommandLine.Cam2TerraStereoPath, @"terrastereo.exe");
                 }
-                if (sterePairCnt > 1) {
-                    sterePairCnt -= CommandLine.ExcludeCameras;
+                if (stereoPairCnt > 1) {
+                    stereoPairCnt -= CommandLine.ExcludeCameras;
                 }
-                $"Camera {sterePairCnt}".Log();
+                $"Camera {stereoPairCnt}".Log();
                 pcvPanel2.UiPanel = pcvPanel2;
             }
             else
@@ -779,7 +779,7 @@ namespace Gui
                 checkBoxCam4.Enabled = false;
                 checkBoxCam5.Enabled = false;
                 groupBoxStereo.Enabled = false;
-                sterePairCnt = 0;
+                stereoPairCnt = 0;
                 selectedViewId = 0;
                 activeViewId = 0;
 

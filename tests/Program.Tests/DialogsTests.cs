@@ -84,7 +84,7 @@ namespace Program.Tests
                 Assert.Equal("8192", form.settings.textBoxCPUMemoryLimit.Text);
                 Assert.Equal(AngleType.angleInGon, AfterDraw.angleType);
                 close(form);
-                AfterDraw.angleType = AngleType.angleInRad;
+                AfterDraw.angleType = AngleType.angleInDegree;
 
                 form = StartTests.openForm();
                 Assert.Equal(120, form.settings.csWidth);
@@ -99,7 +99,7 @@ namespace Program.Tests
                 click(form, "settingsToolStripMenuItem");
                 Application.DoEvents();
                 Assert.True(form.IsDisposed);
-                AfterDraw.angleType = AngleType.angleInRad;
+                AfterDraw.angleType = AngleType.angleInDegree;
             }
         }
 

@@ -115,7 +115,7 @@ namespace Program.Tests
             Assert.Equal(90.0.ToString("0.0000") + "\u00b0", angle.measurement());
             AfterDraw.angleType = AngleType.angleInGon;
             Assert.Equal(100.0.ToString("0.0000") + " gon", angle.measurement());
-            AfterDraw.angleType = AngleType.angleInRad;
+            AfterDraw.angleType = AngleType.angleInDegree;
         }
 
         [Fact]
