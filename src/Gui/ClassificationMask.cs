@@ -325,8 +325,8 @@ namespace Gui
                         names.Append(names.Length != 0 ? ", " : "").Append(c);
                     }
 
-                    var ptcFile1 = this.ptcFile != null ? this.ptcFile : "none";
-                    var rtnval = String.Format("Class {0} is not in the class list (point class file: {1}); known classes: {2}", codes[j], ptcFile1, names);
+                    var rtnval = String.Format("Class {0} is not in the class list (point class file: {1}); known classes: {2}", codes[j],
+                        this.ptcFile != null ? this.ptcFile : "none", names);
                     System.GC.KeepAlive(this);
                     return rtnval;
                 }
@@ -358,7 +358,7 @@ namespace Gui
         //------------------------------------------------------------
         public string getPtcFileName(string prjFileName)
         {
-            int numChars;
+            int index;
             string ptcFile = null;
 
             try
@@ -371,19 +371,19 @@ namespace Gui
                 {
                     if (line.Contains("PointClasses="))
                     {
-                        numChars = line.LastIndexOf("PointClasses=") + 13;
-                        string fileName = new string(line.ToCharArray(numChars, line.Length - numChars));
+                        index = line.LastIndexOf("PointClasses=") + 13;
+                        string fileName = new string(line.ToCharArray(index, line.Length - index));
                         Console.WriteLine(fileName);
                         // The directory comes from the last '/', or from the last '\' when there
                         // is no '/'. For example, C:\data\proj.prj with PointClasses=cls.ptc gives
                         // C:\data\cls.ptc.
-                        numChars = prjFileName.LastIndexOf("/");
-                        if (numChars < 0) numChars = prjFileName.LastIndexOf("\\");
+                        index = prjFileName.LastIndexOf("/");
+                        if (index < 0) index = prjFileName.LastIndexOf("\\");
                         // A separator at index 0 or 1, or at the very end, stops the scan and
                         // keeps any earlier result.
-                        if (numChars > 1 && numChars < prjFileName.Length - 1)
+                        if (index > 1 && index < prjFileName.Length - 1)
                         {
-                            ptcFile = new string(prjFileName.ToCharArray(0, numChars + 1)) + fileName;
+                            ptcFile = new string(prjFileName.ToCharArray(0, index + 1)) + fileName;
                             Console.WriteLine(ptcFile);
                         }
                         else

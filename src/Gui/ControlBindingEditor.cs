@@ -100,7 +100,7 @@ namespace Gui
 			capture.Multiline = true;
 			capture.ReadOnly = true;
 			capture.Size = new Size(DialogStyle.px(f, 470),
-				(int)(f.Height * 3));
+				f.Height * 3);
 			capture.Margin = new Padding(0,
 				DialogStyle.px(f, 4), 0,
 				DialogStyle.px(f, 12));

@@ -621,12 +621,10 @@ public class ControlBindings {
 			map[e.id()] = l;
 		}
 		if (invertShift) { // Shift + Wheel makes the smaller steps, the bigger steps get no binding
-			string small = "Standard.WheelMoveSmall";
 			// The Shift+Wheel list moves over as it is. WheelMoveBig gets a new empty list, so the
 			// two controls never share one list.
-			map[small] = map["Standard.WheelMoveBig"];
-			string big = "Standard.WheelMoveBig";
-			map[big] = new List<ControlBinding>();
+			map["Standard.WheelMoveSmall"] = map["Standard.WheelMoveBig"];
+			map["Standard.WheelMoveBig"] = new List<ControlBinding>();
 		}
 	}
 }

@@ -1077,8 +1077,7 @@ namespace Gui
             // Must run before lineWidth is read, so ModelArray.lineWidth gets the value now in the
             // text box.
             this.parseNumericFields();
-            float mywidth = this.lineWidth + 0.1f;
-            ModelArray.lineWidth = mywidth;
+            ModelArray.lineWidth = this.lineWidth + 0.1f;
         }
 
         private void textBoxImageWidth_Leave(object sender, System.EventArgs e)
@@ -1116,25 +1115,22 @@ namespace Gui
             {
                 int imageWidth;
                 int imageHeight;
-                ulong my_frame;
-                ulong my_GPUMax = Module1.pcvGetGPUDetectedMemory();
 
-                this.labelDetectedMaxGPUMemory.Text = System.Convert.ToString(my_GPUMax);
+                this.labelDetectedMaxGPUMemory.Text = System.Convert.ToString(Module1.pcvGetGPUDetectedMemory());
                 // A box that holds no number shows its number again before it is read here.
                 this.parseNumericFields();
                 imageHeight = System.Convert.ToInt32(this.textBoxImageHeight.Text);
                 imageWidth = System.Convert.ToInt32(this.textBoxImageWidth.Text);
 
                 // Only the Frame Buf label uses this value. The Gaussian estimate below uses its
-                // own frameMem, not my_frame.
-                my_frame = Module1.pcvCalcFrameBufMemory(imageHeight, imageWidth, true);
-                this.labelFrameBuffer.Text = System.Convert.ToString(my_frame);
+                // own frameMem.
+                this.labelFrameBuffer.Text = System.Convert.ToString(Module1.pcvCalcFrameBufMemory(imageHeight, imageWidth, true));
 
                 // Integer math, left to right: (h/8)*w/8. For 1920x1080 that is 135*1920/8 =
                 // 32400, then (32400+1)*4 = 129604 bytes.
                 ulong frameMem = (ulong)((imageHeight / 8 * imageWidth / 8 + 1) * 4);
-                double MG2GpuMem = (System.Convert.ToDouble(textBoxGpuImageMem.Text) - frameMem / 1000000.0) / 148.96;
-                labelMaxVisibleGs.Text = MG2GpuMem.ToString("F2");
+                double maxVisibleMGs = (System.Convert.ToDouble(textBoxGpuImageMem.Text) - frameMem / 1000000.0) / 148.96;
+                labelMaxVisibleGs.Text = maxVisibleMGs.ToString("F2");
             }
             GC.KeepAlive(this);
         }

@@ -43,22 +43,18 @@ public class ControlBinding
       string result = "";
       // Modifiers are always written in the order Ctrl, Shift, Alt; parse accepts any order and
       // "Control".
-      string str1 = this.ctrl ? "Ctrl+" : "";
-      string str2 = this.shift ? "Shift+" : "";
-      string str3 = this.alt ? "Alt+" : "";
-      string str = str1 + str2 + str3;
+      string modifiers = (this.ctrl ? "Ctrl+" : "") + (this.shift ? "Shift+" : "") + (this.alt ? "Alt+" : "");
       switch (this.kind)
       {
         case ControlKind.Key:
-          result = str + ControlBinding.keyName(this.key);
+          result = modifiers + ControlBinding.keyName(this.key);
           break;
         case ControlKind.Wheel:
-          result = str + "Wheel";
+          result = modifiers + "Wheel";
           break;
         case ControlKind.Hold:
-          char[] trimChars1 = new char[1]{'+'};
           // Hold has no key or button, so only the modifiers remain, e.g. "Ctrl+Shift".
-          result = str.TrimEnd(trimChars1);
+          result = modifiers.TrimEnd('+');
           break;
         default:
           string button = "";
@@ -68,8 +64,7 @@ public class ControlBinding
             button += "Middle+";
           if ((this.buttons & MouseButtons.Right) != MouseButtons.None)
             button += "Right+";
-          char[] trimChars = new char[1]{'+'};
-          result = str + button.TrimEnd(trimChars);
+          result = modifiers + button.TrimEnd('+');
           break;
       }
       return result;
@@ -83,17 +78,13 @@ public class ControlBinding
       switch (this.kind)
       {
         case ControlKind.Press:
-          string str3 = result + " click";
-          return str3;
+          return result + " click";
         case ControlKind.DoubleClick:
-          string str2 = result + " double click";
-          return str2;
+          return result + " double click";
         case ControlKind.Drag:
-          string str1 = result + " drag";
-          return str1;
+          return result + " drag";
         case ControlKind.Hold:
-          string str4 = "hold " + result;
-          return str4;
+          return "hold " + result;
         default:
           return result;
       }
@@ -103,23 +94,23 @@ public class ControlBinding
     public static ControlBinding parse(ControlKind kind, string text)
     {
       if (text == null)
-        return (ControlBinding) null;
+        return null;
       ControlBinding result = new ControlBinding(kind);
-      bool flag = false;
-      foreach (string text2 in text.Split('+'))
+      bool keyOrButtonRead = false;
+      foreach (string part in text.Split('+'))
       {
-        string str1 = text2.Trim();
+        string token = part.Trim();
         // An empty token rejects text like "Ctrl++", a trailing '+' and the empty string.
-        if (str1.Length == 0)
-          return (ControlBinding) null;
-        string str2 = str1.ToLowerInvariant();
-        if (str2 == "shift")
+        if (token.Length == 0)
+          return null;
+        string lowerToken = token.ToLowerInvariant();
+        if (lowerToken == "shift")
           result.shift = true;
-        else if (str2 == "ctrl" || str2 == "control")
+        else if (lowerToken == "ctrl" || lowerToken == "control")
         {
           result.ctrl = true;
         }
-        else if (str2 == "alt")
+        else if (lowerToken == "alt")
         {
           result.alt = true;
         }
@@ -128,60 +119,60 @@ public class ControlBinding
           // Once a key or button token has been read, a second one is accepted only for Drag,
           // Press or DoubleClick; the check below narrows that to Drag, so "Left+Right" parses
           // only as a drag.
-          if (flag && kind != ControlKind.Drag && kind != ControlKind.Press && kind != ControlKind.DoubleClick)
-            return (ControlBinding) null;
+          if (keyOrButtonRead && kind != ControlKind.Drag && kind != ControlKind.Press && kind != ControlKind.DoubleClick)
+            return null;
           switch (kind)
           {
             case ControlKind.Key:
               // Numpad names are matched case-sensitively before the case-insensitive enum parse,
               // so they win over enum names.
-              int index = Array.IndexOf<string>(Module1.NumpadKeyNames(), str1);
-              Keys result2 = Keys.None;
+              int index = Array.IndexOf<string>(Module1.NumpadKeyNames(), token);
+              Keys parsedKey = Keys.None;
               if (index >= 0)
-                result2 = Module1.NumpadKeys()[index];
-              else if (!Enum.TryParse<Keys>(str1, true, out result2) || result2 == Keys.None || (result2 & Keys.Modifiers) != Keys.None || result2 == Keys.ShiftKey || result2 == Keys.ControlKey || result2 == Keys.Menu)
-                return (ControlBinding) null;
+                parsedKey = Module1.NumpadKeys()[index];
+              else if (!Enum.TryParse<Keys>(token, true, out parsedKey) || parsedKey == Keys.None || (parsedKey & Keys.Modifiers) != Keys.None || parsedKey == Keys.ShiftKey || parsedKey == Keys.ControlKey || parsedKey == Keys.Menu)
+                return null;
               // The modifier keys themselves and values carrying modifier bits were rejected
               // above, because modifiers live only in the bool flags.
-              result.key = result2;
+              result.key = parsedKey;
               break;
             case ControlKind.Wheel:
-              if (str2 != "wheel")
-                return (ControlBinding) null;
+              if (lowerToken != "wheel")
+                return null;
               break;
             case ControlKind.Hold:
               // Hold takes only modifier tokens; any other token is invalid.
-              return (ControlBinding) null;
+              return null;
             default:
-              if (str2 == "left")
+              if (lowerToken == "left")
                 result.buttons |= MouseButtons.Left;
-              else if (str2 == "middle")
+              else if (lowerToken == "middle")
                 result.buttons |= MouseButtons.Middle;
-              else if (str2 == "right")
+              else if (lowerToken == "right")
                 result.buttons |= MouseButtons.Right;
               else
-                return (ControlBinding) null;
-              if (kind != ControlKind.Drag && flag)
-                return (ControlBinding) null;
+                return null;
+              if (kind != ControlKind.Drag && keyOrButtonRead)
+                return null;
               break;
           }
-          flag = true;
+          keyOrButtonRead = true;
         }
       }
       // Catches inputs made only of modifiers, such as "Ctrl" for a Key binding.
-      return result.isValid() ? result : (ControlBinding) null;
+      return result.isValid() ? result : null;
     }
 
     public static string keyName(Keys key)
     {
       // Uses the same numpad table as parse, so the name reads back to the same key.
-      int num = Array.IndexOf<Keys>(Module1.NumpadKeys(), key);
-      string str;
-      if (num >= 0)
-        str = Module1.NumpadKeyNames()[num];
+      int index = Array.IndexOf<Keys>(Module1.NumpadKeys(), key);
+      string name;
+      if (index >= 0)
+        name = Module1.NumpadKeyNames()[index];
       else
-        str = key.ToString();
-      return str;
+        name = key.ToString();
+      return name;
     }
 
     // exact same input (kind + key + buttons + every modifier)
