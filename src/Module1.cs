@@ -2445,9 +2445,8 @@ internal class Module1
     {
         foreach (Form openForm in Application.OpenForms)
         {
-            // The object casts force a reference comparison, so only form itself is skipped.
-            // Hidden forms and modeless forms do not block.
-            if ((object)openForm != (object)form && openForm.Visible && openForm.Modal)
+            // Only form itself is skipped. Hidden forms and modeless forms do not block.
+            if (openForm != form && openForm.Visible && openForm.Modal)
             {
                 return "A dialog is open (" + openForm.Text + "); close it first";
             }

@@ -182,7 +182,7 @@ namespace Gui
                 ("Project file not found: " + project).Log();
                 return;
             }
-            ConvertTerraScanProjectStart(project, (uint)ImageryMapType.RGB, ActiveProcessingTaskId.loadProject);
+            ConvertTerraScanProjectStart(project, ImageryMapType.RGB, ActiveProcessingTaskId.loadProject);
         }
 
         /// <summary>Posts a request to the render thread of the active pane.</summary>
@@ -751,7 +751,7 @@ namespace Gui
                 settings.save();
             }
             if (channelSelection.ShowDialog(this) == DialogResult.OK)
-                ConvertTerraScanProjectStart(prjFileName, (uint)ImageryMapType.RGB, taskId);
+                ConvertTerraScanProjectStart(prjFileName, ImageryMapType.RGB, taskId);
         }
 
         /// <summary>
@@ -850,7 +850,7 @@ namespace Gui
             if (error != null)
                 showLoadError(error);
             else
-                ConvertTerraScanProjectStart(tilesProjectFile, (uint)ImageryMapType.RGB, ActiveProcessingTaskId.mcpConvert);
+                ConvertTerraScanProjectStart(tilesProjectFile, ImageryMapType.RGB, ActiveProcessingTaskId.mcpConvert);
             mcpConvertOptions = null;
             if (activeProcessingTaskId == ActiveProcessingTaskId.none)
                 mcpQuietErrors = false;
@@ -884,7 +884,7 @@ namespace Gui
             if (error != null)
                 showLoadError(error);
             else if (channelSelection.ShowDialog(this) == DialogResult.OK)
-                ConvertTerraScanProjectStart(prjFileName, (uint)ImageryMapType.RGB, ActiveProcessingTaskId.convertProject);
+                ConvertTerraScanProjectStart(prjFileName, ImageryMapType.RGB, ActiveProcessingTaskId.convertProject);
         }
 
         /// <summary>Create project from 3D Tiles: the tileset, the new .prj, then the conversion in the background.</summary>
@@ -952,7 +952,7 @@ namespace Gui
             imagelistFilename = new string(imageList);
             classificationMask.setMask(&mask);
             channelSelection.textBoxPTC.Text = new string(ptc);
-            if (ConvertTerraScanProjectStart(new string(prj), (uint)ImageryMapType.RGB, ActiveProcessingTaskId.loadSession) == 1)
+            if (ConvertTerraScanProjectStart(new string(prj), ImageryMapType.RGB, ActiveProcessingTaskId.loadSession) == 1)
             {
                 settings.defaultSessionFile = sessionFileName;
                 settings.save();

@@ -66,18 +66,12 @@ namespace Gui {
 		}
 
 		private void configureControlsToolStripMenuItem_Click(object sender, EventArgs e) {
-			string lastFolder = controlPresetFolder;
-			string savedFile = controlsFile;
-			using (var dlg = new Gui.ControlsDialog(controls, savedFile, lastFolder, settings.checkBoxInvertShift.Checked))
+			using (var dlg = new Gui.ControlsDialog(controls, controlsFile, controlPresetFolder, settings.checkBoxInvertShift.Checked))
 			if (dlg.ShowDialog(this) == DialogResult.OK) {
 				controls = dlg.bindings;
-				var check = settings.checkBoxInvertShift;
-				string folder = controlPresetFolder;
-				string name = controls.presetName;
-				if (!ControlBindings.saveUserAll(controlsFile, dlg.changedPresets(), name,
-						folder, check.Checked)) {
-					string title = "Controls";
-					MessageBox.Show("Unable to save the controls to " + controlsFile, title,
+				if (!ControlBindings.saveUserAll(controlsFile, dlg.changedPresets(), controls.presetName,
+						controlPresetFolder, settings.checkBoxInvertShift.Checked)) {
+					MessageBox.Show("Unable to save the controls to " + controlsFile, "Controls",
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
@@ -97,8 +91,8 @@ namespace Gui {
 		}
 
 		public string mcpSetControls(string preset, bool reset, Dictionary<string, string> bindings) {
-			string nullResult = null;
-			bool editorsInvert = settings.checkBoxInvertShift.Checked;
+			string error = null;
+			bool invertShift = settings.checkBoxInvertShift.Checked;
 			// Edits go to a clone, so an unknown preset or a rejected binding returns an error and
 			// leaves the current controls untouched.
 			var next = controls.clone();
@@ -106,23 +100,23 @@ namespace Gui {
 				if (!ControlBindings.presetNames(controlPresetFolder).Contains(preset))
 					return "Unknown preset " + preset + " (" +
 						string.Join(", ", ControlBindings.presetNames(controlPresetFolder).ToArray()) + ")";
-				next = ControlBindings.loadUserPreset(controlsFile, preset, controlPresetFolder, editorsInvert);
+				next = ControlBindings.loadUserPreset(controlsFile, preset, controlPresetFolder, invertShift);
 			}
 			// Reset uses next.presetName, so after a preset switch it restores that preset's
 			// defaults. Bindings are applied after the reset.
 			if (reset)
-				next = ControlBindings.fromPreset(next.presetName, controlPresetFolder, editorsInvert);
+				next = ControlBindings.fromPreset(next.presetName, controlPresetFolder, invertShift);
 			if (bindings != null) {
 				foreach (var entry in bindings) {
-					nullResult = null;
+					error = null;
 					// A null binding value is set as empty text.
-					if (!next.setText(entry.Key, entry.Value != null ? entry.Value : "", ref nullResult))
-						return nullResult;
+					if (!next.setText(entry.Key, entry.Value != null ? entry.Value : "", ref error))
+						return error;
 				}
 			}
 			// The new controls stay active even if saving fails.
 			controls = next;
-			if (!next.saveUser(controlsFile, controlPresetFolder, editorsInvert))
+			if (!next.saveUser(controlsFile, controlPresetFolder, invertShift))
 				return "Unable to save " + controlsFile;
 			return null;
 		}

@@ -45,9 +45,8 @@ private void pcvPanel2_MouseEnter(object sender, EventArgs e) {
         // Automatic movement follows only when the mouse enters a panel other than the active one.
         if (automaticMovementToolStripMenuItem.Checked && pcvPanelActive != pcvPanel2)
             automaticMovementToolStripMenuItem_Click(this, new EventArgs()); // move to new panel
-        Point p = Cursor.Position;
         // The entry position is kept as the reference point for mouse movement.
-        mouseLocked = p;
+        mouseLocked = Cursor.Position;
         mouseOnTop = true;
         setActivePanel( pcvPanel2);
         // View id 1 belongs to the second panel.

@@ -34,24 +34,18 @@ namespace Gui
                     return "slope_percent must be a finite number";
                     }
                 }
-            double slope;
-            int z;
-
             // Each null argument leaves its control unchanged.
             if (offsetX_mm != null)
                 {
-                int x = (int)offsetX_mm;
-                textBoxOffsetFixedX.Text = x.ToString();
+                textBoxOffsetFixedX.Text = offsetX_mm.Value.ToString();
                 }
             if (offsetZ_mm != null)
                 {
-                z = (int)offsetZ_mm;
-                textBoxOffsetFixedZ.Text = z.ToString();
+                textBoxOffsetFixedZ.Text = offsetZ_mm.Value.ToString();
                 }
             if (slope_percent != null)
                 {
-                slope = (double)slope_percent;
-                textBoxOffsetSlope.Text = slope.ToString();
+                textBoxOffsetSlope.Text = slope_percent.Value.ToString();
                 }
             if (upwardsLeft != null)
                 {
@@ -974,9 +968,8 @@ namespace Gui
                             // example, gridVolume 100, track bar 3 and speedScaler 1 give 15. A
                             // speed of zero skips the render.
                             float speed = (float)gridVolume * 0.05f;
-                            int trackBarSpeed = trackBarMovementSpeed.Value;
-                            double scalerdd = trackBarSpeed;
-                            speed = (float)(speedScaler * scalerdd * speed);
+                            double trackBarSpeed = trackBarMovementSpeed.Value;
+                            speed = (float)(speedScaler * trackBarSpeed * speed);
                             if (speed != 0)
                                 {
                                 // Locked or stealth mode without a trajectory attachment uses
@@ -1017,14 +1010,13 @@ namespace Gui
             // panel's camera.
             if (cam.trjAttached)
                 {
-                var currentTrjCam = cam;
-                var poleIndex = currentTrjCam.poleIndex;
-                var trajIndex = currentTrjCam.trjIndex;
-                var h = currentTrjCam.polePos;
+                var poleIndex = cam.poleIndex;
+                var trajIndex = cam.trjIndex;
+                var polePos = cam.polePos;
                 var currentCam = pcvPanelActive.camera;
                 var trjRotMatrix = currentCam.rotMatrix;
                 var trjCamPos = currentCam.camPos;
-                PointExport.writePosition(settings.textBoxRecordDir.Text, trjCamPos, trjRotMatrix, trajIndex, poleIndex, h);
+                PointExport.writePosition(settings.textBoxRecordDir.Text, trjCamPos, trjRotMatrix, trajIndex, poleIndex, polePos);
                 }
             else
                 {

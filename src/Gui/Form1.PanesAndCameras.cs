@@ -21,10 +21,7 @@ namespace Gui
         {
             pcvPanelActive = newPanel;
 
-            PcvPanel leftPanel = this.pcvPanel;
-            PcvPanel rightPanel = this.pcvPanel2;
-
-            if (newPanel == leftPanel)
+            if (newPanel == this.pcvPanel)
             {
                 this.oglThreadActive = this.oglThread;
 
@@ -34,12 +31,12 @@ namespace Gui
             }
             else
             {
-                if (newPanel == rightPanel)
+                if (newPanel == this.pcvPanel2)
                 {
                     this.oglThreadActive = this.oglThread2;
 
                     this.activeViewId = 1;
-                    leftPanel.isActive = false;
+                    this.pcvPanel.isActive = false;
                     this.pcvPanel2.isActive = true;
                 }
             }
@@ -113,14 +110,14 @@ namespace Gui
         {
             if (this.updateEnabled)
             {
-                PcvPanel t = this.pcvPanelActive;
-                if (this.pcvPanelSelected != t)
+                PcvPanel oldPanel = this.pcvPanelActive;
+                if (this.pcvPanelSelected != oldPanel)
                 {
                     // The selected view is rendered as active, then the previously active panel is
                     // restored.
                     this.setActivePanel(this.pcvPanelSelected);
                     this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
-                    this.setActivePanel(t);
+                    this.setActivePanel(oldPanel);
                 }
                 else
                 {
@@ -135,12 +132,12 @@ namespace Gui
         /// </summary>
         private void renderAllViews()
         {
-            PcvPanel t = this.pcvPanelActive;
+            PcvPanel oldPanel = this.pcvPanelActive;
             setActivePanel(pcvPanel);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
             this.setActivePanel(pcvPanel2);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
-            this.setActivePanel(t);
+            this.setActivePanel(oldPanel);
         }
 
         private void trackBarMovementSpeed_Scroll(object sender, EventArgs e)
@@ -261,9 +258,6 @@ namespace Gui
                 case 5:
                 case 32:
                     noTextureToolStripMenuItem_Click(this, new EventArgs());
-                    Cursor cursor = this.Cursor;
-                    Point pt = Cursor.Position;
-                    pt.X++;
                     break;
             }
         }
@@ -366,7 +360,7 @@ namespace Gui
             // the drop time. The method always returns true.
             if (afterDraw.isDragging ? e.Button == dragVertexButton : e.Button == MouseButtons.Left)
             {
-                lastDrop_ms = (uint)Module1.GetTickCount();
+                lastDrop_ms = Module1.GetTickCount();
                 if (afterDraw.isDragging)
                 {
                     afterDraw.drop();
@@ -460,7 +454,7 @@ namespace Gui
         {
             // The slider is in percent: 100 gives 1.0 and 50 gives 0.5. Both views share the
             // factor.
-            float vectorLabelSizeFactor = (float)this.trackBarLabelSize.Value * 0.01f;
+            float vectorLabelSizeFactor = this.trackBarLabelSize.Value * 0.01f;
             this.pcvPanel.vectorModelArray.labelScaling = vectorLabelSizeFactor;
             this.pcvPanel2.vectorModelArray.labelScaling = vectorLabelSizeFactor;
 
@@ -532,7 +526,7 @@ namespace Gui
         /// </summary>
         private void addReferenceLayer(AfterDraw[] shapes)
         {
-            int f = createLayerForCode(shapes[0].featureCode);
+            int layerIndex = createLayerForCode(shapes[0].featureCode);
             bool attributesAccepted = getFeatureAttributes(shapes[0], false);
             if (attributesAccepted)
             {
@@ -548,7 +542,7 @@ namespace Gui
             // Existing shapes are appended after the new ones. For example, 2 new and 3 existing
             // give 5, and indices 2 to 4 take the old 0 to 2. Array.Resize replaces only this
             // method's local array, never the caller's.
-            int existingCount = refDraw[f].Length;
+            int existingCount = refDraw[layerIndex].Length;
             if (existingCount > 0)
             {
                 int newCount = shapes.Length;
@@ -556,21 +550,21 @@ namespace Gui
                 Array.Resize<AfterDraw>(ref shapes, totalCount);
                 for (int j = newCount; j < totalCount; j++)
                 {
-                    shapes[j] = refDraw[f][j - newCount];
+                    shapes[j] = refDraw[layerIndex][j - newCount];
                 }
             }
 
             ThreadOpenGLParams parms = new ThreadOpenGLParams();
             parms.extraDraw = shapes;
             parms.showFill = true;
-            parms.layerId = f;
+            parms.layerId = layerIndex;
             // Both requests receive the combined list, so the render thread redraws the whole
             // layer and not only the new shapes.
             ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_INIT_LAYER, parms);
             ThreadOpenGL.fireRequests(ThreadOpenGLMessage.REQ_REDRAW, parms);
             // The layer is stored only here. Until then it is empty, and getLayerForCode would not
             // match it.
-            refDraw[f] = shapes;
+            refDraw[layerIndex] = shapes;
             numRef = refDraw.Length;
         }
 
@@ -635,33 +629,31 @@ namespace Gui
         /// </summary>
         private void setClassificationForGui()
         {
-            int num = this.classificationMask.checkedListBoxClasses.Items.Count;
+            int classCount = this.classificationMask.checkedListBoxClasses.Items.Count;
 
             classificationSelect.comboBoxClassificationCode.Items.Clear();
             classificationWithGroups.checkedListBoxClassesVisible.Items.Clear();
             classificationWithGroups.checkedListBoxClassesSnappable.Items.Clear();
 
-            int num2 = (int)0;
-            if ((uint)num2 < (uint)num)
+            int classIndex = 0;
+            if (classIndex < classCount)
             {
                 do
                 {
-                    var w = this.classificationMask.checkedListBoxClasses;
-                    this.classificationSelect.comboBoxClassificationCode.Items.Add(w.Items[num2]);
-
-                    var x = this.classificationMask.checkedListBoxClasses;
-                    this.classificationWithGroups.checkedListBoxClassesVisible.Items.Add(x.Items[num2]);
-
-                    var y = this.classificationMask.checkedListBoxClasses;
-                    this.classificationWithGroups.checkedListBoxClassesSnappable.Items.Add(y.Items[num2]);
+                    this.classificationSelect.comboBoxClassificationCode.Items.Add(
+                        this.classificationMask.checkedListBoxClasses.Items[classIndex]);
+                    this.classificationWithGroups.checkedListBoxClassesVisible.Items.Add(
+                        this.classificationMask.checkedListBoxClasses.Items[classIndex]);
+                    this.classificationWithGroups.checkedListBoxClassesSnappable.Items.Add(
+                        this.classificationMask.checkedListBoxClasses.Items[classIndex]);
 
                     this.classificationWithGroups.checkedListBoxClassesVisible.SetItemChecked(
-                        num2, true);
+                        classIndex, true);
                     this.classificationWithGroups.checkedListBoxClassesSnappable.SetItemChecked(
-                        num2, true);
-                    ++num2;
+                        classIndex, true);
+                    ++classIndex;
                 }
-                while ((uint)num2 < (uint)num);
+                while (classIndex < classCount);
             }
 
             GC.KeepAlive(this);
@@ -674,10 +666,8 @@ namespace Gui
         private void noTextureToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // A checked item means textures are off, so the enable flag passed on is the inverse.
-            bool flag = !this.noTextureToolStripMenuItem.Checked;
-            this.noTextureToolStripMenuItem.Checked = flag;
-            bool enableState_ = !this.noTextureToolStripMenuItem.Checked;
-            Module1.pcvEnableImageList(enableState_);
+            this.noTextureToolStripMenuItem.Checked = !this.noTextureToolStripMenuItem.Checked;
+            Module1.pcvEnableImageList(!this.noTextureToolStripMenuItem.Checked);
             this.renderPCV(noBackgroundImageRedraw: true, drawClearedScreen: false, waitIdleState: true, haltOpenGL: true, newOpenGLRequest: true);
         }
 
@@ -698,7 +688,7 @@ namespace Gui
         private void playbackARecordingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string playbackFolder = "c:\\terra64\\data\\";
-            uint num = 0U;
+            uint leftImageCount = 0U;
             this.pbImageL = new Bitmap[0];
             this.pbImageR = new Bitmap[0];
             try
@@ -714,7 +704,7 @@ namespace Gui
                     // only logged, and the count keeps whatever it had reached.
                     foreach (string file in filesLeft)
                     {
-                        num++;
+                        leftImageCount++;
                     }
                 }
             }
@@ -738,7 +728,7 @@ namespace Gui
             }
             // -1 marks that no frame has been shown yet.
             this.playBackPosition = -1;
-            this.playBackCnt = (int)num;
+            this.playBackCnt = (int)leftImageCount;
             // Playback runs in a single view, so the second view is hidden first through the same
             // toggle the menu uses.
             if (this.pcvPanel2.Visible)
@@ -769,8 +759,7 @@ namespace Gui
         /// </summary>
         private unsafe void fullScreenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool flag = !this.fullScreenToolStripMenuItem.Checked;
-            this.fullScreenToolStripMenuItem.Checked = flag;
+            this.fullScreenToolStripMenuItem.Checked = !this.fullScreenToolStripMenuItem.Checked;
             if (this.fullScreenToolStripMenuItem.Checked)
             {
                 this.menuStrip1.Visible = false;
@@ -783,18 +772,17 @@ namespace Gui
                     this.toggleToolbarshiftescToolStripMenuItem_Click(sender, e);
                 }
 
-                IntPtr windowHandle_ = this.Handle;
-                HWND__* hwnd = (HWND__*)windowHandle_.ToPointer();
+                HWND__* hwnd = (HWND__*)this.Handle.ToPointer();
                 HDC__* dc = Module1.GetDC(hwnd);
                 // savedWindowStyle must be read before SetWindowLongPtrW below, because the new style
                 // is derived from it by masking.
                 Module1.savedWindowStyle = (uint)Module1.GetWindowLongW(hwnd, -16);
-                int systemMetricX_ = Module1.GetSystemMetrics(0);
-                int systemMetricY_ = Module1.GetSystemMetrics(1);
+                int screenWidth = Module1.GetSystemMetrics(0);
+                int screenHeight = Module1.GetSystemMetrics(1);
                 Module1.SetWindowLongPtrW(hwnd, -16, Module1.savedWindowStyle & 4281401343L);
                 // The window is sized from the two system metrics read above, starting at the
                 // top-left corner.
-                Module1.SetWindowPos(hwnd, null, 0, 0, systemMetricX_, systemMetricY_,
+                Module1.SetWindowPos(hwnd, null, 0, 0, screenWidth, screenHeight,
                     (uint)Win32.SetWindowPosFlags.FrameChanged);
                 Module1.ReleaseDC(hwnd, dc);
             }
@@ -815,12 +803,11 @@ namespace Gui
                     this.toggleToolbarshiftescToolStripMenuItem_Click(sender, e);
                 }
 
-                IntPtr windowHandle_ = this.Handle;
-                void *void_ = windowHandle_.ToPointer();
+                HWND__* hwnd = (HWND__*)this.Handle.ToPointer();
                 Module1.GetSystemMetrics(0);
                 Module1.GetSystemMetrics(1);
                 this.updateEnabled = true;
-                Module1.SetWindowLongPtrW((HWND__*)void_, -16, Module1.savedWindowStyle);
+                Module1.SetWindowLongPtrW(hwnd, -16, Module1.savedWindowStyle);
             }
             GC.KeepAlive(this);
         }
@@ -878,14 +865,14 @@ namespace Gui
 
         private CheckBox[] getCameraEnableCheckBoxes()
         {
-            CheckBox[] array = new CheckBox[6];
-            array[0] = this.checkBoxCam0;
-            array[1] = this.checkBoxCam1;
-            array[2] = this.checkBoxCam2;
-            array[3] = this.checkBoxCam3;
-            array[4] = this.checkBoxCam4;
-            array[5] = this.checkBoxCam5;
-            return array;
+            CheckBox[] checkBoxes = new CheckBox[6];
+            checkBoxes[0] = this.checkBoxCam0;
+            checkBoxes[1] = this.checkBoxCam1;
+            checkBoxes[2] = this.checkBoxCam2;
+            checkBoxes[3] = this.checkBoxCam3;
+            checkBoxes[4] = this.checkBoxCam4;
+            checkBoxes[5] = this.checkBoxCam5;
+            return checkBoxes;
         }
 
         /// <summary>
@@ -894,23 +881,23 @@ namespace Gui
         /// </summary>
         private int getCameraEnableMask()
         {
-            int num = 0;
-            CheckBox[] array = this.getCameraEnableCheckBoxes();
-            int num2 = 0;
-            if (checked((uint)num2 < (uint)array.Length))
+            int mask = 0;
+            CheckBox[] checkBoxes = this.getCameraEnableCheckBoxes();
+            int cameraIndex = 0;
+            if (cameraIndex < checkBoxes.Length)
             {
                 do
                 {
-                    if (array[num2].Checked)
+                    if (checkBoxes[cameraIndex].Checked)
                     {
-                        num |= 1 << num2;
+                        mask |= 1 << cameraIndex;
                     }
-                    num2++;
+                    cameraIndex++;
                 }
-                while (checked((uint)num2 < (uint)array.Length));
+                while (cameraIndex < checkBoxes.Length);
             }
             GC.KeepAlive(this);
-            return num;
+            return mask;
         }
 
         private void buttonImageFlush_Click(object sender, EventArgs e)
@@ -1087,21 +1074,21 @@ namespace Gui
         {
             if (MessageBox.Show("Operation will overwrite the existing file(s) - proceed?", "Confirm", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                CheckBox[] array = getCameraEnableCheckBoxes();
-                int num = 0;
-                if (checked((uint)num < (uint)array.Length))
+                CheckBox[] checkBoxes = getCameraEnableCheckBoxes();
+                int cameraIndex = 0;
+                if (cameraIndex < checkBoxes.Length)
                 {
                     do
                     {
                         // The filter is the checkbox's Enabled state, not whether the camera is
                         // switched on.
-                        if (array[num].Enabled)
+                        if (checkBoxes[cameraIndex].Enabled)
                         {
-                            Module1.pcvSaveCamera((uint)num);
+                            Module1.pcvSaveCamera((uint)cameraIndex);
                         }
-                        num++;
+                        cameraIndex++;
                     }
-                    while (checked((uint)num < (uint)array.Length));
+                    while (cameraIndex < checkBoxes.Length);
                 }
             }
             GC.KeepAlive(this);
